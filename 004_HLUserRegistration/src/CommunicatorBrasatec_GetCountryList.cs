@@ -13,12 +13,18 @@ namespace HLUserRegistration
 		public bool  ResponseReceived { get { return (bResponseReceived); } }
 		public CountryDef[]  Countries { get { return (countries); } }
 
-		/// <summary>
-		/// Nothing here assigns this field, so the request always sends its default of 0.
-		/// </summary>
 		private int  iRegionID;
 		private bool  bResponseReceived;
 		private CountryDef[]  countries;
+
+		public CommunicatorBrasatec_GetCountryList(int iRegionID, CallbackTraceOutput outputTrace, CallbackTraceOutput outputError, CallbackDone callbackDone)
+			:
+			base(outputTrace, outputError, callbackDone)
+		{
+			this.iRegionID = iRegionID;
+			threadConnection = new System.Threading.Thread(new System.Threading.ThreadStart(ThreadProc));
+			threadConnection.Start();
+		}
 
 		protected override MessageHL  GenerateRequest()
 		{
@@ -30,9 +36,9 @@ namespace HLUserRegistration
 		{
 			switch ((HLM_Message)shMessageID)
 			{
-			case HLM_Message.ERROR_BRASATEC:
+			case HLM_Message.HLM_BRASATEC_ERROR:
 				return (new Message_BrasatecError(msgSocket));
-			case HLM_Message.GET_COUNTRY_LIST_A:
+			case HLM_Message.HLM_SERVICE_KEYMANAGER_GETCOUNTRYLIST_A:
 				return (new Message_GetCountryList_A(msgSocket));
 			}
 

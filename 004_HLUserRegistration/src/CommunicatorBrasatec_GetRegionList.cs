@@ -15,6 +15,14 @@ namespace HLUserRegistration
 		private bool  bResponseReceived;
 		private RegionDef[]  regions;
 
+		public CommunicatorBrasatec_GetRegionList(CallbackTraceOutput outputTrace, CallbackTraceOutput outputError, CallbackDone callbackDone)
+			:
+			base(outputTrace, outputError, callbackDone)
+		{
+			threadConnection = new System.Threading.Thread(new System.Threading.ThreadStart(ThreadProc));
+			threadConnection.Start();
+		}
+
 		protected override MessageHL  GenerateRequest()
 		{
 			OutputTrace("Querying Contoso server for region list...");
@@ -25,9 +33,9 @@ namespace HLUserRegistration
 		{
 			switch ((HLM_Message)shMessageID)
 			{
-			case HLM_Message.ERROR_BRASATEC:
+			case HLM_Message.HLM_BRASATEC_ERROR:
 				return (new Message_BrasatecError(msgSocket));
-			case HLM_Message.GET_REGION_LIST_A:
+			case HLM_Message.HLM_SERVICE_KEYMANAGER_GETREGIONLIST_A:
 				return (new Message_GetRegionList_A(msgSocket));
 			}
 

@@ -13,14 +13,22 @@ namespace HLUserRegistration
 		public bool  ResponseReceived { get { return (bResponseReceived); } }
 		public UserDef  User { get { return (userDB); } }
 
-		/// <summary>
-		/// Nothing here assigns these fields, so the request always sends their defaults.
-		/// </summary>
 		private int  iUserID;
 		private string  sNamePC;
 		private string  sLogin;
 		private bool  bResponseReceived;
 		private UserDef  userDB;
+
+		public CommunicatorBrasatec_GetUserRegistration(int iUserID, string sNamePC, string sLogin, CallbackTraceOutput outputTrace, CallbackTraceOutput outputError, CallbackDone callbackDone)
+			:
+			base(outputTrace, outputError, callbackDone)
+		{
+			this.iUserID = iUserID;
+			this.sNamePC = sNamePC;
+			this.sLogin = sLogin;
+			threadConnection = new System.Threading.Thread(new System.Threading.ThreadStart(ThreadProc));
+			threadConnection.Start();
+		}
 
 		public override bool  EnableControlsIfSucceeded()
 		{
@@ -42,9 +50,9 @@ namespace HLUserRegistration
 		{
 			switch ((HLM_Message)shMessageID)
 			{
-			case HLM_Message.ERROR_BRASATEC:
+			case HLM_Message.HLM_BRASATEC_ERROR:
 				return (new Message_BrasatecError(msgSocket));
-			case HLM_Message.GET_USER_REGISTRATION_A:
+			case HLM_Message.HLM_SERVICE_KEYMANAGER_GETUSERREGISTRATION_A:
 				return (new Message_GetUserRegistration_A(msgSocket));
 			}
 

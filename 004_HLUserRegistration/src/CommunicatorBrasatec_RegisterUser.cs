@@ -16,6 +16,17 @@ namespace HLUserRegistration
 
 		public int  UserID { get { return (iUserID); } }
 
+		public CommunicatorBrasatec_RegisterUser(UserDef user, CallbackTraceOutput outputTrace, CallbackTraceOutput outputError, CallbackDone callbackDone)
+			:
+			base(outputTrace, outputError, callbackDone)
+		{
+			this.user = user;
+			// The exchange starts as soon as the object is built, so the user must be fully filled
+			// in before the constructor is called.
+			threadConnection = new System.Threading.Thread(new System.Threading.ThreadStart(ThreadProc));
+			threadConnection.Start();
+		}
+
 		public override bool  EnableControlsIfSucceeded()
 		{
 			return (false);
@@ -40,9 +51,9 @@ namespace HLUserRegistration
 		{
 			switch ((HLM_Message)shMessageID)
 			{
-			case HLM_Message.ERROR_BRASATEC:
+			case HLM_Message.HLM_BRASATEC_ERROR:
 				return (new Message_BrasatecError(msgSocket));
-			case HLM_Message.REGISTER_USER_A:
+			case HLM_Message.HLM_SERVICE_KEYMANAGER_REGISTERUSER_A:
 				return (new Message_RegisterUser_A(msgSocket));
 			}
 

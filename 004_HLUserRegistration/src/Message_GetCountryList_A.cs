@@ -46,7 +46,7 @@ namespace HLUserRegistration
 			}
 		}
 
-		public Message_GetCountryList_A(Int16  shSenderID, int  iSchema, CountryDef[]  countries) : base(shSenderID, HLM_Message.GET_COUNTRY_LIST_A)
+		public Message_GetCountryList_A(Int16  shSenderID, int  iSchema, CountryDef[]  countries) : base(shSenderID, HLM_Message.HLM_SERVICE_KEYMANAGER_GETCOUNTRYLIST_A)
 		{
 			this.iSchema = iSchema;
 			this.countries = countries;

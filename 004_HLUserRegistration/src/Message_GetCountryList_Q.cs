@@ -37,7 +37,7 @@ namespace HLUserRegistration
 		/// The sender ID and message type go to the base class. Only the schema and region travel
 		/// in the payload.
 		/// </summary>
-		public Message_GetCountryList_Q(Int16  shSenderID, int  iSchema, int  iRegionID) : base(shSenderID, HLM_Message.GET_COUNTRY_LIST_Q)
+		public Message_GetCountryList_Q(Int16  shSenderID, int  iSchema, int  iRegionID) : base(shSenderID, HLM_Message.HLM_SERVICE_KEYMANAGER_GETCOUNTRYLIST_Q)
 		{
 			this.iSchema = iSchema;
 			this.iRegionID = iRegionID;

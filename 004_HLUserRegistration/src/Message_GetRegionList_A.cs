@@ -53,7 +53,7 @@ namespace HLUserRegistration
 			short	shSenderID, 
 			int		iSchema,
 			RegionDef[]	regions)
-			: base (shSenderID, HLM_Message.HLM_REGIONS_GET_A)
+			: base (shSenderID, HLM_Message.HLM_SERVICE_KEYMANAGER_GETREGIONLIST_A)
 		{
 			this.iSchema = iSchema;
 			this.regions = regions;

@@ -35,7 +35,7 @@ namespace HLUserRegistration
 		public Message_GetRegionList_Q(
 			short			shSenderID, 
 			int				iSchema)
-			: base (shSenderID, HLM_Message.HLM_REGIONS_GET_Q)
+			: base (shSenderID, HLM_Message.HLM_SERVICE_KEYMANAGER_GETREGIONLIST_Q)
 		{
 			// No range check is done on the schema; it is written back unchanged.
 			this.iSchema = iSchema;

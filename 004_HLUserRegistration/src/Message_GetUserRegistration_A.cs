@@ -65,7 +65,7 @@ namespace HLUserRegistration
 				throw new Exception(sError);
 			}
 		}
-		public Message_GetUserRegistration_A(Int16  shSenderID, UserDef  user) : base(shSenderID, HLM_Message.GET_USER_REGISTRATION_A)
+		public Message_GetUserRegistration_A(Int16  shSenderID, UserDef  user) : base(shSenderID, HLM_Message.HLM_SERVICE_KEYMANAGER_GETUSERREGISTRATION_A)
 		{
 			this.user = user;
 		}

@@ -39,7 +39,7 @@ namespace HLUserRegistration
 				throw new Exception(sError);
 			}
 		}
-		public Message_GetUserRegistration_Q(Int16  shSenderID, int  iUserID, string  sNamePC, string  sLogin) : base(shSenderID, HLM_Message.GET_USER_REGISTRATION_Q)
+		public Message_GetUserRegistration_Q(Int16  shSenderID, int  iUserID, string  sNamePC, string  sLogin) : base(shSenderID, HLM_Message.HLM_SERVICE_KEYMANAGER_GETUSERREGISTRATION_Q)
 		{
 			this.iUserID = iUserID;
 			this.sNamePC = sNamePC;

@@ -40,7 +40,7 @@ namespace HLUserRegistration
 		public Message_RegisterUser_A(
 			short	shSenderID, 
 			int		iUserID)
-			: base (shSenderID, HLM_Message.HLM_REGISTER_USER_A)
+			: base (shSenderID, HLM_Message.HLM_SERVICE_KEYMANAGER_REGISTERUSER_A)
 		{
 			this.iUserID = iUserID;
 		}

@@ -64,7 +64,7 @@ namespace HLUserRegistration
 		public Message_RegisterUser_Q(
 			short	shSenderID, 
 			UserDef	user)
-			: base (shSenderID, HLM_Message.HLM_REGISTER_USER_Q)
+			: base (shSenderID, HLM_Message.HLM_SERVICE_KEYMANAGER_REGISTERUSER_Q)
 		{
 			this.user = user;
 		}

@@ -4,6 +4,12 @@ using System.Threading;
 
 namespace HLUtilities
 {
+    /// <summary>
+    /// Raised with the communicator once it has finished.
+    /// </summary>
+    public delegate void CallbackDone(Communicator communicator);
+    public delegate void CallbackTraceOutput(string message, bool bSystemMessage, int iDelaySec);
+
     public abstract class Communicator : IDisposable, ICommunicator
     {
         private CallbackTraceOutput outputTrace;

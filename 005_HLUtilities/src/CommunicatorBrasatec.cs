@@ -143,8 +143,8 @@ namespace HLUtilities
                 byte[] msgSocket = socket.WaitReceiveMessageHLM(out shMessageID, out shMessageLength, COMMUNICATION_TIMEOUT_SEC);
                 if (msgSocket != null)
                 {
-                    // The returned message length is passed where the unpacker expects a message
-                    // ID; the ID returned by the receive is not used.
+                    // WaitReceiveMessageHLM's out parameters are (sender ID, message ID): the
+                    // second, named shMessageLength here, holds the message ID the unpacker expects.
                     msgA = MessageFactoryUnpack(shMessageLength, msgSocket);
                 }
             }

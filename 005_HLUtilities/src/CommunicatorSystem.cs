@@ -4,12 +4,6 @@ using System.IO;
 namespace HLUtilities
 {
   /// <summary>
-  /// Raised with the communicator once it has finished.
-  /// </summary>
-  public delegate void CallbackDone(Communicator communicator);
-  public delegate void CallbackTraceOutput(string message, bool bSystemMessage, int iDelaySec);
-
-  /// <summary>
   /// Connects to a system controller, logs in with challenge and response, then sends request
   /// messages and waits for their answers. Subclasses decode the message types this class does not
   /// handle.
@@ -325,7 +319,7 @@ namespace HLUtilities
       }
 
       // Any answer other than a rejection counts as a successful login.
-      if (null != msgA && msgA.MessageID == (short)HLM_Message.HLM_CLIENTLOGINREJECTED_A)
+      if (null != msgA && msgA.MessageID == HLM_Message.HLM_CLIENTLOGINREJECTED_A)
       {
         throw new Exception("Login request was rejected by the System.\r\nPlease verify the password and try again.");
       }

@@ -49,7 +49,7 @@ namespace HLUtilities
     /// Length.
     /// </summary>
     public Message_BrasatecError(short shSenderID, string sErrorDescription):
-        base(shSenderID, (short)HLM_Message.HLM_BRASATEC_ERROR)
+        base(shSenderID, HLM_Message.HLM_BRASATEC_ERROR)
     {
       this.sErrorDescription = sErrorDescription;
     }

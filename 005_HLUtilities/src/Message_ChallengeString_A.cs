@@ -49,7 +49,7 @@ namespace HLUtilities
     /// Builds an outgoing answer; the string is only serialized when PackMessageData runs.
     /// </summary>
     public Message_ChallengeString_A(short shSenderID, string sChallengeStr):
-        base(shSenderID, (short)HLM_Message.HLM_CHALLENGESTRING_A)
+        base(shSenderID, HLM_Message.HLM_CHALLENGESTRING_A)
     {
       this.sChallengeStr = sChallengeStr;
     }

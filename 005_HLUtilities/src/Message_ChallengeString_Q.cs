@@ -15,7 +15,7 @@ namespace HLUtilities
 
     #region Message construction constructor
 
-    public Message_ChallengeString_Q(short shSenderID): base(shSenderID, (short)HLM_Message.HLM_CHALLENGESTRING_Q)
+    public Message_ChallengeString_Q(short shSenderID): base(shSenderID, HLM_Message.HLM_CHALLENGESTRING_Q)
     {
     }
 

@@ -64,7 +64,7 @@ namespace HLUtilities
     /// data must not be null, because BinaryWriter.Write(byte[]) throws on null.
     /// </summary>
     public Message_ClientLogin_A(short shSenderID, bool bLocal, byte[] data):
-        base(shSenderID, (short)HLM_Message.HLM_CLIENTLOGIN_A)
+        base(shSenderID, HLM_Message.HLM_CLIENTLOGIN_A)
     {
       this.bLocal = bLocal;
 

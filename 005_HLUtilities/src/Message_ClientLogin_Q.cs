@@ -64,7 +64,7 @@ namespace HLUtilities
     #region Message construction constructor
 
     public Message_ClientLogin_Q(short shSenderID, int iConnectionType, string sLoginName, byte[] passEncrypted):
-        base(shSenderID, (short)HLM_Message.HLM_CLIENTLOGIN_Q)
+        base(shSenderID, HLM_Message.HLM_CLIENTLOGIN_Q)
     {
       this.iConnectionType = iConnectionType; ;
 
