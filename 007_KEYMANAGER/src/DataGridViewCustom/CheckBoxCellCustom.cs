@@ -24,5 +24,12 @@ namespace DataGridViewCustom
                 return bDefaultNewRowValue;
             }
         }
+
+        public override object Clone()
+        {
+            CheckBoxCellCustom cell = (CheckBoxCellCustom)base.Clone();
+            cell.bDefaultNewRowValue = bDefaultNewRowValue;
+            return cell;
+        }
     }
 }
