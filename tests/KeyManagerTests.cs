@@ -58,6 +58,25 @@ namespace Tests
         }
 
         [Fact]
+        public void UnreadableStoreThrowsItsReadError()
+        {
+            string folder = Path.Combine(dir, "Fabrikam Automation", "DB_DEALER");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "db_dealer_licensetypes.xml"), "not xml");
+            var e = Assert.Throws<Exception>(() => new DatabaseManager_KeyLicenseTypes().GetAll());
+            Assert.NotEmpty(e.Message);
+        }
+
+        [Fact]
+        public void SystemWithoutMacIsNotSaved()
+        {
+            var db = new DatabaseManager_Systems();
+            var e = Assert.Throws<Exception>(() => db.SaveSystem(new SystemDef("", "Lab", "", "127.0.0.1", 1, false, "")));
+            Assert.Equal("Cannot save system: ID is missing.", e.Message);
+            Assert.Empty(db.GetTable().Rows);
+        }
+
+        [Fact]
         public void K3_SystemsSchemaDefaultsAndKey()
         {
             DataTable table = DataViewSystems.CreateDataset().Tables[DataViewSystems.NAME_TABLE];
@@ -88,10 +107,13 @@ namespace Tests
         [Fact]
         public void K5_RegistrationIdRoundTrip()
         {
-            const string subKey = "Software\\Contoso Devices\\Registration";
+            const string parent = "Software\\Contoso Devices", subKey = parent + "\\Registration";
+            bool hadParent = Registry.CurrentUser.OpenSubKey(parent) != null;
             object old = Registry.CurrentUser.OpenSubKey(subKey)?.GetValue("ID");
             try
             {
+                Registry.CurrentUser.CreateSubKey(subKey).DeleteValue("ID", false);
+                Assert.False(new UserRegistration().Registered);
                 new UserRegistration().ID = 42;
                 var registration = new UserRegistration();
                 Assert.Equal(42, registration.ID);
@@ -99,8 +121,8 @@ namespace Tests
             }
             finally
             {
-                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(subKey))
-                    if (old == null) key.DeleteValue("ID", false); else key.SetValue("ID", old);
+                if (old == null) Registry.CurrentUser.DeleteSubKeyTree(hadParent ? subKey : parent, false);
+                else Registry.CurrentUser.CreateSubKey(subKey).SetValue("ID", old);
             }
         }
     }
