@@ -55,14 +55,14 @@ namespace GalbeTo
     /// </summary>
     public class UpdatedObjectArguments
     {
-        public IElanObject UpdatedObject;
+        public IBrivelorObject UpdatedObject;
         public Arguments Arguments;
 
         public UpdatedObjectArguments()
         {
         }
 
-        public UpdatedObjectArguments(IElanObject updatedObject, Arguments args)
+        public UpdatedObjectArguments(IBrivelorObject updatedObject, Arguments args)
         {
             this.UpdatedObject = updatedObject;
             this.Arguments = args;

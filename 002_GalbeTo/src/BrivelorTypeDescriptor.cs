@@ -27,7 +27,7 @@ namespace GalbeTo {
 			/// and in order.
 			/// </summary>
 			public System.Attribute[] Attributes;
-			public Dictionary<string, BrivelorPropertyDescriptor> FilteredProperties;
+			public Dictionary<string, ElanPropertyDescriptor> FilteredProperties;
 
 			/// <summary>
 			/// Returns true if the cached and current attribute arrays match.
@@ -60,7 +60,7 @@ namespace GalbeTo {
 		/// The unfiltered result is cached apart from the filtered one, so alternating filtered and
 		/// unfiltered calls do not evict each other.
 		/// </summary>
-		private Dictionary<string, BrivelorPropertyDescriptor> propertyCache;
+		private Dictionary<string, ElanPropertyDescriptor> propertyCache;
 		private AttributeCollection attributes;
 
 		/// <summary>
@@ -181,22 +181,22 @@ namespace GalbeTo {
 
 		public override PropertyDescriptorCollection GetProperties(Attribute[] attributes) {
 
-			Dictionary<string, BrivelorPropertyDescriptor> props;
+			Dictionary<string, ElanPropertyDescriptor> props;
 			bool filtering = ((attributes != null) && (attributes.Length > 0));
 
 			// Check to see if we can use a cached set of properties
 			if (filtering && (filterCache != null) && filterCache.IsValid(attributes)) {
 				// Works on a copy so the instance hook below cannot change the cached dictionary.
-				props = new Dictionary<string, BrivelorPropertyDescriptor>(filterCache.FilteredProperties);
+				props = new Dictionary<string, ElanPropertyDescriptor>(filterCache.FilteredProperties);
 			}
 
 			else if (!filtering && (propertyCache != null)) {
-				props = new Dictionary<string, BrivelorPropertyDescriptor>(propertyCache);
+				props = new Dictionary<string, ElanPropertyDescriptor>(propertyCache);
 			}
 
 			// Otherwise, look up the properties with reflection
 			else {
-				props = new Dictionary<string, BrivelorPropertyDescriptor>();
+				props = new Dictionary<string, ElanPropertyDescriptor>();
 				PropertyInfo[] objs = this.objectType.GetProperties(BindingFlags.Instance | BindingFlags.Public);
 				foreach (PropertyInfo p in objs) {
 
@@ -218,18 +218,18 @@ namespace GalbeTo {
 					if (match) {
 						// Names must be unique. Two public properties with the same name, one
 						// hiding the other, make Add throw.
-						props.Add(p.Name, new BrivelorPropertyDescriptor(p, Attribute.GetCustomAttributes(p)));
+						props.Add(p.Name, new ElanPropertyDescriptor(p, Attribute.GetCustomAttributes(p)));
 					}
 				}
 
 				// Store the computed properties
 				if (filtering) {
-                    filterCache.FilteredProperties = new Dictionary<string, BrivelorPropertyDescriptor>(props);
+                    filterCache.FilteredProperties = new Dictionary<string, ElanPropertyDescriptor>(props);
 					// Keeps the caller's array itself, not a copy.
 					filterCache.Attributes = attributes;
 				}
 				else {
-                    propertyCache = new Dictionary<string, BrivelorPropertyDescriptor>(props);
+                    propertyCache = new Dictionary<string, ElanPropertyDescriptor>(props);
 				}
 			}
 
@@ -241,7 +241,7 @@ namespace GalbeTo {
 
 			// Convert the list of PropertyDescriptors to a collection that the
 			// ComponentModel can use
-			BrivelorPropertyDescriptor[] propArray = new BrivelorPropertyDescriptor[props.Values.Count];
+			ElanPropertyDescriptor[] propArray = new ElanPropertyDescriptor[props.Values.Count];
             props.Values.CopyTo(propArray, 0);
             PropertyDescriptorCollection propCollection = new PropertyDescriptorCollection(propArray);
 

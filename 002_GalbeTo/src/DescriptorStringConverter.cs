@@ -728,6 +728,9 @@ namespace GalbeTo
 
 
 
+        // Another version's method: it names DescriptorID and StringLib members that exist nowhere,
+        // and nothing calls it, so it stays out of the build.
+#if OTHER_VERSION
         /// <summary>
         /// Gets a string representation of the enum passed in
         /// </summary>
@@ -961,6 +964,7 @@ namespace GalbeTo
                     return "Need to add DescriptorID '" + eoType.ToString() + "' to GetDiscriptorAsString method";
             }
         }
+#endif
 
 
 
@@ -971,11 +975,11 @@ namespace GalbeTo
             // Returns true without comparing anything when the list is empty or the types are not
             // IElanObject. Names are compared with ordinal, case-sensitive equality, so "tv" and
             // "TV" count as different.
-            if (uniqueObject is IElanObject && uniqueObjectList.Count > 0 && uniqueObjectList[0] is IElanObject)
+            if (uniqueObject is IBrivelorObject && uniqueObjectList.Count > 0 && uniqueObjectList[0] is IBrivelorObject)
             {
                 foreach (UniqueObject o in uniqueObjectList)
                 {
-                    if (((IElanObject)uniqueObject).Name == ((IElanObject)o).Name)
+                    if (((IBrivelorObject)uniqueObject).Name == ((IBrivelorObject)o).Name)
                     {
                         return false;
                     }
@@ -992,7 +996,7 @@ namespace GalbeTo
 
             // The type check looks only at the first list element. Every element is cast to
             // IElanObject later, so a list that mixes types throws InvalidCastException.
-            if (uniqueObject is IElanObject && uniqueObjectList.Count > 0 && uniqueObjectList[0] is IElanObject)
+            if (uniqueObject is IBrivelorObject && uniqueObjectList.Count > 0 && uniqueObjectList[0] is IBrivelorObject)
             {
                 if (!DescriptorStringConverter.IsIElanObjectNameUnique<UniqueObject>(uniqueObject, uniqueObjectList))
                 {
@@ -1005,13 +1009,13 @@ namespace GalbeTo
                         // Each attempt starts again from the current name, so "Tuner (1)" that is
                         // taken becomes "Tuner (1) (1)" rather than "Tuner (2)". Strip an old
                         // suffix with RemoveUniqueExtension first if that matters.
-                        OLDuniqueName = ((IElanObject)uniqueObject).Name;
+                        OLDuniqueName = ((IBrivelorObject)uniqueObject).Name;
                         OLDuniqueName = OLDuniqueName + DescriptorStringConverter.GetUniqueExtension(extensionIndex.ToString());
                         // If uniqueObject is itself in the list, it is compared against its own
                         // original name only, so the new suffixed name still comes out unique.
                         foreach (UniqueObject o in uniqueObjectList)
                         {
-                            if (((IElanObject)o).Name == OLDuniqueName)
+                            if (((IBrivelorObject)o).Name == OLDuniqueName)
                             {
                                 alreadyExists = true;
                                 break;
@@ -1020,7 +1024,7 @@ namespace GalbeTo
                         if (!alreadyExists)
                         {
                             isUnique = false;
-                            ((IElanObject)uniqueObject).Name = OLDuniqueName;
+                            ((IBrivelorObject)uniqueObject).Name = OLDuniqueName;
                         }
                         // The index also goes up after the loop's final, successful attempt. The
                         // decrement below brings it back to the value that was used. For example,
@@ -1105,10 +1109,10 @@ namespace GalbeTo
         /// Adds " (1)", " (2)", … in list order to every name, whether or not the names already
         /// differ. Running it twice stacks the suffixes.
         /// </summary>
-        public static void MakeIElanObjectNameUnique(List<IElanObject> iElanObjectL)
+        public static void MakeIElanObjectNameUnique(List<IBrivelorObject> iElanObjectL)
         {
             int i = 0;
-            foreach (IElanObject o in iElanObjectL)
+            foreach (IBrivelorObject o in iElanObjectL)
             {
                 o.Name = o.Name + DescriptorStringConverter.GetUniqueExtension((++i).ToString());
             }

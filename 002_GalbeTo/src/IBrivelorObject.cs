@@ -12,8 +12,8 @@ namespace GalbeTo
     /// </summary>
     public interface IBrivelorObject
     {
-        event BrivelorEvents.BrivelorEventHandler BeforeInstanceDeleted;
-        event BrivelorEvents.BrivelorEventHandler AfterInstanceDeleted;
+        event ElanEvents.ElanEventHandler BeforeInstanceDeleted;
+        event ElanEvents.ElanEventHandler AfterInstanceDeleted;
 
         Type[] AvailableTypesArray { get; }
 
@@ -82,7 +82,7 @@ namespace GalbeTo
         /// methods search upward from it.
         /// </summary>
         IBrivelorObject Originator { get; }
-        IBrivelorObjectCollectionEnumerator ObjectCollection { get; }
+        IElanObjectCollectionEnumerator ObjectCollection { get; }
         int Count { get; }
 
         IBrivelorObject this[int index] { get; set; }

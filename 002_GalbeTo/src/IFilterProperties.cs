@@ -11,6 +11,6 @@ namespace GalbeTo
         /// Implementors remove or replace entries in the dictionary they are given, keyed by
         /// property name.
         /// </summary>
-        void FilterCurrentProperties(Dictionary<string, BrivelorPropertyDescriptor> properties);
+        void FilterCurrentProperties(Dictionary<string, ElanPropertyDescriptor> properties);
     }
 }

@@ -9,26 +9,26 @@ namespace GalbeTo
     /// </summary>
     public interface IUIControllerGeneral
     {
-        event BrivelorEvents.BrivelorEventHandler LastRootObjectDeleted;
-        event BrivelorEvents.BrivelorEventHandler BeforeItemDeleted;
-        event BrivelorEvents.BrivelorEventHandler AfterItemDeleted;
-        event BrivelorEvents.BrivelorEventHandler ItemSelectionChanged;
-        event BrivelorEvents.BrivelorEventHandler SelectProgrammableAction;
-        event BrivelorEvents.BrivelorEventHandler SelectCommandGroup;
-        event BrivelorEvents.BrivelorEventHandler ChildItemSelectionChanged;
-        event BrivelorEvents.BrivelorEventHandler ItemAdded;
-        event BrivelorEvents.BrivelorEventHandler PasteImport;
-        event BrivelorEvents.BrivelorEventHandler CopyExport;
-        event BrivelorEvents.BrivelorEventHandler RequestDialogProvider;
-        event BrivelorEvents.BrivelorEventHandler ItemUpdated;
-        event BrivelorEvents.BrivelorEventHandler RootObjectChanged;
-        event BrivelorEvents.BrivelorEventHandler ContextMenuEvent;
-        event BrivelorEvents.BrivelorEventHandler ContextMenuClosed;
-        event BrivelorEvents.BrivelorEventHandler PanelClosed;
-        event BrivelorEvents.BrivelorEventHandler PanelNeedsFocus;
-        event BrivelorEvents.BrivelorEventHandler BeforeAutobuildStarted;
-        event BrivelorEvents.BrivelorEventHandler BeforeAllRebuildStarted;
-        event BrivelorEvents.BrivelorEventHandler AfterAutobuildFinished;
+        event ElanEvents.ElanEventHandler LastRootObjectDeleted;
+        event ElanEvents.ElanEventHandler BeforeItemDeleted;
+        event ElanEvents.ElanEventHandler AfterItemDeleted;
+        event ElanEvents.ElanEventHandler ItemSelectionChanged;
+        event ElanEvents.ElanEventHandler SelectProgrammableAction;
+        event ElanEvents.ElanEventHandler SelectCommandGroup;
+        event ElanEvents.ElanEventHandler ChildItemSelectionChanged;
+        event ElanEvents.ElanEventHandler ItemAdded;
+        event ElanEvents.ElanEventHandler PasteImport;
+        event ElanEvents.ElanEventHandler CopyExport;
+        event ElanEvents.ElanEventHandler RequestDialogProvider;
+        event ElanEvents.ElanEventHandler ItemUpdated;
+        event ElanEvents.ElanEventHandler RootObjectChanged;
+        event ElanEvents.ElanEventHandler ContextMenuEvent;
+        event ElanEvents.ElanEventHandler ContextMenuClosed;
+        event ElanEvents.ElanEventHandler PanelClosed;
+        event ElanEvents.ElanEventHandler PanelNeedsFocus;
+        event ElanEvents.ElanEventHandler BeforeAutobuildStarted;
+        event ElanEvents.ElanEventHandler BeforeAllRebuildStarted;
+        event ElanEvents.ElanEventHandler AfterAutobuildFinished;
         IBrivelorObject CurrentObject { get; }
         IRootObject CurrentRootObject { get; }
         Control DragInitiatorControl { get; set; }

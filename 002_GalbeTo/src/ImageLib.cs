@@ -211,7 +211,7 @@ namespace GalbeTo
 
         /// <summary>
         /// All resource lookups go through this method. It creates the single instance on first use
-        /// from the assembly that contains ElanResourceLibrary.ResourceLib, and it serialises
+        /// from the assembly that contains BrivelorResourceLibrary.ResourceLib, and it serialises
         /// lookups on cLock.
         /// </summary>
         public static object GetObj(string name)
@@ -221,7 +221,7 @@ namespace GalbeTo
                 //only allow single instance of this class
                 if (null == instance)
                 {
-                    instance = new ImageLib(Assembly.GetAssembly(typeof(ElanResourceLibrary.ResourceLib)));
+                    instance = new ImageLib(Assembly.GetAssembly(typeof(BrivelorResourceLibrary.ResourceLib)));
                 }
 
                 //return the requested object

@@ -18,7 +18,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using GalbeTo;
 
 
-using zlib;
 namespace GalbeTo
 {
 	#region SerializingManager
@@ -520,7 +519,7 @@ namespace GalbeTo
             ieObject.UniqueID = SystemTools.CreateGUID();
             if (ieObject.Count > 0)
             {
-                GalbeTo.Collections.IBrivelorObjectCollectionEnumerator enumerator = ieObject.ObjectCollection;
+                GalbeTo.Collections.IElanObjectCollectionEnumerator enumerator = ieObject.ObjectCollection;
                 while (enumerator.MoveNext())
                 {
                     changeGuids(enumerator.Current);

@@ -62,7 +62,7 @@ namespace GalbeTo
         while (e.MoveNext()) {
 
           Type nextType = type;
-          IElanObject ielan = obj as IElanObject;
+          IBrivelorObject ielan = obj as IBrivelorObject;
           FieldInfo f;
           string baseName = e.Name.Substring(e.Name.LastIndexOf('+')+1);
           

@@ -13,13 +13,13 @@ namespace GalbeTo.Collections {
 	public class IElanObjectCollectionEnumerator : IEnumerator {
 
         private int _index;
-        private IElanObject _currentElement;
-        private IElanObjectCollection _collection;
+        private IBrivelorObject _currentElement;
+        private IBrivelorObjectCollection _collection;
 
         /// <summary>
         /// _index starts at -1, meaning that MoveNext has not been called yet.
         /// </summary>
-        internal IElanObjectCollectionEnumerator(IElanObjectCollection collection) {
+        internal IElanObjectCollectionEnumerator(IBrivelorObjectCollection collection) {
             _index = -1;
             this._collection = collection;
         }
@@ -27,13 +27,13 @@ namespace GalbeTo.Collections {
         /// <summary>
         /// Enumerates a new empty collection, so the first MoveNext returns false.
         /// </summary>
-        public IElanObjectCollectionEnumerator() : this(new IElanObjectCollection()) {
+        public IElanObjectCollectionEnumerator() : this(new IBrivelorObjectCollection()) {
         }
 
         /// <summary>
         /// The current element in the IElanObjectCollection.
         /// </summary>
-        public IElanObject Current {
+        public IBrivelorObject Current {
             get {
                 // This also throws after the end has been passed, although the message says "not
                 // started".

@@ -45,7 +45,7 @@ namespace GalbeTo.GenericData
 
 			// Convert.ToString prints negative ints in two's complement for base 16. An empty name
 			// leaves j at 0 and returns "0".
-			return Convert.ToString(-j, 16);
+			return System.Convert.ToString(-j, 16);
 		}
 
 		/// <summary>
@@ -71,10 +71,10 @@ namespace GalbeTo.GenericData
 			// Bases other than 10 or 16 fall back to 16.
 			if ((toBase == 10) || (toBase == 16))
 			{
-				return Convert.ToString(-j, toBase);
+				return System.Convert.ToString(-j, toBase);
 			}
 			
-			return Convert.ToString(-j, 16);
+			return System.Convert.ToString(-j, 16);
 		}
 
 		private void crc32_BuildTable() 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Reflection;
-using GalbeTo.Utilities;
 
 namespace GalbeTo.GenericData
 {
