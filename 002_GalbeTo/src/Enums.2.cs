@@ -49,7 +49,8 @@ namespace GalbeTo {
 
     public enum CRCType {
         VNetLike,
-        EthernetLike
+        EthernetLike,
+        CCITT_standard
     }
 
     public enum ControllerType {
