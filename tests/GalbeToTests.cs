@@ -146,5 +146,94 @@ namespace Tests
             Assert.Equal("alpha", File.ReadAllText(Path.Combine(dst, "a.txt")));
             Assert.Equal("beta", File.ReadAllText(Path.Combine(dst, "sub", "b.txt")));
         }
+        public class Panel : IFilterProperties
+        {
+            [RenameProperty("SystemController")]
+            public int Level { get; set; }
+            [Browsable(false)]
+            public int Hidden { get; set; }
+            public string Removed { get; set; }
+            [ConditionalEditor("Tests.GalbeToJobTests+NoteEditor, Tests", "Multiline")]
+            public string Note { get; set; }
+            public bool Multiline() { return Level > 1; }
+            public void FilterCurrentProperties(Dictionary<string, ElanPropertyDescriptor> properties) { properties.Remove("Removed"); }
+        }
+        public class NoteEditor : UITypeEditor { }
+
+        [Fact]
+        public void PropertiesAreFilteredRenamedAndEdited()
+        {
+            Panel panel = new Panel();
+            PropertyDescriptorCollection props = new BrivelorTypeDescriptor(typeof(Panel)) { Instance = panel }.GetProperties(new Attribute[] { BrowsableAttribute.Yes });
+            Assert.Equal(2, props.Count);
+            PropertyDescriptor level = props["Level"], note = props["Note"];
+            Assert.Equal("System Controller", level.DisplayName);
+            level.SetValue(panel, 2);
+            Assert.Equal(2, panel.Level);
+            note.GetValue(panel);
+            Assert.IsType<NoteEditor>(note.GetEditor(typeof(UITypeEditor)));
+        }
+
+        [Fact]
+        public void XmlElementsAreWrittenAndReadBack()
+        {
+            XmlDocument doc = new XmlDocument();
+            Assert.Equal(new Point(3, 4), XmlTools.ReadLocation(XmlTools.CreateLocationElement(doc, 3, 4)));
+            Assert.Equal(new Size(5, 6), XmlTools.ReadSize(XmlTools.CreateSizeElement(doc, 5, 6)));
+            Assert.Equal("<Zone id=\"7\" name=\"Den\" />", XMLHelper.CreateSubElement(doc, "Zone", new[] { "id", "name" }, new object[] { 7, "Den" }).OuterXml);
+            Assert.Equal("<Cell x=\"1\" y=\"2\" />", XMLHelper.CreateSubElement(doc, "Cell", "x", 1, "y", 2).OuterXml);
+        }
+
+        [Fact]
+        public void StringAndFileToolsWork()
+        {
+            Assert.Equal(new Version(1, 2, 3, 4), StringHandlingTools.FileNameToVersion("fw_1_2_3_4.hex"));
+            Assert.Equal(new Version(2, 2, 3, 0), StringHandlingTools.ToVersion("Version 2.2.3.0"));
+            Assert.Equal(new[] { "a", "b", "c" }, StringHandlingTools.Tokenize("a, b,c", ", ?"));
+            Assert.Equal("Abc", StringHandlingTools.UpperFirst("abc"));
+            string src = NewDir(), dst = NewDir();
+            Directory.CreateDirectory(Path.Combine(src, "sub"));
+            File.WriteAllText(Path.Combine(src, "sub", "b.txt"), "beta");
+            FileProcessingTools.CopyDirectory(src, dst);
+            List<FileInfo> found = FileProcessingTools.FindAllFiles(dst, "*.txt", true);
+            Assert.Equal("beta", File.ReadAllText(Assert.Single(found).FullName));
+            Assert.Equal(Path.Combine("sub", "b.txt"), FileProcessingTools.RelativePathTo(dst, found[0].FullName));
+            FileProcessingTools.ClearDirectory(dst);
+            Assert.Empty(Directory.GetFileSystemEntries(dst));
+        }
+
+        [Fact]
+        public void AlertShowsSeverityIconAndText()
+        {
+            Alert alert = new Alert { Severeness = Alert.Severity.critical };
+            Assert.Equal(1, alert.GetSeverityIconIndex());
+            Assert.Same(Alert.Icons[1], alert.Icon);
+            Assert.Equal("Critical", Alert.GetIconDescription(alert.Icon));
+            Assert.Equal("Warning", Alert.GetIconDescription(Alert.Icons[2]));
+            Assert.Equal("critical", alert.SeverityAsString);
+        }
+
+        [Fact]
+        public void TraceListenerPrefixesTheTimeToWrites()
+        {
+            StringWriter text = new StringWriter();
+            BrivelorTraceListener listener = new BrivelorTraceListener(text);
+            listener.Write("one");
+            listener.WriteLine("two");
+            listener.Flush();
+            Assert.Matches(@"^\d\d:\d\d:\d\d\.\d+one$", text.ToString());
+        }
+
+        [Fact]
+        public void TreeInfoColumnsAreEvenedOut()
+        {
+            TreeInfoCollector tree = new TreeInfoCollector();
+            tree.AddEntry(1, 2, 3);
+            tree.AddEntry(1, 5, 1);
+            tree.AddEntry(1, 5, 9);
+            tree.Adjust();
+            Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, tree.MainTable[1].Keys);
+            Assert.All(tree.MainTable[1].Values, lines => Assert.Equal(1, lines));
+        }
     }
 }
