@@ -237,3 +237,151 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.IO;
+
+    // G5: an object tree saved and loaded back, and an older file upgraded on load.
+    public class GalbeToSerializingTests
+    {
+        [Serializable]
+        public class Node : IBrivelorObject
+        {
+            string name, id = Guid.NewGuid().ToString();
+            int level;
+            List<IBrivelorObject> children = new List<IBrivelorObject>();
+            public Node(string name, int level, params Node[] children) { this.name = name; this.level = level; this.children.AddRange(children); }
+            public string Name { get => name; set => name = value; }
+            public int Level => level;
+            public string UniqueID { get => id; set => id = value; }
+            public int Count => children.Count;
+            public IBrivelorObject this[int index] { get => children[index]; set => children[index] = value; }
+            public bool Deleting => false;
+            public string[] ParentGuidList => null;
+            public IBrivelorObject CollectionOwner => null;
+            public void RebuildCompositeTree() { }
+            public object ConvertMemberDataType(string memberName, object memberValue, Type newDataType) => throw No;
+            static Exception No => new NotImplementedException();
+            public event GalbeTo.ElanEvents.ElanEventHandler BeforeInstanceDeleted, AfterInstanceDeleted;
+            public Type[] AvailableTypesArray => throw No;
+            public bool NameReadOnly { get => throw No; set => throw No; }
+            public bool CanEditName => throw No;
+            public object Tag { get => throw No; set => throw No; }
+            public string FormattedName => throw No;
+            public Errors Error { get => throw No; set => throw No; }
+            public string ErrorText { get => throw No; set => throw No; }
+            public bool ShouldExecuteIState => throw No;
+            public DescriptorID Descriptor { get => throw No; set => throw No; }
+            public int DescriptorNumber { get => throw No; set => throw No; }
+            public string Description { get => throw No; set => throw No; }
+            public string DefaultName { get => throw No; set => throw No; }
+            public string DefaultDescription { get => throw No; set => throw No; }
+            public string ToolTip { get => throw No; set => throw No; }
+            public string[] IconNames { get => throw No; set => throw No; }
+            public Icon ItemIcon { get => throw No; set => throw No; }
+            public Image Image { get => throw No; set => throw No; }
+            public bool IsPersistent { get => throw No; set => throw No; }
+            public bool IsTreeDirty { get => throw No; set => throw No; }
+            public bool CanCopyObject => throw No;
+            public bool CanUserMove => throw No;
+            public int Index => throw No;
+            public List<IBrivelorObject> CollectionOwners => throw No;
+            public IBrivelorObject Originator => throw No;
+            public GalbeTo.Collections.IElanObjectCollectionEnumerator ObjectCollection => throw No;
+            public IRootObject RootObject => throw No;
+            public Dictionary<string, IBrivelorObject> UniqueIDList => throw No;
+            public AddCopyPages CanAddOrCopy() => throw No;
+            public System.Collections.ArrayList GetTypes(Type type) => throw No;
+            public List<T> GetTypes<T>() => throw No;
+            public List<T> GetTypes<T>(params Type[] excludedTypes) => throw No;
+            public IBrivelorObjectCollection GetTypesRecursive(Type type) => throw No;
+            public List<T> GetTypesRecursive<T>() => throw No;
+            public List<T> GetUniqueTypesRecursive<T>() => throw No;
+            public List<T> GetTypesRecursive<T>(params Type[] excludedTypes) => throw No;
+            public List<T> GetTypesRecursive<T>(bool allowNesting) => throw No;
+            public TypeCollection GetTypes() => throw No;
+            public bool Contains(IBrivelorObject child) => throw No;
+            public int IndexOf(IBrivelorObject child) => throw No;
+            public IBrivelorObject FindParent(IBrivelorObject parent) => throw No;
+            public IBrivelorObject FindParentByType(Type type) => throw No;
+            public T FindParentByType<T>() => throw No;
+            public T FindParentByTypeRecursive<T>(IBrivelorObject ob) => throw No;
+            public T FindOriginatorParentByType<T>() => throw No;
+            public IBrivelorObject FindOriginatorParentByType(Type type) => throw No;
+            public List<T> GetCollectionOwnerTypesRecursive<T>() => throw No;
+            public bool CanAddType(Type objectType) => throw No;
+            public bool CanAddObject(IBrivelorObject brivelorObject, ref string reason) => throw No;
+            public bool CanRemoveObject(IBrivelorObject brivelorObject) => throw No;
+            public ApprovalType CanImportType(Type controlType, Type objectType, DescriptorID parentDescriptor, DescriptorID objectDescriptor, bool copyPaste) => throw No;
+            public bool CanPasteObjectTypeFromParent(Type type, Type originalParentType) => throw No;
+            public System.Collections.ArrayList GetAssignableDeviceList() => throw No;
+            public AddDisplayType CanDisplayToAddType(IBrivelorObject iBrivelorObject, IBrivelorObject iHasCommands) => throw No;
+            public void RemoveAt(int index) => throw No;
+            public void RemoveRange(List<IBrivelorObject> brivelorObjects) => throw No;
+            public void RemoveType(Type type) => throw No;
+            public void RemoveType<T>() => throw No;
+            public void RemoveTypeRecursive(Type type) => throw No;
+            public void RemoveTypeRecursive<T>() => throw No;
+            public void RemoveAtSilently(int index) => throw No;
+            public void MoveObjectToSilently(IBrivelorObject child, IBrivelorObject newParent) => throw No;
+            public void RemoveObjectSilently(IBrivelorObject child) => throw No;
+            public void MoveTypeTo(Type type, IBrivelorObject copyCat) => throw No;
+            public void MoveItem(int fromIndex, int toIndex) => throw No;
+            public void MoveItem(int fromIndex, int toIndex, Type myType) => throw No;
+            public void MoveItemRange(System.Collections.ArrayList fromIndexes, int toIndex) => throw No;
+            public void MoveItemRange(System.Collections.ArrayList fromIndexes, int toIndex, Type type) => throw No;
+            public void Delete() => throw No;
+            public void DeleteSilently() => throw No;
+            public void AddItem(IBrivelorObject viaObject) => throw No;
+            public IBrivelorObject AddItemByType(Type type) => throw No;
+            public IBrivelorObject AddItemByType(Type type, IBrivelorObject iBrivelorObject) => throw No;
+            public IBrivelorObject AddItemByType(Type type, object[] parameters) => throw No;
+            public void AddRange(List<IBrivelorObject> brivelorObjects) => throw No;
+            public void InsertItem(IBrivelorObject item, int index) => throw No;
+            public IBrivelorObject InsertItemByType(Type type, int index) => throw No;
+            public IBrivelorObject Clone(CloneType cloneType) => throw No;
+            public IBrivelorObject FindChildByUniqueId(string guid) => throw No;
+            public IBrivelorObject FindChild(IBrivelorObject childToFind) => throw No;
+            public IBrivelorObject FindChildByType(Type type) => throw No;
+            public IBrivelorObject FindFirstChildByDescriptorID(DescriptorID id) => throw No;
+            public T FindChildByType<T>() => throw No;
+            public IBrivelorObject FindFirstType(Type type) => throw No;
+            public T FindFirstType<T>() => throw No;
+            public int CountType(Type type) => throw No;
+            public int CountType<T>() => throw No;
+            public int CountType<T>(params Type[] excludedTypes) => throw No;
+            public void Clear() => throw No;
+            public bool GetEditSurrogate(out IBrivelorObject surrogate) => throw No;
+            public List<IBrivelorObject> GetAddDeviceLocations(IBrivelorObject ieCurrentObject, Type deviceType) => throw No;
+            public bool CanAddNtwrkTrigger(INetworkTriggerImportHelper iNetworkTriggerImportHelper, IBrivelorObject importExportCommandHelper,
+                ref string errorText, ref Alert.Severity severity, out IBrivelorObject ieParent, out IBrivelorObject ieObject) => throw No;
+        }
+
+        [Fact]
+        public void TreeIsSavedAndLoadedBack()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "home.prj");
+            SerializingManager.SerializeObjectToPath(new Node("Home", 1, new Node("Den", 2), new Node("Hall", 2)), path);
+            IBrivelorObject home = SerializingManager.DeserializeIBrivelorObjectFromPath(path);
+            Assert.Equal("Home", home.Name);
+            Assert.Equal(2, home.Count);
+            Assert.Equal("Hall", home[1].Name);
+        }
+
+        [Fact]
+        public void UpgradeSurrogateFillsFieldsByStoredName()
+        {
+            var info = new System.Runtime.Serialization.SerializationInfo(typeof(Node), new System.Runtime.Serialization.FormatterConverter());
+            info.AddValue("name", "Den");
+            info.AddValue("Node+level", 3);
+            info.AddValue("Other+level", 9);
+            Node den = new Node("", 0);
+            new UpgradeSurrogate().SetObjectData(den, info, new System.Runtime.Serialization.StreamingContext(), null);
+            Assert.Equal("Den", den.Name);
+            Assert.Equal(3, den.Level);
+        }
+    }
+}
