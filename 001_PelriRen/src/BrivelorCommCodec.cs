@@ -176,6 +176,8 @@ namespace PelriRen
 							Logger.Log( "DecodeHeader: NACK received" );
 							break;
                     }
+                    if (result > 0)
+                        decodeHeader = false;
                     break;
 
                 case SerialDefines.VN_TYPE_OVL:
@@ -392,7 +394,7 @@ namespace PelriRen
             // The buffer contens SerialDefines.VN_BLOCK_SIZE_MAX + 1 bytes and two of them are dedicated for the CRC. 
             // If not matching - return false;
 
-            if(SerialDefines.VN_BLOCK_SIZE_MAX + 3 != outcomingBuffer.Count)
+            if(SerialDefines.VN_BLOCK_SIZE_MAX + 1 != outcomingBuffer.Count)
             {
                 return false;
             }
@@ -657,6 +659,13 @@ namespace PelriRen
                 // EXT32
                 case SerialDefines.VN_CCMD32:
 
+                    int size32 = 3;
+                    for (int i = (int)index; i < (int)(index + (size32 * 2)); i += 2)
+                    {
+                        MessageDecodeDetect(i, vMessage);
+                        vMessage.DataExchangeBuffer.Add(vMessage.VnData);
+                        messageCollection.Add(vMessage);
+                    }
                     break;
 
                 // EXTM

@@ -447,7 +447,7 @@ namespace PelriRen
             // out error.
             if (this.sendCommand.EndInvoke(out errorObject, result) == true)
             {
-                if (this.currentCodec.DecodeAll(this.vMessage) == false)
+                if (this.getReceivedMessages() == false)
                     this.vMessage.VnType = 255;
             }
             else // time out or connection error
@@ -486,7 +486,7 @@ namespace PelriRen
             {
                 // need to check if the object is int32 or byte
                 if (obj is Int32)
-                    value = (byte)Convert.ToInt32(obj);
+                    value = (byte)System.Convert.ToInt32(obj);
                 else
                     value = (byte)obj;
 
@@ -547,7 +547,7 @@ namespace PelriRen
 
                 if (this.sendCommand.EndInvoke(out errorObject, result) == true)
                 {
-                    this.currentCodec.DecodeAll(this.vMessage);
+                    this.getReceivedMessages();
                 }
             }
             catch(Exception ex)

@@ -118,8 +118,8 @@ namespace PelriRen
 			ht = new Hashtable();
 			// The keys must match the decoded name exactly after trimming. Hashtable.Add throws if
 			// two constants share a value.
-			ht.Add(SystemStationNameInDatagram, DescriptorID.LightingController);
-			ht.Add(WirelessVIAPanelNameInDatagram, DescriptorID.WirelessViaPanel);
+			ht.Add(SystemStationNameInDatagram, DescriptorID.System_Station);
+			ht.Add(WirelessVIAPanelNameInDatagram, DescriptorID.VIA_Panel_Wireless);
 			ht.Add(IP8InDatagram, DescriptorID.IP8);
 			ht.Add(DT22InDatagram, DescriptorID.DT22);
 		}

@@ -10,6 +10,7 @@ using System.Text;
 using System.Threading;
 using GalbeTo;
 using GalbeTo.ElanEvents;
+using GalbeTo.BrivelorEvents;
 using GalbeTo.GenericData;
 
 namespace PelriRen
@@ -227,7 +228,7 @@ namespace PelriRen
 
 		private void fireProgressEvent(int upperBound, int currentValue)
 		{
-			ElanEventArgs ev = new ElanEventArgs();
+			BrivelorEventArgs ev = new BrivelorEventArgs();
 			// Gives the percentage as currentValue divided by one hundredth of upperBound, using
 			// integer math: upperBound 500 and value 250 give 50. If upperBound is under 100, the
 			// result is 0.
@@ -242,7 +243,7 @@ namespace PelriRen
 		//ALSO PASSES INFORMATION ABOUT HOW MUCH MAX TIME IN SECONDS AVAILABLE FOR SEARCH AND THE USED MS
 		private void fireSearchInProgressEvent(int msecond)
 		{
-			ElanEventArgs ev = new ElanEventArgs();
+			BrivelorEventArgs ev = new BrivelorEventArgs();
 			// The same seekTime/100 is sent with both search events; at the default of 300000 that
 			// is 3000.
 			ev.ParentObject = seekTime/100;
@@ -254,7 +255,7 @@ namespace PelriRen
 		//ALSO PASSES INFORMATION ON SEEK TIME AVAILABLE IN SEC, BUT THE USED TIME IS SET TO 0
 		private void fireSearchBegunEvent()
 		{
-			ElanEventArgs ev = new ElanEventArgs();
+			BrivelorEventArgs ev = new BrivelorEventArgs();
 			ev.ParentObject = seekTime/100;
 			ev.CurrentObject = 0;
 
@@ -264,7 +265,7 @@ namespace PelriRen
 		//USED TO FIRE EVENT THAT RESULTS IN GIVING OUT THAT SEARCH IS COMPLETE AND IF THERE IS ANY OTHER SERVER OUT THERE
 		private void fireSearchIsCompleteEvent(bool found)
 		{
-			ElanEventArgs ev = new ElanEventArgs();
+			BrivelorEventArgs ev = new BrivelorEventArgs();
 			ev.ParentObject = 0;
 			ev.CurrentObject = found;	//SET TO TRUE IF FOUND OTHER SERVER
 							//SET TO FALSE IF NONE EXIST
@@ -273,7 +274,7 @@ namespace PelriRen
 		//USED TO FIRE EVENT THAT RESULTS IN GIVING OUT THAT UPLOAD/ DOWNLOAD HAS STARTED
 		private void fireDataTransferStarted(int total)
 		{
-			ElanEventArgs ev = new ElanEventArgs();
+			BrivelorEventArgs ev = new BrivelorEventArgs();
 			ev.ParentObject = total;
 
 			ElanEventHelper.FireSyncEvent(NetworkDataTransferStarted,new object[]{this,ev});		
@@ -282,7 +283,7 @@ namespace PelriRen
 		//USED TO FIRE EVENT THAT RESULTS IN GIVING OUT THAT UPLOAD/ DOWNLOAD IS IN PROGRESS
 		private void fireDataTransferInProgress(int current)
 		{
-			ElanEventArgs ev = new ElanEventArgs();
+			BrivelorEventArgs ev = new BrivelorEventArgs();
 			ev.CurrentObject = current;
 
 			ElanEventHelper.FireSyncEvent(NetworkDataTransferInProgress,new object[]{this,ev});		
@@ -290,7 +291,7 @@ namespace PelriRen
 		//USED TO FIRE EVENT THAT RESULTS IN GIVING OUT THAT UPLOAD/ DOWNLOAD IS STOPPED
 		private void fireDataTransferStop(int total, int current)
 		{
-			ElanEventArgs ev = new ElanEventArgs();
+			BrivelorEventArgs ev = new BrivelorEventArgs();
 			ev.ParentObject = total;
 			ev.CurrentObject = current;
 
@@ -642,7 +643,7 @@ namespace PelriRen
 					connect(socket, ep );
 
 					string cmd = baseNetwork.putCommand + baseNetwork.httpHeaderPutErase + 
-						baseNetwork.loadDelimeter + Convert.ToString((byte)segment, 16) + "0000" + baseNetwork.singleCR + 
+						baseNetwork.loadDelimeter + System.Convert.ToString((byte)segment, 16) + "0000" + baseNetwork.singleCR + 
 						baseNetwork.sizeDelimeter + String.Format(baseNetwork.hexStringFormatter4, content.Length).TrimStart('0') +
 						baseNetwork.singleCR + ":";
 					
@@ -657,8 +658,8 @@ namespace PelriRen
 					// caller's content must leave its last two bytes free for it.
 					int crc = GalbeTo.SystemTools.GetCRC( methodCmd, cmdBytes.Length, methodCmd.Length - cmdBytes.Length - 2 );
 				
-					methodCmd[ methodCmd.GetUpperBound( 0 ) - 1 ] = Convert.ToByte( crc >> 8);
-					methodCmd[ methodCmd.GetUpperBound( 0 ) ] = Convert.ToByte( crc & 0xFF );
+					methodCmd[ methodCmd.GetUpperBound( 0 ) - 1 ] = System.Convert.ToByte( crc >> 8);
+					methodCmd[ methodCmd.GetUpperBound( 0 ) ] = System.Convert.ToByte( crc & 0xFF );
 				
 					int numbytes = socket.Send( methodCmd );
 				

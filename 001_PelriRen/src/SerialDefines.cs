@@ -12,7 +12,9 @@ namespace PelriRen
 		{
 			Standard = 1,
 			Long = 35,
-			Short = 3
+			Short = 3,
+			ExtraLong = 4,
+			VeryLongResponse = Long
 		}
 
 		public enum VNetVersion
@@ -89,6 +91,24 @@ namespace PelriRen
 		public const byte VN_TYPE_RTKN = 0x02;
 		public const byte VN_TYPE_BCST = 0x03;
 		public const byte VN_TYPE_NONE = 0xFF;
+		public const byte VN_TYPE_OVL = VN_TYPE_BCST;
+
+		// VNet1 reply tokens and word layout
+		public const byte VN_RTKN = VN_RTKN_ACK;
+		public const byte VN_NACK = VN_RTKN_NACK;
+		public const byte VN_RTKN1 = VN_RTKN_ACK2;
+		public const byte VN_CCMD8 = VN_RTKN_EXTEND1;
+		public const byte VN_CCMD16 = VN_RTKN_EXTEND2;
+		public const byte VN_CCMD32 = VN_RTKN_EXTEND3;
+		public const byte VN_CCMDM = VN_RTKN_EXTENDM;
+		public const UInt16 VN_PHASE_MASK = 0x0001;
+		public const UInt16 VN_PHASE_SET = 0x0100;
+		public const UInt16 VN_PHASE_DET = 0x8000;
+		public const UInt16 VN_BYTE_HI_MASK = 0xFF00;
+		public const UInt16 VN_BYTE_LO_MASK = 0x00FF;
+		public const UInt16 VN_ACCUM_MASK = 0x000F;
+		public const int VN_ACCUM_BITS = 4;
+		public const UInt16 VN_MESSAGE_MASK = 0x03FF;
 
         public readonly static byte VN_CTKN_SERVICE = 0x01;
 		public readonly static byte VN_CTKN_RESERVED1 = 0x02;
@@ -262,7 +282,7 @@ namespace PelriRen
 					switch(type)
 					{
 						case SerialDefines0.VN0_DEVICE_S12:
-							deviceType = DescriptorID.S_S12;
+							deviceType = DescriptorID.S12;
 							break;
 						case SerialDefines0.VN0_DEVICE_V883:
 							deviceType = DescriptorID.V_V883_VNET0;
@@ -278,16 +298,16 @@ namespace PelriRen
 					switch(type)
 					{
 						case VN_DEVICE_SC4:
-							deviceType = DescriptorID.S_SC4;
+							deviceType = DescriptorID.SC4;
 							break;
 						case VN_DEVICE_LEARNER:
-							deviceType = DescriptorID.V_V1LEARNER;
+							deviceType = DescriptorID.Learner;
 							break;
 						case VN_DEVICE_VIA:
-							deviceType = DescriptorID.V_VIA;
+							deviceType = DescriptorID.VIA_Panel;
 							break;
 						case VN_DEVICE_ZPAD:
-							deviceType = DescriptorID.V_ZPAD;
+							deviceType = DescriptorID.ZPad;
 							break;
 						default:
 							deviceType = DescriptorID.NO_DEVICE_FOUND;
@@ -305,16 +325,16 @@ namespace PelriRen
 							break;
 	
 						case SerialDefines2.VN2_DEVICE_ID_SC4:
-							deviceType = DescriptorID.S_SC4;
+							deviceType = DescriptorID.SC4;
 							break;
 	
 						case SerialDefines2.VN2_DEVICE_ID_VIA:
-							deviceType = DescriptorID.V_VIA;
+							deviceType = DescriptorID.VIA_Panel;
 							break;
 	
 						// VNet2 V883 maps to a different descriptor than VNet0 V883.
 						case SerialDefines2.VN2_DEVICE_ID_V883:
-							deviceType = DescriptorID.V_V883;
+							deviceType = DescriptorID.V883;
 							break;
 
 						case SerialDefines2.VN2_DEVICE_ID_S8V:
@@ -326,23 +346,23 @@ namespace PelriRen
 							break;
 	
 						case SerialDefines2.VN2_DEVICE_ID_OLE2:
-							deviceType = DescriptorID.V_V880OLE;
+							deviceType = DescriptorID.Ole2;
 							break;
 	
 						case SerialDefines2.VN2_DEVICE_ID_COM2:
-							deviceType = DescriptorID.V_COM2;
+							deviceType = DescriptorID.C2;
 							break;
 	
 						case SerialDefines2.VN2_DEVICE_ID_OLE2XL:
-							deviceType = DescriptorID.V_V880OLE_XL;
+							deviceType = DescriptorID.OleXL;
 							break;
 
 						case SerialDefines2.VN2_DEVICE_D12:
-							deviceType = DescriptorID.V_DIGI12;
+							deviceType = DescriptorID.D12;
 							break;
 
 						case SerialDefines2.VN2_DEVICE_D16:
-							deviceType = DescriptorID.V_DIGI16;
+							deviceType = DescriptorID.D16;
 							break;
 
 						default:

@@ -148,6 +148,12 @@ namespace GalbeTo
         DT22,
         D12,
         D16,
-        C2
+        C2,
+        NO_DEVICE_FOUND,
+        S_SS1,
+        S_S8V,
+        V_V883_VNET0,
+        V_VPORT,
+        DECA
     }
 }
