@@ -16,7 +16,7 @@ using System.Text;
 using System.Threading;
 using GalbeTo;
 
-namespace DeviceServer
+namespace Stubs
 {
 	public class DeviceServer : IDisposable
 	{
@@ -67,18 +67,17 @@ namespace DeviceServer
 		{
 			using (client)
 			{
-				Stream stream = new BufferedStream(client.GetStream());
+				Stream output = client.GetStream(), input = new BufferedStream(output);
 				try
 				{
 					try
 					{
-						answer(stream);
+						answer(input, output);
 					}
 					catch (Exception ex)
 					{
-						reply(stream, "400 Bad Request", ex.Message);
+						reply(output, "400 Bad Request", ex.Message);
 					}
-					stream.Flush();
 					client.Client.Shutdown(SocketShutdown.Send);
 				}
 				catch (Exception)
@@ -88,11 +87,11 @@ namespace DeviceServer
 			}
 		}
 
-		private void answer(Stream stream)
+		private void answer(Stream input, Stream output)
 		{
-			string[] request = readLine(stream).Split(' ');
+			string[] request = readLine(input).Split(' ');
 			Dictionary<string, string> headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-			for (string line = readLine(stream); line.Length > 0; line = readLine(stream))
+			for (string line = readLine(input); line.Length > 0; line = readLine(input))
 			{
 				int colon = line.IndexOf(':');
 				headers[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Trim();
@@ -104,51 +103,54 @@ namespace DeviceServer
 			{
 				// HttpWebRequest: POST "command=..." or PUT of a file
 				if (headers.ContainsKey("Expect"))
-					write(stream, "HTTP/1.1 100 Continue\r\n\r\n");
-				byte[] body = read(stream, length);
+					write(output, "HTTP/1.1 100 Continue\r\n\r\n");
+				byte[] body = read(input, length);
 				if (method == "PUT")
 					Files[target.Substring(1)] = body;
 				else if (!Encoding.ASCII.GetString(body).StartsWith("command="))
 					throw new InvalidDataException("no command");
-				reply(stream, "200 OK", crc(body, body.Length));
+				reply(output, "200 OK", crc(body, body.Length));
 			}
 			else if (method == "GET" && target == "$GetArray.dat")
 			{
-				int segment = load(stream);
-				int size = hex(stream, "S: ");
+				int segment = load(input);
+				int size = hex(input, "S: ");
 				byte[] data = new byte[size];
 				byte[] kept;
 				if (segments.TryGetValue(segment, out kept))
 					Array.Copy(kept, data, Math.Min(size, kept.Length));
-				write(stream, "HTTP/1.1 200 OK\r\nD:");
-				stream.Write(data, 0, size);
+				else
+					for (int i = 0; i < size; i++)
+						data[i] = 0xFF; // erased flash
+				write(output, "HTTP/1.1 200 OK\r\nD:");
+				output.Write(data, 0, size);
 			}
 			else if (method == "POST" && target == "$LoadArray.dat")
 			{
 				// flashblock=N&command=FLASH%5FERASE&server=NAME
-				string erase = readLine(stream);
+				string erase = readLine(input);
 				int block = int.Parse(erase.Substring(erase.IndexOf('=') + 1, erase.IndexOf('&') - erase.IndexOf('=') - 1));
 				if (block < 0 || block >= Blocks || !erase.Contains("command=FLASH%5FERASE"))
 					throw new InvalidDataException("no block " + block);
 				segments.Remove(block);
-				reply(stream, "200 OK", "");
+				reply(output, "200 OK", "");
 			}
 			else if (method == "PUT" && target == "$LoadArray.dat")
 			{
-				int segment = load(stream);
-				int size = hex(stream, "S: ");
-				if (stream.ReadByte() != ':')
+				int segment = load(input);
+				int size = hex(input, "S: ");
+				if (input.ReadByte() != ':')
 					throw new InvalidDataException("no data");
-				byte[] data = read(stream, size);
+				byte[] data = read(input, size);
 				segments[segment] = data;
 				// the last two bytes carry the sender's CRC of the rest
-				reply(stream, "200 OK", crc(data, size - 2));
+				reply(output, "200 OK", crc(data, size - 2));
 			}
 			else if (method == "PUT")
 			{
-				byte[] content = read(stream, length);
+				byte[] content = read(input, length);
 				Files[target] = content;
-				reply(stream, "200 OK", crc(content, content.Length));
+				reply(output, "200 OK", crc(content, content.Length));
 			}
 			else
 				throw new InvalidDataException(method + " " + target);
@@ -168,7 +170,6 @@ namespace DeviceServer
 		{
 			byte[] bytes = Encoding.ASCII.GetBytes(text);
 			stream.Write(bytes, 0, bytes.Length);
-			stream.Flush();
 		}
 
 		/// <summary>"L: " gives the load address in hex; its top nibbles are the segment.</summary>
