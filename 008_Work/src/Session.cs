@@ -1,5 +1,3 @@
-using MPI.Tools.Elan.Communication;
-using MPI.Tools.Elan.Communication.Names;
 using System;
 
 namespace Work {

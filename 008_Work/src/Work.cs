@@ -8,7 +8,7 @@ using System.IO;
 
 #region PelriRen Project
 using PelriRen;
-using PelriRen.SerialDefines;
+using static PelriRen.SerialDefines;
 #endregion
 
 #endregion
@@ -46,11 +46,11 @@ namespace Work
                 case ConnectionDeviceType.OLED2:
                     // Only OLE2, OLE_XL, OLED2 and SC1 are built as Memory downloads. These are
                     // the types that TransferFile.Load pads so a checksum fits.
-                    transferDevice = buildTransferDevice(VNetVersion.Two, fvi.FilePath, deviceType, DownloadType.Memory,fvi.VersionDot);
+                    transferDevice = buildTransferDevice(VNetVersion.VNet2, fvi.FilePath, deviceType, DownloadType.Memory,fvi.VersionDot);
                     sessions = buildSession(ModeType.Automatic, deviceType);
                     break;
                 case ConnectionDeviceType.SC1:
-                    transferDevice = buildTransferDevice(VNetVersion.Two, fvi.FilePath, deviceType, DownloadType.Memory,fvi.VersionDot);
+                    transferDevice = buildTransferDevice(VNetVersion.VNet2, fvi.FilePath, deviceType, DownloadType.Memory,fvi.VersionDot);
                     sessions = buildSession(ModeType.Automatic, deviceType);
                     break;
                 case ConnectionDeviceType.C2:
@@ -61,16 +61,16 @@ namespace Work
                 case ConnectionDeviceType.IRL2:
                     // These types get no address header or file buffer from TransferFile, because
                     // createTST has no case for them.
-                    transferDevice = buildTransferDevice(VNetVersion.Two, fvi.FilePath, deviceType, DownloadType.None, fvi.VersionDot);
+                    transferDevice = buildTransferDevice(VNetVersion.VNet2, fvi.FilePath, deviceType, DownloadType.None, fvi.VersionDot);
                     sessions = buildSession(ModeType.Automatic, deviceType);
                     break;
                 case ConnectionDeviceType.S12:
-                    transferDevice = buildTransferDevice(VNetVersion.One, fvi.FilePath, deviceType, DownloadType.None, fvi.VersionDot);
+                    transferDevice = buildTransferDevice(VNetVersion.VNet1, fvi.FilePath, deviceType, DownloadType.None, fvi.VersionDot);
                     sessions = buildSession(ModeType.Automatic, deviceType);
                     break;
                 case ConnectionDeviceType.DT22:
                 case ConnectionDeviceType.AH66T:
-                    transferDevice = buildTransferDevice(VNetVersion.One, fvi.FilePath, deviceType, DownloadType.None, fvi.VersionDot);
+                    transferDevice = buildTransferDevice(VNetVersion.VNet1, fvi.FilePath, deviceType, DownloadType.None, fvi.VersionDot);
                     sessions = buildSession(ModeType.Automatic, deviceType);
                     break;
                 default:
