@@ -167,7 +167,6 @@ namespace HLUserRegistration
             // btnSubmit
             // 
             this.btnSubmit.CausesValidation = false;
-            this.btnSubmit.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnSubmit.Location = new System.Drawing.Point(110, 402);
             this.btnSubmit.Name = "btnSubmit";
             this.btnSubmit.Size = new System.Drawing.Size(130, 40);
@@ -702,9 +701,10 @@ namespace HLUserRegistration
 
 		private void btnSubmit_Click(object sender, EventArgs e)
 		{
-			// Submit closes through its DialogResult. This flag tells FormClosing to validate
-			// instead of asking to cancel.
+			// This flag tells FormClosing to validate instead of asking to cancel; it is set
+			// before the form's DialogResult starts the close.
 			bSubmit = true;
+			this.DialogResult = DialogResult.OK;
 		}
 
 		/// <summary>

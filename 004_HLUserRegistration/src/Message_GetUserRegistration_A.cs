@@ -94,8 +94,8 @@ namespace HLUserRegistration
 					bin.Write(user.CountryID);
 					BinaryBuffer.PutStringHL(user.StreetAddress1, bin);
 					BinaryBuffer.PutStringHL(user.StreetAddress2, bin);
-					bin.Write(user.City);
-					bin.Write(user.StateUSA);
+					BinaryBuffer.PutStringHL(user.City, bin);
+					BinaryBuffer.PutStringHL(user.StateUSA, bin);
 					BinaryBuffer.PutStringHL(user.StateProvince, bin);
 					bin.Write(user.Zip);
 					BinaryBuffer.PutStringHL(user.PostalCode, bin);

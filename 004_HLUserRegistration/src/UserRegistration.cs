@@ -127,7 +127,7 @@ namespace HLUserRegistration
 
 		public void  RegisterUser()
 		{
-			FormRegistration  formRegistration = new FormRegistration(outputTrace, outputError);
+			using (FormRegistration  formRegistration = new FormRegistration(outputTrace, outputError))
 			// Cancelling the form throws rather than returning, so callers must handle the
 			// exception.
 			if (DialogResult.OK == formRegistration.ShowDialog())
