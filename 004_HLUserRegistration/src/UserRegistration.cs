@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using HLUtilities;
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("RegistrationServer")]
 
 namespace HLUserRegistration
 {
