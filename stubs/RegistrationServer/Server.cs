@@ -19,7 +19,7 @@ namespace RegistrationServer
 {
 	public class Server
 	{
-		static readonly string sData = Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "RegistrationData.txt");
+		static readonly string sData = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RegistrationData.txt");
 		readonly string sUsers = Path.GetFullPath("users.dat");
 		TcpListener listener;
 
@@ -35,7 +35,7 @@ namespace RegistrationServer
 		{
 			listener = new TcpListener(IPAddress.Loopback, iPort);
 			listener.Start();
-			new Thread(() => { try { while (true) { Socket s = listener.AcceptSocket(); new Thread(() => Serve(s)).Start(); } } catch (SocketException) { } }) { IsBackground = true }.Start();
+			new Thread(() => { try { while (true) { Socket s = listener.AcceptSocket(); ThreadPool.QueueUserWorkItem(_ => Serve(s)); } } catch (SocketException) { } }) { IsBackground = true }.Start();
 		}
 
 		public void Stop() { listener.Stop(); }
