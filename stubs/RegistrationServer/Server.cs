@@ -35,7 +35,7 @@ namespace RegistrationServer
 		{
 			listener = new TcpListener(IPAddress.Loopback, iPort);
 			listener.Start();
-			new Thread(() => { try { while (true) { Socket s = listener.AcceptSocket(); ThreadPool.QueueUserWorkItem(_ => Serve(s)); } } catch (SocketException) { } }) { IsBackground = true }.Start();
+			new Thread(() => { try { while (true) { Socket s = listener.AcceptSocket(); ThreadPool.QueueUserWorkItem(_ => Serve(s)); } } catch (Exception) { } }) { IsBackground = true }.Start();
 		}
 
 		public void Stop() { listener.Stop(); }
@@ -43,13 +43,17 @@ namespace RegistrationServer
 		void Serve(Socket s)
 		{
 			SocketConnection conn = new SocketConnection(s, Encoding.UTF8, 1024, true);
-			byte[] q = conn.WaitReceiveMessageHLM(out short shSender, out short shID, 15);
-			if (q != null)
+			try
 			{
-				Console.WriteLine("Request " + (HLM_Message)shID);
-				conn.Send(Answer((HLM_Message)shID, q));
+				byte[] q = conn.WaitReceiveMessageHLM(out short shSender, out short shID, 15);
+				if (q != null)
+				{
+					Console.WriteLine("Request " + (HLM_Message)shID);
+					conn.Send(Answer((HLM_Message)shID, q));
+				}
+				conn.Disconnect();
 			}
-			conn.Disconnect();
+			catch (Exception ex) { Console.WriteLine(ex.Message); }
 		}
 
 		byte[] Answer(HLM_Message id, byte[] q)
