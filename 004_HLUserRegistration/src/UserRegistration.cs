@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using HLUtilities;
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("RegistrationServer")]
 
 namespace HLUserRegistration
 {
@@ -127,7 +128,7 @@ namespace HLUserRegistration
 
 		public void  RegisterUser()
 		{
-			FormRegistration  formRegistration = new FormRegistration(outputTrace, outputError);
+			using (FormRegistration  formRegistration = new FormRegistration(outputTrace, outputError))
 			// Cancelling the form throws rather than returning, so callers must handle the
 			// exception.
 			if (DialogResult.OK == formRegistration.ShowDialog())
