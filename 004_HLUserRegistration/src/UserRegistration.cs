@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using HLUtilities;
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("RegistrationServer")]
 
 namespace HLUserRegistration
 {
