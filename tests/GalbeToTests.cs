@@ -46,6 +46,7 @@ namespace Tests
             foreach (DescriptorID id in new[] { DescriptorID.System_Controller, DescriptorID.ComponentPb, DescriptorID.Componsite, DescriptorID.Automation, DescriptorID.None })
                 Assert.Equal(id, DescriptorStringConverter.ConvertLanguageStringToDiscriptorID(DescriptorStringConverter.ConvertDiscriptorIDToLanguageString(id)));
             Assert.Equal("System Controller", DescriptorStringConverter.ConvertEnumToLanguageString("SystemController"));
+            Assert.Equal("Automation", DescriptorStringConverter.ConvertLanguageStringToDBString(StringLib.stringAutomation));
         }
 
         [Fact]

@@ -64,6 +64,8 @@ namespace Tests
             codec.InBuffer.AddRange(vnet1PageCrc);
             codec.DecodeAll(new VnMessage());
             Assert.Equal(new byte[] { SerialDefines.VN_RSP3_FLASH_PAGE_CRC, 0x34, 0x12 }, Data(codec));
+            var bytes = new byte[] { 0xAA, 0xBB, 1, 2, 3, 4 };
+            Assert.Equal(new[] { 0x0D03, 0x0D03 }, new int[] { BrivelorCommCodec.GetCRC(bytes, 2, 4), BrivelorCommCodec.GetCRC(new ArrayList(bytes), 2, 4) });
         }
 
         [Fact]

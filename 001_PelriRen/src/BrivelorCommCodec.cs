@@ -231,8 +231,7 @@ namespace PelriRen
 		}
 
         /// <summary>
-        /// The count is capped to the bytes after startIndex, but the loop reads from index 0, not
-        /// startIndex.
+        /// The count is capped to the bytes after startIndex.
         /// </summary>
         public static UInt16 GetCRC( byte[] data, int startIndex, int numberOfBytes )
         {
@@ -243,7 +242,7 @@ namespace PelriRen
 
 			for ( int i = 0; i < numberOfBytes; i++ )
 	        {
-			    result = ( UInt16 ) ((result << 8) ^ SystemTools.CrcTable[result >> 8 ^ data [i]]);
+			    result = ( UInt16 ) ((result << 8) ^ SystemTools.CrcTable[result >> 8 ^ data [startIndex + i]]);
 		    }
             return result;
         } 
@@ -257,7 +256,7 @@ namespace PelriRen
 
             for ( int i = 0; i < numberOfBytes; i++ )
             {
-                result = ( UInt16 ) ((result << 8) ^ SystemTools.CrcTable [result >> 8 ^ (byte)data [i]]);
+                result = ( UInt16 ) ((result << 8) ^ SystemTools.CrcTable [result >> 8 ^ (byte)data [startIndex + i]]);
             }
             return result;
         } 

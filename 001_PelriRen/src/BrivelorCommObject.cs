@@ -1467,9 +1467,22 @@ namespace PelriRen
                 Logger.Log("Waiting after SyncGetDeviceAddresses..");
 
                 this.autoEvent.WaitOne();
+
+                if (this.currentCodec.Tokens.Count >= 3)
+                    if ((this.currentCodec.Tokens[0] as VnMessage).VnType == 2 &&
+                       (this.currentCodec.Tokens[1] as VnMessage).VnType == 0 && (this.currentCodec.Tokens[1] as VnMessage).VnData == 192 &&
+                       (this.currentCodec.Tokens[2] as VnMessage).VnType == 0 && ((this.currentCodec.Tokens[2] as VnMessage).VnData + 7) == (this.currentCodec.Tokens.Count - 2))
+                    {
+                        int numberOfDevicesFound = (this.currentCodec.Tokens[2] as VnMessage).VnData + 7;
+
+                        for (int dev = 3; dev < numberOfDevicesFound; dev++)
+                        {
+                            if ((this.currentCodec.Tokens[dev] as VnMessage).VnData == minDevAddress)
+                                deviceAddresses.Add((byte)(dev - 3));
+                        }
+                    }
             }
             
-            // The returned list is never filled from the reply here, so it is always empty.
             return deviceAddresses;
         }
         
@@ -2439,6 +2452,8 @@ namespace PelriRen
 
             if (AddCrc == true)
                 this.commCodec2.AddCrcToMemoryBlock(ref this.VNetRespond.DataExchangeBuffer);
+            else
+                SetUpOutBuffer(this.VNetRespond.DataExchangeBuffer);
 
             return this.doCommand(VianetAddress, 0, timeout, new CoDecFunction(commCodec2.MemoryBlockDownloadEncode),
                                   MemoryAddress, blockSize, vn2VoidParam, 

@@ -453,7 +453,7 @@ namespace GalbeTo
         /// <summary>
         /// Maps translated display text back to the language-independent text stored in the
         /// database. Unmatched text returns a "Need to add DB String" message instead of throwing,
-        /// so that message can reach the database. There is no branch for Automation.
+        /// so that message can reach the database.
         /// </summary>
         public static string ConvertLanguageStringToDBString(string strDiscriptor)
         {
@@ -517,6 +517,10 @@ namespace GalbeTo
             else if (strDiscriptor == StringLib.stringComposite)
             {
                 return "Composite";
+            }
+            else if (strDiscriptor == StringLib.stringAutomation)
+            {
+                return "Automation";
             }
             else if (strDiscriptor == StringLib.stringNone)
             {
