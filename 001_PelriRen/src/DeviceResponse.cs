@@ -15,10 +15,6 @@ namespace PelriRen
 
 		public int ExtendedResp { get { return extendedResp; } }
 
-		public DeviceResponse()
-		{
-		}
-
 		/// <summary>
 		/// Reads a whole reply as a socket receives it: the status line, then the CRC.
 		/// </summary>
