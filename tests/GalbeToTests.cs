@@ -14,6 +14,8 @@ namespace Tests
             Assert.Equal("Source", GlobalDefaultSettings.SOURCE);
             Assert.Equal("None", GlobalDefaultSettings.FlowControl);
             Assert.Equal("Xon/Xoff", StringLib.stringXonXoff);
+            Assert.Equal("Doorbell volume", StringLib.stringDBVolume);
+            Assert.Equal("IR command description", StringLib.stringXYIRCommandDescription);
         }
 
         [Fact]
@@ -47,6 +49,14 @@ namespace Tests
                 Assert.Equal(id, DescriptorStringConverter.ConvertLanguageStringToDiscriptorID(DescriptorStringConverter.ConvertDiscriptorIDToLanguageString(id)));
             Assert.Equal("System Controller", DescriptorStringConverter.ConvertEnumToLanguageString("SystemController"));
             Assert.Equal("Automation", DescriptorStringConverter.ConvertLanguageStringToDBString(StringLib.stringAutomation));
+        }
+
+        [Fact]
+        public void ReferenceNamesJoinTheFormattedName()
+        {
+            var den = new System.Collections.Generic.List<string> { "Den" };
+            Assert.Equal("TV <Sony, X1, Den>", DescriptorStringConverter.FormatNameBrandModel("TV", "Sony", "X1", den));
+            Assert.Equal("TV <Den>", DescriptorStringConverter.FormatNameBrandModel("TV", "", "", den));
         }
 
         [Fact]
@@ -110,6 +120,16 @@ namespace Tests
         }
 
         [Fact]
+        public void HexRecordsAreReadWhateverTheLineEnd()
+        {
+            foreach (string end in new[] { "\n", "\r\n" })
+            {
+                byte[] hex = System.Text.Encoding.ASCII.GetBytes(":0200000001020A" + end + ":02000200030400" + end);
+                Assert.Equal(new byte[] { 1, 2, 3, 4 }, GalbeTo.GenericData.Convert.IntelHexArrayToByteArray(new List<byte>(hex)));
+            }
+        }
+
+        [Fact]
         public void ImageHelperCropsTintsAndFits()
         {
             using (Bitmap b = new Bitmap(4, 4, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
@@ -120,6 +140,9 @@ namespace Tests
                 ImageHelper.Color(b, 100, -50, 0);
                 Assert.Equal(Color.FromArgb(110, 0, 30).ToArgb(), b.GetPixel(2, 1).ToArgb());
             }
+            using (Bitmap clear = new Bitmap(2, 2, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
+            using (Bitmap c = ImageHelper.CropBitmap(clear, new Rectangle(0, 0, 2, 2)))
+                Assert.Equal(0, c.GetPixel(1, 1).A);
             Assert.Equal(new Rectangle(0, 25, 100, 50), ImageHelper.ScaleToFit(new Size(200, 100), new Size(100, 100)));
             Assert.Equal("image/jpeg", ImageHelper.MimeTypeFromImageFormat(ImageHelper.ImageFormatFromMimeType("image/pjpeg")));
         }
@@ -131,6 +154,8 @@ namespace Tests
             Assert.Equal(crc.GetCRC("Living Room"), crc.GetCRC("LIVING ROOM"));
             Assert.NotEqual(crc.GetCRC("Living Room"), crc.GetCRC("Living Room 2"));
             Assert.Equal(System.Convert.ToInt32(crc.GetCRC("Den"), 16).ToString(), crc.GetCRC("Den", 10));
+            // The CRC-32 of "123456789" is CBF43926; GetCRC gives the negated register, one more.
+            Assert.Equal("cbf43927", crc.GetCRC("123456789"));
         }
 
         [Fact]
@@ -146,6 +171,7 @@ namespace Tests
             new FastZip().ExtractZip(zip, dst, null);
             Assert.Equal("alpha", File.ReadAllText(Path.Combine(dst, "a.txt")));
             Assert.Equal("beta", File.ReadAllText(Path.Combine(dst, "sub", "b.txt")));
+            Assert.False(FileZipper.ZipFiles(new DirectoryInfo(Path.Combine(src, "missing")), zip, "note"));
         }
         public class Panel : IFilterProperties
         {
@@ -190,6 +216,8 @@ namespace Tests
         {
             Assert.Equal(new Version(1, 2, 3, 4), StringHandlingTools.FileNameToVersion("fw_1_2_3_4.hex"));
             Assert.Equal(new Version(2, 2, 3, 0), StringHandlingTools.ToVersion("Version 2.2.3.0"));
+            Assert.Equal(new Version(2, 2, 3, 0), StringHandlingTools.ToVersion("Version:  InstallerVersionNumber  2.2.3.0"));
+            Assert.Equal(new Version(1, 2, 3, 40000), StringHandlingTools.FileNameToVersion("fw_1_2_3_40000.hex"));
             Assert.Equal(new[] { "a", "b", "c" }, StringHandlingTools.Tokenize("a, b,c", ", ?"));
             Assert.Equal("Abc", StringHandlingTools.UpperFirst("abc"));
             string src = NewDir(), dst = NewDir();
@@ -236,6 +264,15 @@ namespace Tests
             Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, tree.MainTable[1].Keys);
             Assert.All(tree.MainTable[1].Values, lines => Assert.Equal(1, lines));
         }
+
+        [Fact]
+        public void PortAndSourceFlagsAreSingleBits()
+        {
+            foreach (int v in Enum.GetValues(typeof(IRPorts)))
+                Assert.Equal(0, v & (v - 1));
+            foreach (int v in Enum.GetValues(typeof(LockedOutSources)))
+                Assert.Equal(0, v & (v - 1));
+        }
     }
 }
 
@@ -264,6 +301,8 @@ namespace Tests
             public string[] ParentGuidList => null;
             public IBrivelorObject CollectionOwner => null;
             public void RebuildCompositeTree() { }
+            [System.Runtime.Serialization.OnDeserialized]
+            void Loaded(System.Runtime.Serialization.StreamingContext context) { SerializingManager.RegisterSerializedObject(this); }
             public object ConvertMemberDataType(string memberName, object memberValue, Type newDataType) => throw No;
             static Exception No => new NotImplementedException();
             public event GalbeTo.ElanEvents.ElanEventHandler BeforeInstanceDeleted, AfterInstanceDeleted;
@@ -365,11 +404,13 @@ namespace Tests
         public void TreeIsSavedAndLoadedBack()
         {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "home.prj");
-            SerializingManager.SerializeObjectToPath(new Node("Home", 1, new Node("Den", 2), new Node("Hall", 2)), path);
+            Node saved = new Node("Home", 1, new Node("Den", 2), new Node("Hall", 2));
+            SerializingManager.SerializeObjectToPath(saved, path);
             IBrivelorObject home = SerializingManager.DeserializeIBrivelorObjectFromPath(path);
             Assert.Equal("Home", home.Name);
             Assert.Equal(2, home.Count);
             Assert.Equal("Hall", home[1].Name);
+            Assert.Equal(saved[1].UniqueID, home[1].UniqueID);
         }
 
         [Fact]

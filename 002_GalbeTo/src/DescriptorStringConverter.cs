@@ -244,7 +244,7 @@ namespace GalbeTo
         /// <summary>
         /// Adds nameL entries inside the closing delimiter of the name/brand/model text. With name
         /// "TV", brand "Sony", model "X1" and nameL {"Den"}, the result is "TV &lt;Sony, X1,
-        /// Den&gt;".
+        /// Den&gt;"; with no brand or model it is "TV &lt;Den&gt;".
         /// </summary>
         public static string FormatNameBrandModel(string name, string brand, string model, List<string> nameL)
         {
@@ -259,10 +259,16 @@ namespace GalbeTo
                         referenceNames = referenceNames + n + ", ";
                     }
                     referenceNames = referenceNames.Substring(0, referenceNames.Length - 2);
-                    // This assumes the text ends in '>'. When FormatNameBrandModel returns the
-                    // bare name, the names are inserted before its last character instead. With an
-                    // empty nameL, referenceNames is cut to "" and nothing changes.
-                    nameBrandModel = nameBrandModel.Insert(nameBrandModel.Length - 1, referenceNames);
+                    // The bare name has no delimiters, so the names get their own. With an empty
+                    // nameL, referenceNames is cut to "" and nothing changes.
+                    if (nameBrandModel == name)
+                    {
+                        nameBrandModel = FormatGenericStrings(name, nameL);
+                    }
+                    else
+                    {
+                        nameBrandModel = nameBrandModel.Insert(nameBrandModel.Length - 1, referenceNames);
+                    }
                 }
             }
 

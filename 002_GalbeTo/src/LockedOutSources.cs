@@ -9,14 +9,14 @@ namespace GalbeTo
         Source02 = 0x2,
         Source03 = 0x4,
         Source04 = 0x8,
-        Source05 = 0x16,
-        Source06 = 0x32,
-        Source07 = 0x64,
-        Source08 = 0x128,
-        Source09 = 0x256,
-        Source10 = 0x512,
-        Source11 = 0x1024,
-        Source12 = 0x2048,
-        SourceNone = 0x4096
+        Source05 = 0x10,
+        Source06 = 0x20,
+        Source07 = 0x40,
+        Source08 = 0x80,
+        Source09 = 0x100,
+        Source10 = 0x200,
+        Source11 = 0x400,
+        Source12 = 0x800,
+        SourceNone = 0x1000
     }
 }

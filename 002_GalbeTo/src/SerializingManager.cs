@@ -467,8 +467,6 @@ namespace GalbeTo
                             }
                           }
                         }
-
-                        iObj.UniqueID = SystemTools.CreateGUID();
                     }
                 }
 

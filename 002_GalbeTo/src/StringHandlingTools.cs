@@ -88,14 +88,14 @@ namespace GalbeTo
                     {
                         case 0:
                         if(valid && parts[0].IndexOf(' ') > 0) {
-                            int n= parts[0].IndexOf(' ');
+                            int n= parts[0].LastIndexOf(' ');
                             if (n > -1) {
                                 string s =parts[0].Substring(n).TrimStart(new Char[]{' ','(','v',':'});
                                 s=s.TrimEnd(new Char[]{'\n','\r','\0',')'});
-                                // IsNumeric accepts an empty string, and Convert.ToInt16 then
+                                // IsNumeric accepts an empty string, and Convert.ToInt32 then
                                 // throws, so the catch block returns 0.0.0.0.
                                 if(IsNumeric(s))
-                                    major=Convert.ToInt16(s,10);
+                                    major=Convert.ToInt32(s,10);
                             }
                         }
                         break;
@@ -103,7 +103,7 @@ namespace GalbeTo
                         {
                             string s1=parts[1].TrimEnd(new Char[]{'\n','\r','\0'});
                             if(IsNumeric(s1))
-                                minor=Convert.ToInt16(s1,10);
+                                minor=Convert.ToInt32(s1,10);
                         }
                         break;
                         case 2:
@@ -111,7 +111,7 @@ namespace GalbeTo
                         {
                             string s2 =parts[2].TrimEnd(new Char[]{'\n','\r','\0'});
                             if(IsNumeric(s2))
-                                revision=Convert.ToInt16(s2,10);
+                                revision=Convert.ToInt32(s2,10);
                         }
                         break;
                         case 3:		//expect this to have ")" appended, need to strip
@@ -119,7 +119,7 @@ namespace GalbeTo
                         {
                             string s3 = parts[3].TrimEnd(new Char[]{'\n','\r','\0',')'});
                             if(IsNumeric(s3))
-                                buildNum=Convert.ToInt16(s3,10);
+                                buildNum=Convert.ToInt32(s3,10);
                         }
                         break;
                     }

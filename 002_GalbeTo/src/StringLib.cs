@@ -1574,7 +1574,7 @@ namespace GalbeTo
 
 		public static string stringDBVolume
 		{
-			get {return "content";}
+			get {return GetStr("strDBVolume");}
 		}
 
 		public static string stringLevel
@@ -9288,7 +9288,7 @@ namespace GalbeTo
 
 		public static string stringXYIRCommandDescription
 		{
-			get { return GetStr("strXYSerialCommandDescription"); }
+			get { return GetStr("strXYIRCommandDescription"); }
 		}
 
 		public static string stringAutofilling

@@ -87,8 +87,7 @@ namespace GalbeTo.GenericData
 			while (num <= 255) 
 			{
 				UInt16 count;
-				// Each index is shifted left by one before the eight reduction rounds.
-				uint value = (uint)num << 1; 
+				uint value = num; 
 				count = 8; 
 				while (count > 0) 
 				{ 

@@ -147,9 +147,9 @@ namespace GalbeTo.GenericData
 					//AAAA is record offset for this loaded buffer	// skip it
 					index = index + 4;
 
-					// Advances i by 12 + 2·LL, and the loop adds one more. Bytes that are not ':'
-					// are passed over anyway, so scanning resumes at the next colon.
-					i = i + 8 + (subLength * 2) + 2 + 2;
+					// Advances i to the last checksum digit (10 + 2·LL), and the loop adds one more.
+					// Bytes that are not ':' are passed over, so scanning resumes at the next colon.
+					i = i + 8 + (subLength * 2) + 2;
 
 					// TT type  00 data, 04 extended address
 					if (source[index] == '0' && source[index + 1] == '0')

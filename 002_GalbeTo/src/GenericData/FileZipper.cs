@@ -23,11 +23,12 @@ namespace GalbeTo.GenericData
         {
             List<FileInfo> filesInfo = new List<FileInfo>();
             bool returnVal = true; // assume good
-            // Runs outside the try. A folder whose files cannot be listed is only logged and
+            // Runs outside the try. A subfolder whose files cannot be listed is only logged and
             // skipped.
             GetFiles(dirInfo, ref filesInfo);  // get the file elements
             try
             {
+                dirInfo.GetFiles(); // a missing or unlistable folder fails, not an empty archive
                 // Removes any existing archive first so the new one is written from scratch.
                 if (File.Exists(zipName)) // if older version exists then delete
                 {

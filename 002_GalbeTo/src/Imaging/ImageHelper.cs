@@ -120,8 +120,9 @@ namespace GalbeTo.Imaging
 			Bitmap croppedBitmap;
 
 			// Using the Bitmap.Clone() method changes the pixel format to 32bpp regardless of the source,
-			// so instead we create a new, empty image and 'blit' the relevant pixels into it.
-			croppedBitmap = new Bitmap(cropRectangle.Width, cropRectangle.Height, PixelFormat.Format24bppRgb);
+			// so instead we create a new, empty image and 'blit' the relevant pixels into it. A source
+			// with alpha keeps it; any other source gets 24bpp RGB.
+			croppedBitmap = new Bitmap(cropRectangle.Width, cropRectangle.Height, Image.IsAlphaPixelFormat(inputBmp.PixelFormat) ? PixelFormat.Format32bppArgb : PixelFormat.Format24bppRgb);
 
 			Graphics newBmpGraphics = Graphics.FromImage(croppedBitmap);
 
