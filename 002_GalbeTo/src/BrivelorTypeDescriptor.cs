@@ -117,8 +117,9 @@ namespace GalbeTo {
 		}
 
 		/// <summary>
-		/// Once built, the editor is returned for every later editorBaseType. A type that is not a
-		/// UITypeEditor fails the cast, and that failure is logged.
+		/// Once built, the editor is returned for every later editorBaseType it derives from, and
+		/// null for any other. A type that is not a UITypeEditor fails the cast, and that failure is
+		/// logged.
 		/// </summary>
 		public override object GetEditor(Type editorBaseType) {
 
@@ -140,7 +141,7 @@ namespace GalbeTo {
 					}
 				}
 			}
-			return editor;
+			return (editor != null && editorBaseType.IsInstanceOfType(editor)) ? editor : null;
 
 		}
 

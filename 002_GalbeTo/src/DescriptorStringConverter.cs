@@ -444,16 +444,14 @@ namespace GalbeTo
         }
 
         /// <summary>
-        /// Unmatched text returns the translated StringLib.stringNone rather than
-        /// GlobalDefaultSettings.FlowControlDBNone, so the value stored for it depends on the
-        /// current language.
+        /// Unmatched text returns GlobalDefaultSettings.FlowControlDBNone.
         /// </summary>
         public static string ConvertLanguageFlowControlToDBString(string flowControl)
         {
             if (flowControl == StringLib.stringXonXoff) return GlobalDefaultSettings.FlowControlDBXonXoff;
             else if (flowControl == StringLib.stringHardware) return GlobalDefaultSettings.FlowControlDBHardware;
             else if (flowControl == StringLib.stringNone) return GlobalDefaultSettings.FlowControlDBNone;
-            else return StringLib.stringNone;
+            else return GlobalDefaultSettings.FlowControlDBNone;
         }
 
         /// <summary>
@@ -955,10 +953,8 @@ namespace GalbeTo
                     return StringLib.stringTrue;
                 case DescriptorID.False:
                     return StringLib.stringFalse;
-                // This returns a fixed literal rather than a StringLib lookup, so the text is not
-                // translated.
                 case DescriptorID.SiblingHasAudio:
-                    return "SiblingHasVideo";
+                    return GetLiteralString("SiblingHasAudio");
                 case DescriptorID.MultiLocalSSTDescr:
                     return StringLib.stringMultiLocalSSDescription;
                 case DescriptorID.ControllerDt22:

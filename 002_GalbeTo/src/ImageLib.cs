@@ -67,14 +67,17 @@ namespace GalbeTo
                 Icon icon;
                 // A name is loaded from the resources only on its first request, and the result is
                 // kept even when it is null. A missing name therefore stays null for later calls
-                // without another resource lookup. When GetIcons calls this method it holds cLock;
-                // direct callers do not.
-                if(!iconDict.TryGetValue(iconName,out icon))
+                // without another resource lookup. The check and the add run under cLock, which
+                // GetIcons already holds when it calls this method.
+                lock (cLock)
                 {
-                    // The "as" cast gives null when the resource exists but is not an Icon. That
-                    // null is cached the same way as a missing name.
-                    icon = GetObj(iconName) as Icon;
-                    iconDict.Add(iconName,icon);
+                    if(!iconDict.TryGetValue(iconName,out icon))
+                    {
+                        // The "as" cast gives null when the resource exists but is not an Icon. That
+                        // null is cached the same way as a missing name.
+                        icon = GetObj(iconName) as Icon;
+                        iconDict.Add(iconName,icon);
+                    }
                 }
 
                 return icon;
@@ -1146,7 +1149,7 @@ namespace GalbeTo
                     imgX = imgX + ((width - height) / 2);
                     imgY = imgY + (shrinkImg / 2);
                     width = height;
-                    fillColorBrush = new SolidBrush(arrowColor);
+                    fillColorBrush.Color = arrowColor;
                     // The base of the triangle runs down the square's right edge and the tip is at
                     // the middle of the left edge.
                     Point[] arrows = new Point[] {
@@ -1163,7 +1166,7 @@ namespace GalbeTo
                         imgY = imgY + ((height - width) / 2);
                         imgX = imgX + (shrinkImg / 2);
                         height = width;
-                        fillColorBrush = new SolidBrush(arrowColor);
+                        fillColorBrush.Color = arrowColor;
                         Point[] arrows = new Point[] {
                             new Point(imgX + width, imgY),
                             new Point(imgX + width, imgY + height),
@@ -1191,7 +1194,7 @@ namespace GalbeTo
                             height = width;
                             imgY = imgY + (shrinkImg / 2);
                             imgX = imgX + (shrinkImg / 2);
-                            fillColorBrush = new SolidBrush(arrowColor);
+                            fillColorBrush.Color = arrowColor;
                             Point[] arrows = new Point[] {
                                 new Point(imgX + width, imgY),
                                 new Point(imgX + width, imgY + height),
@@ -1199,6 +1202,8 @@ namespace GalbeTo
                             };
                             graphics.FillPolygon(fillColorBrush, arrows);
                         }
+                bitmapPen.Dispose();
+                fillColorBrush.Dispose();
             }
             return bmpRet;
         }
@@ -1268,7 +1273,7 @@ namespace GalbeTo
                     imgX = imgX + ((width - height) / 2);
                     imgY = imgY + (shrinkImg / 2);
                     width = height;
-                    fillColorBrush = new SolidBrush(arrowColor);
+                    fillColorBrush.Color = arrowColor;
                     Point[] arrows = new Point[] {
                         new Point(imgX + width, imgY),
                         new Point(imgX + width, imgY + height),
@@ -1283,7 +1288,7 @@ namespace GalbeTo
                         imgY = imgY + ((height - width) / 2);
                         imgX = imgX + (shrinkImg / 2);
                         height = width;
-                        fillColorBrush = new SolidBrush(arrowColor);
+                        fillColorBrush.Color = arrowColor;
                         Point[] arrows = new Point[] {
                             new Point(imgX + width, imgY),
                             new Point(imgX + width, imgY + height),
@@ -1307,7 +1312,7 @@ namespace GalbeTo
                             height = width;
                             imgY = imgY + (shrinkImg / 2);
                             imgX = imgX + (shrinkImg / 2);
-                            fillColorBrush = new SolidBrush(arrowColor);
+                            fillColorBrush.Color = arrowColor;
                             Point[] arrows = new Point[] {
                                 new Point(imgX + width, imgY),
                                 new Point(imgX + width, imgY + height),
@@ -1315,6 +1320,8 @@ namespace GalbeTo
                             };
                             graphics.FillPolygon(fillColorBrush, arrows);
                         }
+                bitmapPen.Dispose();
+                fillColorBrush.Dispose();
             }
             return bmpRet;
         }
@@ -1371,6 +1378,7 @@ namespace GalbeTo
                     imgX = imgX + ((width - height) / 2);
                     imgY = imgY + (shrinkImg / 2);
                     width = height;
+                    bitmapPen.Dispose();
                     bitmapPen = new Pen(cancelColor, 2);
                     // The two diagonals join opposite corners of the centred square.
                     graphics.DrawLine(bitmapPen,
@@ -1387,6 +1395,7 @@ namespace GalbeTo
                         imgY = imgY + ((height - width) / 2);
                         imgX = imgX + (shrinkImg / 2);
                         height = width;
+                        bitmapPen.Dispose();
                         bitmapPen = new Pen(cancelColor, 2);
                         graphics.DrawLine(bitmapPen,
                                           new Point(imgX, imgY), new Point(imgX + width, imgY +
@@ -1411,6 +1420,7 @@ namespace GalbeTo
                             height = width;
                             imgY = imgY + (shrinkImg / 2);
                             imgX = imgX + (shrinkImg / 2);
+                            bitmapPen.Dispose();
                             bitmapPen = new Pen(cancelColor, 2);
                             graphics.DrawLine(bitmapPen,
                                               new Point(imgX, imgY), new Point(imgX + width, imgY +
@@ -1419,6 +1429,8 @@ namespace GalbeTo
                                               new Point(imgX, imgY + height),
                                               new Point(imgX + width, imgY));
                         }
+                bitmapPen.Dispose();
+                fillColorBrush.Dispose();
             }
             return bmpRet;
         }
@@ -1482,6 +1494,7 @@ namespace GalbeTo
                     imgX = imgX + ((width - height) / 2);
                     imgY = imgY + (shrinkImg / 2);
                     width = height;
+                    bitmapPen.Dispose();
                     bitmapPen = new Pen(cancelColor, 2);
                     graphics.DrawLine(bitmapPen,
                                       new Point(imgX, imgY), new Point(imgX + width, imgY +
@@ -1497,6 +1510,7 @@ namespace GalbeTo
                         imgY = imgY + ((height - width) / 2);
                         imgX = imgX + (shrinkImg / 2);
                         height = width;
+                        bitmapPen.Dispose();
                         bitmapPen = new Pen(cancelColor, 2);
                         graphics.DrawLine(bitmapPen,
                                           new Point(imgX, imgY), new Point(imgX + width, imgY +
@@ -1521,6 +1535,7 @@ namespace GalbeTo
                             height = width;
                             imgY = imgY + (shrinkImg / 2);
                             imgX = imgX + (shrinkImg / 2);
+                            bitmapPen.Dispose();
                             bitmapPen = new Pen(cancelColor, 2);
                             graphics.DrawLine(bitmapPen,
                                               new Point(imgX, imgY), new Point(imgX + width, imgY +
@@ -1529,6 +1544,8 @@ namespace GalbeTo
                                               new Point(imgX, imgY + height),
                                               new Point(imgX + width, imgY));
                         }
+                bitmapPen.Dispose();
+                fillColorBrush.Dispose();
             }
             return bmpRet;
         }
@@ -1584,7 +1601,7 @@ namespace GalbeTo
                     imgX = imgX + ((width - height) / 2);
                     imgY = imgY + (shrinkImg / 2);
                     width = height;
-                    fillColorBrush = new SolidBrush(arrowColor);
+                    fillColorBrush.Color = arrowColor;
                     Point[] arrows = new Point[] {
                         new Point(imgX, imgY),
                         new Point(imgX, imgY + height),
@@ -1599,7 +1616,7 @@ namespace GalbeTo
                         imgY = imgY + ((height - width) / 2);
                         imgX = imgX + (shrinkImg / 2);
                         height = width;
-                        fillColorBrush = new SolidBrush(arrowColor);
+                        fillColorBrush.Color = arrowColor;
                         Point[] arrows = new Point[] {
                             new Point(imgX, imgY),
                             new Point(imgX, imgY + height),
@@ -1623,7 +1640,7 @@ namespace GalbeTo
                             height = width;
                             imgY = imgY + (shrinkImg / 2);
                             imgX = imgX + (shrinkImg / 2);
-                            fillColorBrush = new SolidBrush(arrowColor);
+                            fillColorBrush.Color = arrowColor;
                             Point[] arrows = new Point[] {
                                 new Point(imgX, imgY),
                                 new Point(imgX, imgY + height),
@@ -1631,6 +1648,8 @@ namespace GalbeTo
                             };
                             graphics.FillPolygon(fillColorBrush, arrows);
                         }
+                bitmapPen.Dispose();
+                fillColorBrush.Dispose();
             }
             return bmpRet;
         }
@@ -1694,7 +1713,7 @@ namespace GalbeTo
                     imgX = imgX + ((width - height) / 2);
                     imgY = imgY + (shrinkImg / 2);
                     width = height;
-                    fillColorBrush = new SolidBrush(arrowColor);
+                    fillColorBrush.Color = arrowColor;
                     Point[] arrows = new Point[] {
                         new Point(imgX, imgY),
                         new Point(imgX, imgY + height),
@@ -1709,7 +1728,7 @@ namespace GalbeTo
                         imgY = imgY + ((height - width) / 2);
                         imgX = imgX + (shrinkImg / 2);
                         height = width;
-                        fillColorBrush = new SolidBrush(arrowColor);
+                        fillColorBrush.Color = arrowColor;
                         Point[] arrows = new Point[] {
                             new Point(imgX, imgY),
                             new Point(imgX, imgY + height),
@@ -1733,7 +1752,7 @@ namespace GalbeTo
                             height = width;
                             imgY = imgY + (shrinkImg / 2);
                             imgX = imgX + (shrinkImg / 2);
-                            fillColorBrush = new SolidBrush(arrowColor);
+                            fillColorBrush.Color = arrowColor;
                             Point[] arrows = new Point[] {
                                 new Point(imgX, imgY),
                                 new Point(imgX, imgY + height),
@@ -1741,6 +1760,8 @@ namespace GalbeTo
                             };
                             graphics.FillPolygon(fillColorBrush, arrows);
                         }
+                bitmapPen.Dispose();
+                fillColorBrush.Dispose();
             }
             return bmpRet;
         }
@@ -1760,17 +1781,7 @@ namespace GalbeTo
             // GDI+ measures angles clockwise from the positive x axis, so 270 degrees puts the
             // start of the pie at twelve o'clock.
             const int LEFT = 270; //start is always at 270 degrees
-            // The bitmap is one pixel larger than the requested size in each direction. This
-            // leaves room for the right and bottom edges of the outline ellipse, which is drawn
-            // with a width and height of intWidth and intHeight starting at 0. The size is taken
-            // before the zero and negative sizes below are replaced with 10.
-            Bitmap bmpRet = new Bitmap((intWidth + 1), (intHeight + 1));
-            Rectangle bounds = Rectangle.Empty;
-            // This is the bitmap's size (intWidth + 1 by intHeight + 1). It is shrunk by one pixel
-            // in each direction before the pie is filled.
-            bounds.Size = bmpRet.Size;
-            // A width of zero or less falls back to 10 for the ellipse and outline only. The
-            // bitmap above was already created from the value as passed in.
+            // A width or height of zero or less falls back to 10.
             if (intWidth <= 0)
             {
                 intWidth = 10;
@@ -1779,6 +1790,14 @@ namespace GalbeTo
             {
                 intHeight = 10;
             }
+            // The bitmap is one pixel larger than the requested size in each direction. This
+            // leaves room for the right and bottom edges of the outline ellipse, which is drawn
+            // with a width and height of intWidth and intHeight starting at 0.
+            Bitmap bmpRet = new Bitmap((intWidth + 1), (intHeight + 1));
+            Rectangle bounds = Rectangle.Empty;
+            // This is the bitmap's size (intWidth + 1 by intHeight + 1). It is shrunk by one pixel
+            // in each direction before the pie is filled.
+            bounds.Size = bmpRet.Size;
             // A limit of zero or less falls back to 60. This prevents a division by zero when the
             // degrees per tick are worked out.
             if (intTickerLimit <= 0)
@@ -1813,9 +1832,12 @@ namespace GalbeTo
                 //do the work
                 graphics.FillPie(foreBrush, bounds, LEFT, intTickerCurrent
                                                           * intTicker);
+                backgroundBrush.Dispose();
+                bitmapPen.Dispose();
+                foreBrush.Dispose();
  
-                // The bitmap is returned from inside the using block. Only the Graphics is
-                // disposed; the bitmap stays valid for the caller.
+                // The bitmap is returned from inside the using block. Only the Graphics, brushes and
+                // pen are disposed; the bitmap stays valid for the caller.
                 return bmpRet;
             }
         }

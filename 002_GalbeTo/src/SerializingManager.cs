@@ -94,7 +94,10 @@ namespace GalbeTo
                     Logger.Log(ex.StackTrace);
                     throw; // pass exception to caller for handling
                 }
-                upgrading = false;
+                finally
+                {
+                    upgrading = false;
+                }
             }
             return retObject;
         }
@@ -269,6 +272,7 @@ namespace GalbeTo
             {
                 Logger.Log(ex);
                 Logger.Log(ex.StackTrace);
+                retObject = null; // nothing half read or half linked is handed out
                 if (upgrading)  // if we are in the process of upgrading do not swallow the exception
                 {
                     throw; //pass exception to the Upgrader
@@ -499,6 +503,7 @@ namespace GalbeTo
             catch(Exception ex)
             {
                 Logger.Log(ex);
+                throw;
             }
         }
 

@@ -149,11 +149,15 @@ namespace GalbeTo
             // Repeats the most recent lookup in en-US. Call it straight after the property whose
             // English text is wanted; any GetStr call in between replaces lastNameCalled. It needs
             // the shared instance, so some GetStr call must have run before it.
-            useEnglish = true;
-            string retStr = instance.GetString(lastNameCalled);
-            // Cleared straight after the one lookup so later calls go back to the user's culture.
-            useEnglish = false;
-            return retStr; 
+            // Under cLock, so no other thread's lookup sees the flag set.
+            lock(cLock)
+            {
+                useEnglish = true;
+                string retStr = instance.GetString(lastNameCalled);
+                // Cleared straight after the one lookup so later calls go back to the user's culture.
+                useEnglish = false;
+                return retStr; 
+            }
         }
         #endregion
 

@@ -72,18 +72,18 @@ namespace GalbeTo
           indx = (indx > 0) ? indx : indx + 1;
           string typeName = e.Name.Substring(0, indx).Trim();
 
-          if (!fieldInfo.TryGetValue(baseName, out f)) {
+          if (!fieldInfo.TryGetValue(e.Name, out f)) {
             f = nextType.GetField(baseName, BindingFlags.NonPublic | BindingFlags.Instance);
             // GetField does not return private fields declared on base types, so climb the
-            // hierarchy until the field is found or Object is reached.
-            while (f == null && nextType != typeof(Object)) {
+            // hierarchy until the field of the named class is found or Object is reached.
+            while ((f == null || (typeName != string.Empty && f.DeclaringType.Name != typeName)) && nextType != typeof(Object)) {
               nextType = nextType.BaseType;
               f = nextType.GetField(baseName, BindingFlags.NonPublic | BindingFlags.Instance);
             }
             // Names that are not found are not cached, so they are looked up again for every later
             // object.
             if (f != null) {
-              fieldInfo.Add(baseName, f);
+              fieldInfo.Add(e.Name, f);
             }
           }
 

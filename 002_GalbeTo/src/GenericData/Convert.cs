@@ -36,9 +36,10 @@ namespace GalbeTo.GenericData
             if (len != 65536)
                 Logger.Log(MethodBase.GetCurrentMethod() +" Wrong size of flash page data buffer.");
 
+            StreamWriter sw = null;
             try
             {
-                StreamWriter sw = File.CreateText(fname);// Write Data to file
+                sw = File.CreateText(fname);// Write Data to file
 
                 long addr = 0;                           // line by line write out our information
                 long chkSum = 0;                         // to check sum together in the end to append to file
@@ -60,11 +61,15 @@ namespace GalbeTo.GenericData
                     // Each line ends with the fixed byte 00 and a bare \n.
                     sw.Write("{0:X2}\n", 0);  // pad end of line                 
                 }
-                sw.Close();
             }
             catch (Exception ex)
             {
                 Logger.Log(MethodBase.GetCurrentMethod() + " " + ex.Message);
+            }
+            finally
+            {
+                if (sw != null)
+                    sw.Close();
             }
         }       // End of BinaryBufferToHexFile()
 
@@ -80,10 +85,11 @@ namespace GalbeTo.GenericData
             char[] tokens = { ':' };  // standard hex ending token
 
             FileInfo f = new FileInfo(fname); // make sure it is there first
+            StreamReader sr = null;
             try
             {
                 string fileData;
-                StreamReader sr = f.OpenText();                     // open the text file
+                sr = f.OpenText();                                  // open the text file
 
                 while ((lineOfFile = sr.ReadLine()) != null)        // begin to read file line by line
                 {
@@ -114,12 +120,16 @@ namespace GalbeTo.GenericData
                         totalLength = 0;
                     }
                 }
-                sr.Close();
             }
             catch (Exception ex)
             {
                 Logger.Log(MethodBase.GetCurrentMethod() + " " + ex.Message);
                 returnVal = false;
+            }
+            finally
+            {
+                if (sr != null)
+                    sr.Close();
             }
             return returnVal;
         } //end of ReadIntelHexFile
