@@ -244,7 +244,7 @@ namespace GalbeTo
         /// <summary>
         /// Adds nameL entries inside the closing delimiter of the name/brand/model text. With name
         /// "TV", brand "Sony", model "X1" and nameL {"Den"}, the result is "TV &lt;Sony, X1,
-        /// Den&gt;".
+        /// Den&gt;"; with no brand or model it is "TV &lt;Den&gt;".
         /// </summary>
         public static string FormatNameBrandModel(string name, string brand, string model, List<string> nameL)
         {
@@ -259,10 +259,16 @@ namespace GalbeTo
                         referenceNames = referenceNames + n + ", ";
                     }
                     referenceNames = referenceNames.Substring(0, referenceNames.Length - 2);
-                    // This assumes the text ends in '>'. When FormatNameBrandModel returns the
-                    // bare name, the names are inserted before its last character instead. With an
-                    // empty nameL, referenceNames is cut to "" and nothing changes.
-                    nameBrandModel = nameBrandModel.Insert(nameBrandModel.Length - 1, referenceNames);
+                    // The bare name has no delimiters, so the names get their own. With an empty
+                    // nameL, referenceNames is cut to "" and nothing changes.
+                    if (nameBrandModel == name)
+                    {
+                        nameBrandModel = FormatGenericStrings(name, nameL);
+                    }
+                    else
+                    {
+                        nameBrandModel = nameBrandModel.Insert(nameBrandModel.Length - 1, referenceNames);
+                    }
                 }
             }
 
@@ -438,16 +444,14 @@ namespace GalbeTo
         }
 
         /// <summary>
-        /// Unmatched text returns the translated StringLib.stringNone rather than
-        /// GlobalDefaultSettings.FlowControlDBNone, so the value stored for it depends on the
-        /// current language.
+        /// Unmatched text returns GlobalDefaultSettings.FlowControlDBNone.
         /// </summary>
         public static string ConvertLanguageFlowControlToDBString(string flowControl)
         {
             if (flowControl == StringLib.stringXonXoff) return GlobalDefaultSettings.FlowControlDBXonXoff;
             else if (flowControl == StringLib.stringHardware) return GlobalDefaultSettings.FlowControlDBHardware;
             else if (flowControl == StringLib.stringNone) return GlobalDefaultSettings.FlowControlDBNone;
-            else return StringLib.stringNone;
+            else return GlobalDefaultSettings.FlowControlDBNone;
         }
 
         /// <summary>
@@ -949,10 +953,8 @@ namespace GalbeTo
                     return StringLib.stringTrue;
                 case DescriptorID.False:
                     return StringLib.stringFalse;
-                // This returns a fixed literal rather than a StringLib lookup, so the text is not
-                // translated.
                 case DescriptorID.SiblingHasAudio:
-                    return "SiblingHasVideo";
+                    return GetLiteralString("SiblingHasAudio");
                 case DescriptorID.MultiLocalSSTDescr:
                     return StringLib.stringMultiLocalSSDescription;
                 case DescriptorID.ControllerDt22:
