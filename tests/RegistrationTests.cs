@@ -165,5 +165,59 @@ namespace Tests
 			var ping = new HLT_PING51A(ms.ToArray());
 			Assert.Equal("192.168.0.7:5000 GW1 00AABBCCDDEE Kitchen gateway", ping.IP + ":" + ping.Port + " " + ping.GatewayName + " " + ping.GatewayMAC + " " + ping.Description);
 		}
+
+		// H1 sockets against a loopback peer: an oversized body is dropped whole, Receive returns
+		// what is buffered, and a body the peer stops sending ends at the inactivity timeout.
+		[Fact]
+		public void MessageSocketKeepsInStepAndDoesNotHang()
+		{
+			byte[] Msg(short id, int length, int sent) { var ms = new MemoryStream(); var w = new BinaryWriter(ms); w.Write((short)0); w.Write(id); w.Write(length); w.Write(new byte[sent]); return ms.ToArray(); }
+			Exception Within(int ms, Action a)
+			{
+				Exception error = null;
+				var t = new System.Threading.Thread(() => { try { a(); } catch (Exception e) { error = e; } }) { IsBackground = true };
+				t.Start();
+				Assert.True(t.Join(ms), "still waiting");
+				return error;
+			}
+			var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
+			listener.Start();
+			var conn = new SocketConnection(System.Net.IPAddress.Loopback, ((System.Net.IPEndPoint)listener.LocalEndpoint).Port, Encoding.ASCII, 1024, false);
+			try
+			{
+				Assert.True(conn.Connect(5));
+				using (Socket peer = listener.AcceptSocket())
+				{
+					peer.Send(Msg(1, 40000, 40000));
+					peer.Send(Msg(5, 3, 3));
+					Assert.Null(conn.WaitReceiveMessageHLM(out _, out short id, 5));
+					Assert.Equal(11, conn.WaitReceiveMessageHLM(out _, out id, 5).Length);
+					Assert.Equal(5, id);
+
+					peer.Send(Encoding.ASCII.GetBytes("abc"));
+					for (int i = 0; i < 500 && conn.Available < 3; i++) System.Threading.Thread.Sleep(10);
+					string text = null;
+					Assert.Null(Within(5000, () => text = conn.ReceiveString()));
+					Assert.Equal("abc", text);
+
+					peer.Send(Msg(6, 16, 4));
+					Assert.IsType<SocketException>(Within(10000, () => conn.WaitReceiveMessageHLM(out _, out _, 1)));
+				}
+			}
+			finally
+			{
+				conn.Disconnect();
+				listener.Stop();
+			}
+		}
+
+		// Equal systems (same MAC) hash alike, so a hash set keeps one.
+		[Fact]
+		public void SystemsWithTheSameMacAreOneInAHashSet()
+		{
+			var a = new SystemDef("0011223344AA", "Lab", "", "10.0.0.1", 5000, false, "");
+			var b = new SystemDef("0011223344AA", "Lab 2", "", "10.0.0.2", 5001, false, "");
+			Assert.Single(new HashSet<SystemDef> { a, b });
+		}
 	}
 }

@@ -165,8 +165,8 @@ namespace HLUtilities
         byte[] msgSocket = socket.WaitReceiveMessageHLM(out shMessageID, out shLength, COMMUNICATION_TIMEOUT_SEC);
         if (null != msgSocket)
         {
-          // shLength is passed where MessageFactoryUnpack expects the message ID, so the message
-          // type is chosen from that value.
+          // WaitReceiveMessageHLM's out parameters are (sender ID, message ID): the second, named
+          // shLength here, holds the message ID MessageFactoryUnpack expects.
           msgA = MessageFactoryUnpack(shLength, msgSocket);
         }
       }
@@ -256,8 +256,8 @@ namespace HLUtilities
         {
           using (BinaryWriter writerBIN = new BinaryWriter(mstreamBIN))
           {
-            // system.Port's type decides how many bytes are written here; a short writes 2, at
-            // offsets 32-33.
+            // system.Port's type decides how many bytes are written here; an int writes 4, at
+            // offsets 32-35, the upper two zero for any port.
             writerBIN.Write(system.Port);
           }
 
@@ -288,6 +288,12 @@ namespace HLUtilities
       catch (Exception se)
       {
         OutputError(se.Message);
+        // Close the relay socket, so a later direct attempt neither leaves it open nor counts it
+        // as its own connection.
+        if (socket != null)
+        {
+          socket.Disconnect();
+        }
         bSuccess = false;
       }
 

@@ -110,16 +110,16 @@ namespace HLUtilities
           {
             iWasRead = 0;
           }
-        }
 
-        if (iWasRead>0)
-        {
-          // Copies out just the received bytes, because the shared buffer is reused by the next
-          // call.
-          bytes = new byte[iWasRead];
-          for (int iByte=0;iByte<iWasRead;iByte++)
+          if (iWasRead>0)
           {
-            bytes[iByte] = receiveBuffer[iByte];
+            // Copies out just the received bytes, still under the lock, because the shared
+            // buffer is reused by the next call.
+            bytes = new byte[iWasRead];
+            for (int iByte=0;iByte<iWasRead;iByte++)
+            {
+              bytes[iByte] = receiveBuffer[iByte];
+            }
           }
         }
       }

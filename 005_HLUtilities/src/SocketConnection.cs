@@ -277,9 +277,6 @@ namespace HLUtilities
                                 {
                                     if (bCancel)
                                     {
-                                        // Exceptions thrown in this loop leave the socket in
-                                        // non-blocking mode, because blocking is only restored
-                                        // after a normal exit.
                                         throw new Exception("Connection attempt cancelled.");
                                     }
                                 }
@@ -295,8 +292,11 @@ namespace HLUtilities
                                 }
                             }
                             #endregion
-
-                            // Switch back to blocking mode:
+                        }
+                        finally
+                        {
+                            // Switch back to blocking mode, also when the connect completed at once
+                            // or threw:
                             socket.Blocking = true;
                         }
                     }
@@ -325,8 +325,8 @@ namespace HLUtilities
                     // released. After Close the socket cannot be reused, so Connect afterwards
                     // fails.
                     socket.Shutdown(SocketShutdown.Both);
-                    socket.Close();
                 }
+                socket.Close();
             }
         }
 
@@ -386,10 +386,9 @@ namespace HLUtilities
             if (Connected && receiveBuffer != null)
             {
                 int iReceived = 0;
-                // Keeps reading until Receive returns 0. On a blocking socket that only happens
-                // when the peer closes, or the call throws when ReceiveTimeout expires, so a live
-                // connection can keep this waiting.
-                do
+                // Reads only what is already buffered, so a live connection does not keep this
+                // waiting.
+                while (Available > 0)
                 {
                     lock (lockSocket)
                     {
@@ -404,7 +403,6 @@ namespace HLUtilities
                         }
                     }
                 }
-                while (iReceived > 0);
             }
 
             byte[] bytesReceived = bytesBuffer.ToArray();
@@ -533,24 +531,29 @@ namespace HLUtilities
             {
                 throw new Exception("Receiving failed: HLM message header.");
             }
-            // A length above 32768 makes this return null after the 8 header bytes are already
-            // consumed, so the body bytes stay in the stream and will be read as the next header.
+            // -1 turns the receive timeout off; otherwise each body Receive waits at most the
+            // inactivity timeout, and throws when the peer sends nothing for that long.
+            socket.ReceiveTimeout = dInactivityTimeoutSec > 0 ? (int)(dInactivityTimeoutSec * 1000) : -1;
+            // A length above 32768 makes this return null; its body is read and dropped first, so
+            // the next header is read from its own bytes.
             if (iCountBytesToRead > 32768)
             {
+                byte[] bytesDropped = new byte[32768];
+                while (iCountBytesToRead > 0 && (iRead = socket.Receive(bytesDropped, Math.Min(iCountBytesToRead, bytesDropped.Length), SocketFlags.None)) > 0)
+                {
+                    iCountBytesToRead -= iRead;
+                }
                 return null;
             }
             if (iCountBytesToRead > 0)
             {
                 bytesReceived = new byte[iCountBytesToRead];
-                // -1 turns the receive timeout off, so a body read blocks until data arrives or
-                // the connection drops.
-                socket.ReceiveTimeout = -1;
 
                 int iBufferIndex = 0;
                 int iCountBytesRemaining = iCountBytesToRead;
                 // Receive may deliver the body in pieces, so the offset and the remaining count
-                // advance until every byte is in; if Connected turns false first, the leftover
-                // count triggers the exception below.
+                // advance until every byte is in; if Connected turns false or the peer closes
+                // first, the leftover count triggers the exception below.
                 while (Connected && iCountBytesRemaining > 0)
                 {
                     iRead = socket.Receive(bytesReceived, iBufferIndex, iCountBytesRemaining, SocketFlags.None);
@@ -558,9 +561,12 @@ namespace HLUtilities
                     {
                         iBufferIndex += iRead;
                         iCountBytesRemaining -= iRead;
-                        // StartTime is reset here, but the loop never compares it against the
-                        // timeout; only the header wait above checks it.
+                        // The receive timeout set above bounds each wait in this loop.
                         StartTime = DateTime.Now; // Restart InactivityTimeout counter so as not to abort communication after receiving a valid message.
+                    }
+                    else
+                    {
+                        break;
                     }
                     System.Threading.Thread.Sleep(1);
                 }

@@ -27,7 +27,7 @@ namespace HLUtilities
             get;
             set;
         }
-        public short Port
+        public int Port
         {
             get;
             set;
@@ -47,7 +47,7 @@ namespace HLUtilities
 
         #region Constructors
 
-        public SystemDef(string sMAC, string sName, string sDescription, string sIP, short shPort, bool bRelayOn, string sVersion)
+        public SystemDef(string sMAC, string sName, string sDescription, string sIP, int shPort, bool bRelayOn, string sVersion)
         {
             // A null name throws NullReferenceException here rather than this message; IP must
             // also be non-null for the check below.
@@ -128,15 +128,15 @@ namespace HLUtilities
             {
                 return false;
             }
-            // A non-SystemDef argument throws InvalidCastException instead of returning false.
-            return ((SystemDef)obj == this);
+            // A non-SystemDef argument gives null here, which is not equal.
+            return ((obj as SystemDef) == this);
         }
 
         public override int GetHashCode()
         {
-            // The hash uses Name, IP and Port, but equality can hold on MAC alone, so two equal
-            // systems may hash differently.
-            return Name.GetHashCode() * IP.GetHashCode() * Port.GetHashCode();
+            // Equality holds on the MAC alone, or on IP and port alone when a MAC is empty, so no
+            // field is the same in every pair of equal systems: all systems hash alike.
+            return 0;
         }
 
         public static int CompareByName(SystemDef s1, SystemDef s2)
@@ -174,9 +174,9 @@ namespace HLUtilities
                         IP = ss1[0];
                         if (ss1.Length == 2)
                         {
-                            // A port outside 1 to 32767 or non-numeric text throws here and clears
+                            // A port outside 0 to 65535 or non-numeric text throws here and clears
                             // both IP and Port.
-                            Port = short.Parse(ss1[1]);
+                            Port = ushort.Parse(ss1[1]);
                         }
                         else
                         {
