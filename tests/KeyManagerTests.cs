@@ -53,8 +53,18 @@ namespace Tests
             Assert.Single(table.Rows);
             DataRow row = table.Rows.Find("0011223344AA");
             Assert.Equal("Lab 2", row[DatabaseXML_Systems.NAME_COL_SYSTEM_NAME]);
-            Assert.Equal((short)5000, row[DatabaseXML_Systems.NAME_COL_PORT_EXTERNAL]);
+            Assert.Equal(5000, row[DatabaseXML_Systems.NAME_COL_PORT_EXTERNAL]);
             Assert.Equal(true, row[DatabaseXML_Systems.NAME_COL_RELAY_ON_FLAG]);
+        }
+
+        [Fact]
+        public void K2_SystemOnAPortAbove32767IsSaved()
+        {
+            var db = new DatabaseManager_Systems();
+            db.SaveSystem(new SystemDef("0011223344BB", "10.0.0.5:40000", "", "", 0, false, ""));
+            DataRow row = db.GetTable().Rows.Find("0011223344BB");
+            Assert.Equal("10.0.0.5", row[DatabaseXML_Systems.NAME_COL_ADDRESS_EXTERNAL]);
+            Assert.Equal(40000, row[DatabaseXML_Systems.NAME_COL_PORT_EXTERNAL]);
         }
 
         [Fact]

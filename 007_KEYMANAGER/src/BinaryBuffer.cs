@@ -91,7 +91,9 @@ namespace KEY_MANAGER
 
             if (iStrLen > 0)
             {
-                int iStrLenDW = BinaryBuffer.DWORDAlign(iStrLen);
+                // The padding aligns the byte count, two bytes a character in UTF-16, so 5 UTF-16
+                // characters (10 bytes) take 12 bytes, 6 characters.
+                int iStrLenDW = bUnicode ? BinaryBuffer.DWORDAlign(iStrLen * 2) / 2 : BinaryBuffer.DWORDAlign(iStrLen);
                 // The padding characters are read as well so that the stream lands on the next
                 // field, then they are dropped from the result.
                 char[] chars = readerBIN.ReadChars(iStrLenDW);

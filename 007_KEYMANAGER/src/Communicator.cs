@@ -209,6 +209,8 @@ namespace KEY_MANAGER
                 if (tsDiff.TotalSeconds > COMMUNICATION_TIMEOUT_SEC * 2)//shouldn't go over here
                     break;
 
+                // The out parameters are (sender ID, message ID): the second, named shMsgLength
+                // here, holds the message ID MessageFactoryUnpack expects.
                 byte[] msgSocket = socket.WaitReceiveMessageHLM(out shMsgID, out shMsgLength, COMMUNICATION_TIMEOUT_SEC);
                 if (msgSocket != null)
                     msgA = MessageFactoryUnpack(shMsgLength, msgSocket);
@@ -303,6 +305,12 @@ namespace KEY_MANAGER
             catch (Exception e)
             {
                 OutputError(e.Message);
+                // Close the relay socket, so a later direct attempt neither leaves it open nor
+                // counts it as its own connection.
+                if (socket != null)
+                {
+                    socket.Disconnect();
+                }
                 succeeded = false;
             }
             return succeeded;

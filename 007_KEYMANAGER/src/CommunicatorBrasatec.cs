@@ -143,8 +143,10 @@ namespace KEY_MANAGER
                 byte[] msgSocketA = socket.WaitReceiveMessageHLM(out shMessageIDTemp, out shMessageLenTemp, COMMUNICATION_TIMEOUT_SEC);
                 if (msgSocketA != null)
                 {
-                    // An unrecognised message gives null, so the loop keeps waiting for the
-                    // matching reply.
+                    // WaitReceiveMessageHLM's out parameters are (sender ID, message ID): the
+                    // second, named shMessageLenTemp here, holds the message ID the unpacker
+                    // expects. An unrecognised message gives null, so the loop keeps waiting for
+                    // the matching reply.
                     msgA = MessageFactoryUnpack(shMessageLenTemp, msgSocketA);
                 }
             }

@@ -90,8 +90,8 @@ namespace KEY_MANAGER
 
             dataCol = new DataColumn();
             dataCol.ColumnName = NAME_COL_PORT_EXTERNAL;
-            // Int16 holds values from -32768 to 32767.
-            dataCol.DataType = Type.GetType("System.Int16");
+            // Int32 holds every port, 0 to 65535.
+            dataCol.DataType = Type.GetType("System.Int32");
             dataCol.AllowDBNull = false;
             dataCol.DefaultValue = 0;
             table.Columns.Add(dataCol);

@@ -61,13 +61,12 @@ namespace KEY_MANAGER
                     str[i] = (char)bytes[i];
                 }
                 string sLine = new string(str);
-                // A text with no ':' leaves sStrings with one element and sStrings[1] throws; a
-                // port above 32767 makes Int16.Parse throw.
+                // A text with no ':', a port that is not a number or one above 32767 counts as
+                // invalid, like a bad address.
                 string[] sStrings = sLine.Split(':');
                 sAddress = sStrings[0];
-                shPort = Int16.Parse(sStrings[1]);
                 // The port must be positive as an Int16, so 1 to 32767.
-                bRet = UtilitiesTCP.IsValidIP(sAddress) && shPort > 0;
+                bRet = sStrings.Length > 1 && Int16.TryParse(sStrings[1], out shPort) && UtilitiesTCP.IsValidIP(sAddress) && shPort > 0;
             }
             else
             {

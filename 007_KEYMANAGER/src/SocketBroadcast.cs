@@ -125,17 +125,17 @@ namespace KEY_MANAGER
                     {
                         iRecv = 0;
                     }
-                }
 
-                // create data to return
-                if (iRecv > 0)
-                {
-                    // The shared buffer is reused on the next call, so the bytes are copied into a
-                    // fresh array of exactly the received length.
-                    data = new byte[iRecv];
-                    for (int i = 0; i < iRecv; i++)
+                    // create data to return
+                    if (iRecv > 0)
                     {
-                        data[i] = receiveBuffer[i];
+                        // The shared buffer is reused on the next call, so the bytes are copied,
+                        // still under the lock, into a fresh array of exactly the received length.
+                        data = new byte[iRecv];
+                        for (int i = 0; i < iRecv; i++)
+                        {
+                            data[i] = receiveBuffer[i];
+                        }
                     }
                 }
             }

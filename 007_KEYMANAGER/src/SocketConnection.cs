@@ -278,8 +278,6 @@ namespace KEY_MANAGER
                             {
                                 if (bCancel)
                                 {
-                                    // A timeout or cancel throws while the socket is still
-                                    // non-blocking.
                                     throw new Exception("Connection attempt cancelled.");
                                 }
                             }
@@ -296,7 +294,11 @@ namespace KEY_MANAGER
                                 break;
                             }
                         }
-                        // Restore blocking socket
+                    }
+                    finally
+                    {
+                        // Restore blocking socket, also after an immediate connect, a timeout or a
+                        // cancel
                         this.socket.Blocking = true;
                     }
                 }
@@ -320,12 +322,12 @@ namespace KEY_MANAGER
         {
             lock (lockSocket)
             {
-                // Shutdown and Close are skipped for a socket that is not connected.
+                // Shutdown is skipped for a socket that is not connected; Close is not.
                 if (Connected)
                 {
                     socket.Shutdown(SocketShutdown.Both);
-                    socket.Close();
                 }
+                socket.Close();
             }
         }
 
@@ -365,8 +367,7 @@ namespace KEY_MANAGER
         }
 
         /// <summary>
-        /// Reads until Receive returns 0, which on a blocking socket means the peer closed the
-        /// stream, so this does not return after a single message.
+        /// Reads what is already buffered; the result is empty when nothing has arrived.
         /// </summary>
         public byte[] Receive()
         {
@@ -374,7 +375,7 @@ namespace KEY_MANAGER
 
             if (Connected && receiveBuffer != null)
             {
-                while (true)
+                while (Available > 0)
                 {
                     int lRet;
                     lock (lockSocket)
@@ -524,18 +525,24 @@ namespace KEY_MANAGER
                 throw(new Exception("Receiving failed: HLM message header."));
             }
 
-            // Bodies over 32768 bytes return null with the body left unread, so the stream falls
-            // out of step.
+            // Each body Receive waits at most the inactivity timeout (-1: no limit), and throws
+            // when the peer sends nothing for that long.
+            this.socket.ReceiveTimeout = dInactivityTimeoutSec > 0 ? (int)(dInactivityTimeoutSec * 1000) : -1;
+            // Bodies over 32768 bytes return null; the body is read and dropped first, so the
+            // stream stays in step.
             if (iLength > 32768)
             { 
+                byte[] bDropped = new byte[32768];
+                while (iLength > 0 && (cRet = socket.Receive(bDropped, Math.Min(iLength, bDropped.Length), SocketFlags.None)) > 0)
+                {
+                    iLength -= cRet;
+                }
                 return(null);
             }
 
             if (iLength > 0)
             {
                 bData = new byte[iLength];
-                // -1 turns the body receive timeout off, so each Receive waits with no limit.
-                this.socket.ReceiveTimeout = -1;
 
                 int iStart = 0;
                 int iCount = iLength;
@@ -547,6 +554,11 @@ namespace KEY_MANAGER
                         iStart += cRet;
                         iCount -= cRet;
                         dtInCur = DateTime.Now;
+                    }
+                    else
+                    {
+                        // The peer closed the stream.
+                        break;
                     }
                     Thread.Sleep(1);
                 }

@@ -77,12 +77,15 @@ namespace KEY_MANAGER
             if (Convert.IsDBNull(obj))
                 return false;
 
-            return ((SystemDef)obj) == this;
+            // Another type gives null here, which is not equal.
+            return (obj as SystemDef) == this;
         }
 
         public override int GetHashCode()
         {
-            return (Name.GetHashCode() * IP.GetHashCode() * Port.GetHashCode());
+            // Equality holds on the MAC alone, or on IP and port alone when a MAC is empty, so no
+            // field is the same in every pair of equal systems: all systems hash alike.
+            return 0;
         }
 
         /// <summary>

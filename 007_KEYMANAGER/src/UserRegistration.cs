@@ -27,10 +27,13 @@ namespace KEY_MANAGER
                 // Write user identifier
                 if (rkey != null)
                 {
-                    // SetValue with an int stores a DWORD, which is what the constructor casts
-                    // back to int.
-                    rkey.SetValue(REGENTRY, value);
-                    iUserID = value;
+                    using (rkey)
+                    {
+                        // SetValue with an int stores a DWORD, which is what the constructor casts
+                        // back to int.
+                        rkey.SetValue(REGENTRY, value);
+                        iUserID = value;
+                    }
                 }
             }
         }
@@ -46,12 +49,14 @@ namespace KEY_MANAGER
         public UserRegistration()
         {
             // Open registry subkey
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(REGSUBKEY, false);
-            if (key != null)
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(REGSUBKEY, false))
             {
-                object obj = key.GetValue(REGENTRY);
-                // A value stored as anything but a DWORD makes this cast throw.
-                if (obj != null) iUserID = (int)obj;
+                if (key != null)
+                {
+                    object obj = key.GetValue(REGENTRY);
+                    // A value stored as anything but a DWORD makes this cast throw.
+                    if (obj != null) iUserID = (int)obj;
+                }
             }
         }
     }
