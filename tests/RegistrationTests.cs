@@ -130,6 +130,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void FormClosesWhileCountryListIsAwaited()
+		{
+			StoreId(null);
+			// A server that takes the request and never answers: the form must still close at once.
+			var silent = new TcpListener(System.Net.IPAddress.Loopback, 0);
+			silent.Start();
+			var watch = System.Diagnostics.Stopwatch.StartNew();
+			using (Drive(Loaded,
+				f => { File.WriteAllText("Brasatec.dat", "127.0.0.1:" + ((System.Net.IPEndPoint)silent.LocalEndpoint).Port); Later(f, () => C<ComboBox>(f, "cmbRegion").SelectedIndex = 0); return true; },
+				f => { Later(f, f.Close); return true; },
+				f => { Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => b.Text == "WARNING"); if (box != null) box.DialogResult = DialogResult.Yes; return box != null; }))
+				Assert.Equal("User registration not completed.", Assert.Throws<Exception>(() => new UserRegistration(null, null).RegisterUser()).Message);
+			silent.Stop();
+			Assert.Empty(log);
+			Assert.True(watch.Elapsed.TotalSeconds < 15, watch.Elapsed.ToString());
+		}
+
+		[Fact]
 		public void FilledFormRegistersAndNextStartFindsTheUser()
 		{
 			StoreId(null);

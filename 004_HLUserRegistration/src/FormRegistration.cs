@@ -994,8 +994,12 @@ namespace HLUserRegistration
 				OutputError(e.Message);
 				ThreadMessageBoxShow(this, e.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				// Setting DialogResult closes the modal dialog, and FormClosing treats Abort as a
-				// close without confirmation.
-				this.DialogResult = DialogResult.Abort;
+				// close without confirmation. It is set on the UI thread, unless the form is closed.
+				lock (lockClosed)
+				{
+					if (!bClosed)
+						this.BeginInvoke(new MethodInvoker(delegate { this.DialogResult = DialogResult.Abort; }));
+				}
 			}
 		}
 
@@ -1016,6 +1020,9 @@ namespace HLUserRegistration
 				OutputTrace(string.Format("Getting {0} country list from server...", ((RegionDef)cmbRegion.SelectedItem).Name));
  				communicator = new CommunicatorBrasatec_GetCountryList(iRegID, outputTrace, outputError, ThreadCommunicatorDone);
 				communicatorCurrent = communicator;
+				// The form keeps handling its messages while the list is awaited, so it can still
+				// be closed; its controls stay disabled meanwhile, as while the regions load.
+				ControlsEnabled(false);
 				while (true)
 				{
 					lock (lockCommunicator)
@@ -1023,8 +1030,10 @@ namespace HLUserRegistration
 						if (bCommunicatorDone)
 							break;
 					}
+					Application.DoEvents();
 					System.Threading.Thread.Sleep(500);
 				}
+				ControlsEnabled(true);
 				
 				if (bClosed)
 				{
@@ -1051,6 +1060,9 @@ namespace HLUserRegistration
 	        {
 				OutputError(e.Message);
 				ThreadMessageBoxShow(this, e.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				// The previous region's countries must not stay selectable.
+				cmbCountry.SelectedIndex = -1;
+				cmbCountry.DataSource = null;
 				return false;
     		}
 			return true;
