@@ -38,7 +38,7 @@ namespace HLUserRegistration
 			this.outputError = outputError;
 
 			// Read registration ID if present:
-			RegistryKey  regKey = Registry.CurrentUser.OpenSubKey(REGSUBKEY, false);
+			using (RegistryKey  regKey = Registry.CurrentUser.OpenSubKey(REGSUBKEY, false))
 			if (regKey != null)
 			{
 				object  objId = regKey.GetValue(REGENTRY);
@@ -71,6 +71,7 @@ namespace HLUserRegistration
 				if (regKey != null)
 				{
 					regKey.SetValue(REGENTRY, value);
+					regKey.Close();
 					iUserID = value;
 				}
 			}
