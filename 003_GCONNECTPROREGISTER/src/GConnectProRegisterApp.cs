@@ -94,11 +94,11 @@ namespace GCONNECT_PRO_REGISTER
             {
                 // The program is already running.
                 // Allow only one instance of the application to be running at a time.
-                Process[] processes = Process.GetProcessesByName("GCONNECT_PRO_REGISTER");
+                Process[] processes = Array.FindAll(Process.GetProcessesByName("GCONNECT_PRO_REGISTER"), p => p.Id != Process.GetCurrentProcess().Id);
                 if (processes.Length > 0)
                 {
-                    // The first matching process by name is taken, which may be this second copy
-                    // itself; a process without a window gives a zero handle.
+                    // The first other process by that name is taken; a process without a window
+                    // gives a zero handle.
                     IntPtr hWnd = processes[0].MainWindowHandle;
                     // SW_RESTORE undoes minimizing before the window is brought to the front.
                     ShowWindow(hWnd, SW_RESTORE);
