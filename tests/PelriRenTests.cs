@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -69,6 +70,33 @@ namespace Tests
         }
 
         [Fact]
+        public void VNet1HeaderWordWithAPhaseErrorFailsTheFrame()
+        {
+            var codec = new BrivelorCommCodec();
+            var message = new VnMessage();
+            codec.InBuffer.AddRange(vnet1Version);
+            Assert.True(codec.DecodeAll(message));
+            codec.InBuffer.Clear();
+            codec.InBuffer.AddRange(vnet1PageCrc);
+            codec.InBuffer[1] = (byte)0xC7; // bit 0 of the header word set: a phase error
+            Assert.False(codec.DecodeAll(message));
+            Assert.False(codec.DecodeAll(new VnMessage()));
+        }
+
+        [Fact]
+        public void VNet1LongFrameComesBackWholeAndACutOneFails()
+        {
+            var codec = new BrivelorCommCodec();
+            codec.EncodeByteBuffer(new List<byte> { 1, 2, 3 });
+            Assert.True(codec.ExtMEncode(SerialDefines.VN_ADDRESS_DRCT, 1, 0, 3, 0));
+            codec.InBuffer.AddRange(codec.OutBuffer);
+            Assert.True(codec.DecodeAll(new VnMessage()));
+            Assert.Equal(new byte[] { 1, 2, 3 }, Data(codec));
+            codec.InBuffer.RemoveRange(codec.InBuffer.Count - 4, 4); // the CRC words never came
+            Assert.False(codec.DecodeAll(new VnMessage()));
+        }
+
+        [Fact]
         public void VNet1FlashPageOfBlockSizeIsAccepted()
         {
             var page = new ArrayList(Enumerable.Repeat((byte)0x5A, SerialDefines.VN_BLOCK_SIZE_MAX + 1).ToArray());
@@ -96,6 +124,22 @@ namespace Tests
             Assert.True(codec.DecodeAll(new VnMessage()));
             Assert.Equal(128, ((VnMessage)codec.Tokens[1]).VnCommand);
             Assert.Equal(new byte[] { 1, 2, 3, 4 }, Data(codec).Skip(2));
+        }
+
+        [Fact]
+        public void VNet2LongReplyKeepsAllItsDataAndACutOneFails()
+        {
+            // control token from 5, count code 7 with the 24-bit count 3, then three data tokens
+            var codec = new BrivelorCommCodec2();
+            codec.CtknMessageEncode2(5, 0xE0, 3, 0, 0);
+            codec.InBuffer.AddRange(codec.OutBuffer);
+            codec.CtknMessageEncode2(5, 0x11, 0x22, 0x33, 0xFFFF);
+            codec.InBuffer.AddRange(codec.OutBuffer.GetRange(2, 6));
+            var message = new VnMessage();
+            Assert.True(codec.DecodeAll(message));
+            Assert.Equal(new byte[] { 0x11, 0x22, 0x33 }, message.DataExchangeBuffer.Cast<byte>());
+            codec.InBuffer.RemoveRange(codec.InBuffer.Count - 2, 2);
+            Assert.False(codec.DecodeAll(new VnMessage()));
         }
 
         // P2: Ethernet transfers against the device stand-in (stubs/DeviceServer)

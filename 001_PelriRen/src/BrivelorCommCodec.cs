@@ -607,9 +607,9 @@ namespace PelriRen
         }
 
         /// <summary>
-        /// Decodes the whole of InBuffer into vMessage. Every item added to messageCollection is
-        /// the same vMessage object. The return value is false only on a failed EXTM size or CRC
-        /// check.
+        /// Decodes the whole of InBuffer into vMessage; messageCollection keeps a copy of each
+        /// token as it is decoded. The return value is false on a header word that fails to
+        /// decode, or on a failed EXTM size or CRC check.
         /// </summary>
         public bool DecodeAll(VnMessage vMessage)
         {
@@ -618,12 +618,14 @@ namespace PelriRen
             
             int index = 0;
 
-            MessageDecodeDetect(index, vMessage);
+            retVal = MessageDecodeDetect(index, vMessage);
             index += 2;
 
             // Clear the message container
             messageCollection.Clear();
             vMessage.DataExchangeBuffer.Clear();
+            if (retVal == false)
+                return retVal;
 
             switch (vMessage.VnCommand)
             {
@@ -691,6 +693,13 @@ namespace PelriRen
                             retVal = false;
                             break;
                         }
+                    }
+
+                    // The frame must hold the data words and the CRC that the size gives.
+                    if (InBuffer.Count / 2 - 7 < receivedSize)
+                    {
+                        retVal = false;
+                        break;
                     }
 
                     //  EXT0..7 not used

@@ -325,9 +325,6 @@ namespace PelriRen
 						messageCollection.Add(vMessage);
 						byte hiByte = vMessage.VnData;
 
-						// Together with the step below this advances four bytes, skipping one
-						// token after the three count bytes.
-						startIndex += 2;
 						uint auxVar = hiByte;
 						auxVar <<= 8;
 						auxVar += midByte;
@@ -343,7 +340,6 @@ namespace PelriRen
 			// This would be a Message Without A Control Token.
 			// What else to do ?
 
-            result = true;
 			return result;
 		}
 
