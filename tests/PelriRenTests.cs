@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using GalbeTo;
 using GalbeTo.ElanEvents;
 using PelriRen;
@@ -182,6 +185,13 @@ namespace Tests
         }
 
         [Fact]
+        public void BlockReadTheDeviceRefusesGivesNothing()
+        {
+            // 'X' is no hex digit, so the device answers "400 Bad Request" with no data
+            Assert.Null(network.GetBlock(Ip, device.Port, 'X', 256));
+        }
+
+        [Fact]
         public void EraseOfABlockTheDeviceLacksFails()
         {
             Assert.False(network.EraseBlock(Ip, device.Port, Stubs.DeviceServer.Blocks));
@@ -217,6 +227,46 @@ namespace Tests
                 network.NetworkDataTransferInProgress -= cancel;
             }
             Assert.False(device.Files.ContainsKey("cancelled.bin"));
+        }
+
+        static int ClosedPort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void UnreachableDeviceFailsInsteadOfRetryingForever()
+        {
+            var proxy = new Network.TransferProxy(network) { PortIn = ClosedPort() };
+            Task<bool> erase = Task.Run(() => proxy.EraseBlock(Ip, 1));
+            Assert.True(erase.Wait(5000));
+            Assert.False(erase.Result);
+        }
+
+        [Fact]
+        public void ProxyMadeWhileAnotherConnectsLeavesItsWaitAlone()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start(0); // one pending connection fills the queue, so the next connect waits
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            using (var first = new TcpClient())
+            {
+                first.Connect(IPAddress.Loopback, port);
+                var waiting = new Network.TransferProxy(network) { PortIn = port };
+                Task<bool> erase = Task.Run(() => waiting.EraseBlock(Ip, 1));
+                Thread.Sleep(300);
+                new Network.TransferProxy(network);
+                listener.AcceptTcpClient().Close(); // room again: the waiting connect goes through
+                listener.AcceptTcpClientAsync().ContinueWith(accepted => accepted.Result.Close());
+                bool done = erase.Wait(10000);
+                listener.Stop();
+                Assert.True(done);
+                Assert.False(erase.Result);
+            }
         }
 
         // P3: device datagram

@@ -357,7 +357,7 @@ namespace PelriRen
 			private delegate void CancelHandler();
 			private event CancelHandler cancelHandler;
 		
-			private static AutoResetEvent autoEvent;
+			private AutoResetEvent autoEvent;
 		
 			/// <summary>
 			/// -1 means no timeout on socket sends and receives.
@@ -483,24 +483,25 @@ namespace PelriRen
 					int currByte = 1; //pump
 		
 					// Reading stops once the buffer is one byte short of full, or when a read
-					// returns 0. Each read asks only for what is already queued, so a read can
-					// return 0 while data is still on its way.
+					// returns 0. Each read asks only for what is already queued; with nothing
+					// queued it waits for more data or the end of the reply, and returns 0.
 					while ( totByte < response.GetUpperBound(0) && currByte > 0 )
 					{
 						currByte = socket.Receive (response, totByte, socket.Available, SocketFlags.None);
 						if ( currByte == 0)
 						{
-							// A zero read is retried once before the loop gives up, so a short gap
-							// in arrival does not end the transfer.
+							// A zero read is retried once, which reads what came; a second 0 means
+							// the device closed the connection.
 							currByte = socket.Receive (response, totByte, socket.Available, SocketFlags.None);
 						}
 						totByte += currByte;
 					}				
 
-					// Data starts two characters after the first "D:" marker. If there is no
-					// marker, IndexOf gives -1 and the copy starts at offset 1, so that case is
-					// never detected.
+					// Data starts two characters after the first "D:" marker. A reply without the
+					// marker, such as an error reply, fails the read.
 					int locOfRespData = encode.GetString(response).IndexOf( baseNetwork.dataDelimeter) + 2;
+					if (locOfRespData < 2)
+						throw new InvalidDataException("no data in the reply");
 					retVal = new byte[ size ];
 					// Copies exactly size bytes after the marker. If the reply was shorter, this
 					// throws, and the catch turns the result into null.
@@ -527,6 +528,8 @@ namespace PelriRen
 						Logger.Log(MethodBase.GetCurrentMethod() + " " + ex.Message);
 					}
 				}
+				else if (socket != null)
+					socket.Close();
 				return retVal;
 			}
 			
@@ -574,6 +577,8 @@ namespace PelriRen
 						Logger.Log(MethodBase.GetCurrentMethod() + " " + ex.Message);
 					}
 				}
+				else if (socket != null)
+					socket.Close();
 				return retVal;
 			}
 
@@ -626,6 +631,8 @@ namespace PelriRen
 						Logger.Log(MethodBase.GetCurrentMethod() + " " + ex.Message);
 					}
 				}
+				else if (socket != null)
+					socket.Close();
 				return retVal;
 			}
 
@@ -688,6 +695,8 @@ namespace PelriRen
 						Logger.Log(MethodBase.GetCurrentMethod() + " " + ex.Message);
 					}
 				}
+				else if (socket != null)
+					socket.Close();
 				return retVal;
 			}
 			#endregion
@@ -787,9 +796,9 @@ namespace PelriRen
 			#region PRIVATE METHODS
 			private bool connect(Socket socket, IPEndPoint ep)
 			{
-				// Keeps retrying until connected, with no limit on tries or time, so an
-				// unreachable device blocks the caller here.
-				while(!socket.Connected)
+				// One attempt: a device that refuses or does not answer fails it, and the
+				// caller's next send on the unconnected socket fails the transfer.
+				if(!socket.Connected)
 				{	
 					try
 					{
@@ -797,9 +806,7 @@ namespace PelriRen
 						// release the wait too early.
 						autoEvent.Reset();
 						socket.BeginConnect(ep, new AsyncCallback(AsyncConnect), socket);
-						// Waits for AsyncConnect to signal. autoEvent is static and each new
-						// TransferProxy replaces it, so two proxies connecting at the same time
-						// share one event.
+						// Waits for AsyncConnect to signal; each TransferProxy has its own event.
 						autoEvent.WaitOne();
 					}
 					catch(SocketException ex)
@@ -807,7 +814,7 @@ namespace PelriRen
 						Logger.Log(MethodBase.GetCurrentMethod() + " " + ex.Message);
 					}
 				}
-				return true;
+				return socket.Connected;
 			}
 		
 			private void AsyncConnect(IAsyncResult result)
@@ -821,8 +828,8 @@ namespace PelriRen
 				{
 					Logger.Log(MethodBase.GetCurrentMethod() + " " + ex.Message);
 				}
-				// Signals even when EndConnect failed, so connect wakes up, sees Connected is
-				// false, and tries again.
+				// Signals even when EndConnect failed, so connect wakes up and sees Connected is
+				// false.
 				autoEvent.Set();
 			}				
 
