@@ -1820,8 +1820,6 @@ namespace PelriRen
                                 if ((this.commCodec.Tokens[0] as VnMessage).VnType == 2 &&
                                     (this.commCodec.Tokens[0] as VnMessage).VnCommand == 0)
                                         isDeviceUnlocked = (this.commCodec.Tokens[0] as VnMessage).VnData;
-
-                            return isDeviceUnlocked;
                         }
 
                         break;
@@ -1868,11 +1866,11 @@ namespace PelriRen
                 autoEvent.WaitOne();
 
                 // Four tokens carry a CRC, high byte first in tokens 2 then 3; other counts only
-                // return the status byte. A single-token reply would throw on token 1 in the
-                // default branch.
+                // return the status byte, and a single token (a plain acknowledgement) has none.
                 switch (commCodec2.Tokens.Count)
                 {
                     case 0:
+                    case 1:
                         break;
 
                     case 4:
@@ -2489,6 +2487,9 @@ namespace PelriRen
         {
             Boolean success = false;
 
+            // A signal left from an earlier start or end is dropped, so only the cancel's own
+            // report releases the wait below.
+            this.cancelAutoEvent.Reset();
             this.commSerial.CancelSendReceive();
             
             if (0 == timeOut)

@@ -144,7 +144,7 @@ namespace PelriRen
         private AutoResetEvent autoEvent =
             new AutoResetEvent(false);
 
-        private int respondTimeout = 4;
+        private int respondTimeout = 4000;
 
         private bool pinChanged = false;
 
@@ -276,7 +276,8 @@ namespace PelriRen
             Logger.Log("Enter Send");
             bool iResult = false;
             // The handler list is copied to a local first, so a handler removed during the call
-            // does not change what fires. prevStatus is always reported as false.
+            // does not change what fires. prevStatus is false here, and true when a cancelled
+            // send ends.
             CancelStatus tempCancelStatus = mCancelStatusChagned;
 
             BrivelorEventHelper.FireSyncEvent(tempCancelStatus,
@@ -316,9 +317,8 @@ namespace PelriRen
                             Exception e = ex as Exception;
                             Logger.Log(System.Reflection.MethodBase.GetCurrentMethod() + e.Message);
                             errorObject = e;
-                            // After a failed open the port object is disposed. Later calls then
-                            // end in the ObjectDisposedException handler and return false until a
-                            // new instance is made.
+                            // After a failed open the port object is disposed, as Close would do;
+                            // the next Send opens it again.
                             esp.Dispose();
                             return false;
                         }
@@ -373,8 +373,9 @@ namespace PelriRen
                                 + ee.Message +
                                 " BrivelorTools: Writing to " +
                                 esp.PortName + " failed.");
-                            // A failed write returns false at once without waiting for a reply.
-                            // errorObject stays null here.
+                            // A failed write returns false at once without waiting for a reply,
+                            // and hands its error to the caller.
+                            errorObject = ee;
                             return iResult;
                         }
 
@@ -398,10 +399,9 @@ namespace PelriRen
                             Logger.Log
                                 ("------------------- # START WAITING WITH TIMEOUT - "
                                 + RespondTimeOut.ToString());
-                            // RespondTimeOut is in milliseconds, so the default of 4 waits only 4
-                            // ms. A cancel during the wait also signals the event, and this branch
-                            // then returns true.
-                            if (autoEvent.WaitOne(RespondTimeOut, false))
+                            // RespondTimeOut is in milliseconds, 4 s by default. A cancel during
+                            // the wait also signals the event, and the send then returns false.
+                            if (autoEvent.WaitOne(RespondTimeOut, false) && !cancelPending)
                             {
                                 Logger.Log("--------------------- # GOT REPLY!-----------");
                                 iResult = true;
@@ -415,6 +415,9 @@ namespace PelriRen
                         {
                             Logger.Log("--------------------- CANCELED BY USER -------------------");
                         }
+                    if (cancelPending)
+                        BrivelorEventHelper.FireSyncEvent(tempCancelStatus,
+                            new Object[] { this, cancelPending, true });
                     return iResult;
                 }
             }
@@ -543,8 +546,8 @@ namespace PelriRen
                     {
                         esp.Close();
                     }
-                    // Like Dispose, this disposes the port, so the instance cannot send again
-                    // afterwards.
+                    // Like Dispose, this disposes the port, as Close itself does; the next Send
+                    // opens it again.
                     esp.Dispose();
                 }
             }
