@@ -64,7 +64,7 @@ namespace KEY_MANAGER{
                     // A repeated type code overwrites the earlier entry instead of throwing, so
                     // the last name read wins. Either cast throws if the column holds DBNull or
                     // another type.
-                    types[(Int16)row["KeyLicenseType"]] = (string)row["KeyLicenseTypeName"];
+                    types[(Int16)row[DatabaseXML_KeyLicenseTypes.NAME_COL_KEY_LICENSE_TYPE]] = (string)row[DatabaseXML_KeyLicenseTypes.NAME_COL_KEY_LICENSE_TYPE_NAME];
                 }
             }else{
                 throw new Exception(database.LastError);
