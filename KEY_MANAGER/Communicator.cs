@@ -187,8 +187,8 @@ namespace KEY_MANAGER
             byte[] msgQSend = msgQ.PackMessage();
             socket.Send(msgQSend);
 
+            short shSenderID;
             short shMsgID;
-            short shMsgLength;
             DateTime dtStart = DateTime.Now;
             // Keep reading until a recognised message arrives, Cancel is called, or the total time
             // passes 2 × 15 = 30 s. Unknown message IDs unpack to null and are skipped, so the
@@ -209,11 +209,11 @@ namespace KEY_MANAGER
                 if (tsDiff.TotalSeconds > COMMUNICATION_TIMEOUT_SEC * 2)//shouldn't go over here
                     break;
 
-                // The out parameters are (sender ID, message ID): the second, named shMsgLength
-                // here, holds the message ID MessageFactoryUnpack expects.
-                byte[] msgSocket = socket.WaitReceiveMessageHLM(out shMsgID, out shMsgLength, COMMUNICATION_TIMEOUT_SEC);
+                // The out parameters are (sender ID, message ID): the second holds the message ID
+                // MessageFactoryUnpack expects.
+                byte[] msgSocket = socket.WaitReceiveMessageHLM(out shSenderID, out shMsgID, COMMUNICATION_TIMEOUT_SEC);
                 if (msgSocket != null)
-                    msgA = MessageFactoryUnpack(shMsgLength, msgSocket);
+                    msgA = MessageFactoryUnpack(shMsgID, msgSocket);
             }
 
             return msgA;

@@ -122,8 +122,8 @@ namespace KEY_MANAGER
 
             OutputTrace("Waiting for response from BRIVELOR server...");
 
-            short shMessageIDTemp;
-            short shMessageLenTemp;
+            short shSenderID;
+            short shMessageID;
 
             DateTime dtStart = DateTime.Now;
             while (msgA == null)
@@ -140,14 +140,13 @@ namespace KEY_MANAGER
                 TimeSpan ts = dtNow - dtStart;
                 if (ts.TotalSeconds > 30) { break; } //overall timeout for this function (regardless of cancel)
 
-                byte[] msgSocketA = socket.WaitReceiveMessageHLM(out shMessageIDTemp, out shMessageLenTemp, COMMUNICATION_TIMEOUT_SEC);
+                byte[] msgSocketA = socket.WaitReceiveMessageHLM(out shSenderID, out shMessageID, COMMUNICATION_TIMEOUT_SEC);
                 if (msgSocketA != null)
                 {
                     // WaitReceiveMessageHLM's out parameters are (sender ID, message ID): the
-                    // second, named shMessageLenTemp here, holds the message ID the unpacker
-                    // expects. An unrecognised message gives null, so the loop keeps waiting for
-                    // the matching reply.
-                    msgA = MessageFactoryUnpack(shMessageLenTemp, msgSocketA);
+                    // second holds the message ID the unpacker expects. An unrecognised message
+                    // gives null, so the loop keeps waiting for the matching reply.
+                    msgA = MessageFactoryUnpack(shMessageID, msgSocketA);
                 }
             }
             return msgA;
