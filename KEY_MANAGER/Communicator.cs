@@ -225,7 +225,7 @@ namespace KEY_MANAGER
 
             try
             {
-                socket = new SocketConnection(system.IP, (int)(system.Port), Encoding.UTF8, 1024, false);
+                socket = new SocketConnection(system.IP, system.Port, Encoding.UTF8, 1024, false);
                 if (!socket.Connect(CONNECTION_TIMEOUT_SEC))
                 {
                     throw new Exception("Cannot connect to system directly.");
@@ -250,7 +250,7 @@ namespace KEY_MANAGER
             try
             {
                 OutputTrace("Connecting to Relay Server...");
-                socket = new SocketConnection(ipRelayServer, (int)(portRelayServer), Encoding.UTF8, 1024, false);
+                socket = new SocketConnection(ipRelayServer, portRelayServer, Encoding.UTF8, 1024, false);
                 if (!socket.Connect(CONNECTION_TIMEOUT_SEC))
                 {
                     throw new Exception("Cannot connect to Relay Server.");

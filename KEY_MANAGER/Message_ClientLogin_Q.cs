@@ -93,7 +93,7 @@ namespace KEY_MANAGER
                     // Bug 1713
                     // We need to write this integer value because C++ HL Server code will
                     // fail trying to decode message otherwise.
-                    bw.Write((int)PROC_INT);
+                    bw.Write(PROC_INT);
 
                 }
                 // msgData only holds the packed body once the writer has been disposed and
