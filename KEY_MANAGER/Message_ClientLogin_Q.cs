@@ -40,7 +40,7 @@ namespace KEY_MANAGER
                     using (BinaryReader br = new BinaryReader(ms))
                     {
                         // read first int (do nothing with it)
-                        int procInt = br.ReadInt32();
+                        int schema = br.ReadInt32();
 
                         // Field order has to match PackMessageData exactly: schema int, connection
                         // type, login name, password bytes, then the trailing int.

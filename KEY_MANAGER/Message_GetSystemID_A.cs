@@ -39,7 +39,7 @@ namespace KEY_MANAGER
                     using (BinaryReader br = new BinaryReader(ms))
                     {
                         // read first int (do nothing with it)
-                        int procInt = br.ReadInt32();
+                        int schema = br.ReadInt32();
                         // The three strings must be read in the same order PackMessageData writes
                         // them: MAC, name, description.
                         sMAC = BinaryBuffer.GetStringHL(br);

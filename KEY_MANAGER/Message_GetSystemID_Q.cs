@@ -23,7 +23,7 @@ namespace KEY_MANAGER
                     using (BinaryReader br = new BinaryReader(ms))
                     {
                         // read first int (do nothing with it)
-                        int procInt = br.ReadInt32();
+                        int schema = br.ReadInt32();
                     }
                 }
             }
