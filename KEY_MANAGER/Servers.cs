@@ -93,12 +93,12 @@ namespace KEY_MANAGER
             {
                 // Opened only when the server sent at least one key; an empty list changes nothing
                 // locally.
-                DatabaseManager_Keys m_modelKeys = new DatabaseManager_Keys();
+                DatabaseManager_Keys modelKeys = new DatabaseManager_Keys();
 
                 DataRow[] rowsKeysLocal;
                 try
                 {
-                    rowsKeysLocal = m_modelKeys.ReadSystemKeysAll(system.MAC);
+                    rowsKeysLocal = modelKeys.ReadSystemKeysAll(system.MAC);
                 }
                 catch (Exception ex)
                 {
@@ -185,7 +185,7 @@ namespace KEY_MANAGER
 
                             try
                             {
-                                m_modelKeys.SaveKey(threadKeyLocal);
+                                modelKeys.SaveKey(threadKeyLocal);
                                 OutputTrace(String.Format("Key updated in the local database: {0}", threadKeyLocal));
                             }
                             catch (Exception ex)
@@ -216,7 +216,7 @@ namespace KEY_MANAGER
                     {
                         try
                         {
-                            m_modelKeys.SaveKey(threadKeyServer);
+                            modelKeys.SaveKey(threadKeyServer);
                             OutputTrace(String.Format("Key added to the local database: {0}", threadKeyServer));
                         }
                         catch (Exception ex)
