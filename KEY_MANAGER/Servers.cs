@@ -120,7 +120,7 @@ namespace KEY_MANAGER
                         {
                             // First throws when there is no match, and that is caught to mean the
                             // key is not stored locally.
-                            rowKey = rowsKeysLocal.Where(row => (String)row["Key"] == threadKeyServer.Value).First();
+                            rowKey = rowsKeysLocal.Where(row => (String)row[DatabaseXML_Keys.NAME_COL_KEY] == threadKeyServer.Value).First();
                         }
                         catch
                         {
