@@ -41,11 +41,11 @@ namespace Work {
             Connection = connectionType;
         }
 
-        public Session(ModeType modeType, ConnectionDeviceType connectionType, string portType)
+        public Session(ModeType modeType, ConnectionDeviceType connectionType, string portName)
         {
             Mode = modeType;
             Connection = connectionType;
-            Port = portType;
+            Port = portName;
         }
     }
 }
