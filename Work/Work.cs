@@ -237,20 +237,15 @@ namespace Work
             Convert.ToByte((address >> 16) & 0xff), 
             Convert.ToByte((address >> 24) & 0xff)
         };
-            MemoryStream stream = new MemoryStream();
-            stream.Capacity = (int)file.Length;
             this.Buffer = new byte[file.Length];
             file.Read(this.Buffer, 0, (int)file.Length); // Fill the buffer. 
-            stream.Close();
             file.Close();
         }
 
         #region Log Entries
         public override string ToString()
         {
-            string s = string.Empty;
-            s += FileName + "  (Download type = " + Mode + ")";
-            return s;
+            return FileName + "  (Download type = " + Mode + ")";
         }
         #endregion
         
