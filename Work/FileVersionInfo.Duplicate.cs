@@ -58,14 +58,14 @@ namespace Work
             {
                 int i = 0;
                 StringBuilder s = new StringBuilder();
-                foreach (string b in numberStrs)
+                foreach (string numberStr in numberStrs)
                 {
-                    uint intB = uint.Parse(b);
+                    uint number = uint.Parse(numberStr);
                     // Each part becomes a base-100 digit, the last part counting 1, so "1.2.3"
                     // gives 1*10000 + 2*100 + 3 = 10203; parts of 100 or more spill into the next
                     // digit.
-                    versionUInt32 += multBy(intB, 100, (uint)(numberStrs.Count - 1 - i));
-                    s.Append(b);
+                    versionUInt32 += multBy(number, 100, (uint)(numberStrs.Count - 1 - i));
+                    s.Append(numberStr);
                     s.Append(".");
                     i++;
                 }
