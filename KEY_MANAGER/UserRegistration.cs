@@ -53,9 +53,9 @@ namespace KEY_MANAGER
             {
                 if (key != null)
                 {
-                    object obj = key.GetValue(REGENTRY);
+                    object storedID = key.GetValue(REGENTRY);
                     // A value stored as anything but a DWORD makes this cast throw.
-                    if (obj != null) iUserID = (int)obj;
+                    if (storedID != null) iUserID = (int)storedID;
                 }
             }
         }
