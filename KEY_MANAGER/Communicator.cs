@@ -187,8 +187,8 @@ namespace KEY_MANAGER
             byte[] msgQSend = msgQ.PackMessage();
             socket.Send(msgQSend);
 
+            short shSenderID;
             short shMsgID;
-            short shMsgLength;
             DateTime dtStart = DateTime.Now;
             // Keep reading until a recognised message arrives, Cancel is called, or the total time
             // passes 2 × 15 = 30 s. Unknown message IDs unpack to null and are skipped, so the
@@ -209,11 +209,11 @@ namespace KEY_MANAGER
                 if (tsDiff.TotalSeconds > COMMUNICATION_TIMEOUT_SEC * 2)//shouldn't go over here
                     break;
 
-                // The out parameters are (sender ID, message ID): the second, named shMsgLength
-                // here, holds the message ID MessageFactoryUnpack expects.
-                byte[] msgSocket = socket.WaitReceiveMessageHLM(out shMsgID, out shMsgLength, COMMUNICATION_TIMEOUT_SEC);
+                // The out parameters are (sender ID, message ID): the second holds the message ID
+                // MessageFactoryUnpack expects.
+                byte[] msgSocket = socket.WaitReceiveMessageHLM(out shSenderID, out shMsgID, COMMUNICATION_TIMEOUT_SEC);
                 if (msgSocket != null)
-                    msgA = MessageFactoryUnpack(shMsgLength, msgSocket);
+                    msgA = MessageFactoryUnpack(shMsgID, msgSocket);
             }
 
             return msgA;
@@ -225,7 +225,7 @@ namespace KEY_MANAGER
 
             try
             {
-                socket = new SocketConnection(system.IP, (int)(system.Port), Encoding.UTF8, 1024, false);
+                socket = new SocketConnection(system.IP, system.Port, Encoding.UTF8, 1024, false);
                 if (!socket.Connect(CONNECTION_TIMEOUT_SEC))
                 {
                     throw new Exception("Cannot connect to system directly.");
@@ -250,7 +250,7 @@ namespace KEY_MANAGER
             try
             {
                 OutputTrace("Connecting to Relay Server...");
-                socket = new SocketConnection(ipRelayServer, (int)(portRelayServer), Encoding.UTF8, 1024, false);
+                socket = new SocketConnection(ipRelayServer, portRelayServer, Encoding.UTF8, 1024, false);
                 if (!socket.Connect(CONNECTION_TIMEOUT_SEC))
                 {
                     throw new Exception("Cannot connect to Relay Server.");

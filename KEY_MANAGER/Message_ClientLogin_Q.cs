@@ -40,7 +40,7 @@ namespace KEY_MANAGER
                     using (BinaryReader br = new BinaryReader(ms))
                     {
                         // read first int (do nothing with it)
-                        int procInt = br.ReadInt32();
+                        int schema = br.ReadInt32();
 
                         // Field order has to match PackMessageData exactly: schema int, connection
                         // type, login name, password bytes, then the trailing int.
@@ -93,7 +93,7 @@ namespace KEY_MANAGER
                     // Bug 1713
                     // We need to write this integer value because C++ HL Server code will
                     // fail trying to decode message otherwise.
-                    bw.Write((int)PROC_INT);
+                    bw.Write(PROC_INT);
 
                 }
                 // msgData only holds the packed body once the writer has been disposed and
