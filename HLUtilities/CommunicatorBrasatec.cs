@@ -118,8 +118,8 @@ namespace HLUtilities
             byte[] msg = msgQ.PackMessage();
             socket.Send(msg);
 
+            short shSenderID;
             short shMessageID;
-            short shMessageLength;
             DateTime dtTimerStarted = DateTime.Now;
             // Cancellation and the overall time limit are checked only between receive calls, each
             // of which can wait up to 15 seconds.
@@ -140,12 +140,10 @@ namespace HLUtilities
                 {
                     break;
                 }
-                byte[] msgSocket = socket.WaitReceiveMessageHLM(out shMessageID, out shMessageLength, COMMUNICATION_TIMEOUT_SEC);
+                byte[] msgSocket = socket.WaitReceiveMessageHLM(out shSenderID, out shMessageID, COMMUNICATION_TIMEOUT_SEC);
                 if (msgSocket != null)
                 {
-                    // WaitReceiveMessageHLM's out parameters are (sender ID, message ID): the
-                    // second, named shMessageLength here, holds the message ID the unpacker expects.
-                    msgA = MessageFactoryUnpack(shMessageLength, msgSocket);
+                    msgA = MessageFactoryUnpack(shMessageID, msgSocket);
                 }
             }
             return msgA;

@@ -136,8 +136,8 @@ namespace HLUtilities
       byte[] bytes = msgQ.PackMessage();
       socket.Send(bytes);
 
+      short shSenderID;
       short shMessageID;
-      short shLength;
 
       // MAX out at 30 Sec. Notice that there is a 15 second timeout in the WaitReceiveMessage call below
       DateTime dtStart = DateTime.Now;
@@ -162,12 +162,10 @@ namespace HLUtilities
         }
 
         // receive the response
-        byte[] msgSocket = socket.WaitReceiveMessageHLM(out shMessageID, out shLength, COMMUNICATION_TIMEOUT_SEC);
+        byte[] msgSocket = socket.WaitReceiveMessageHLM(out shSenderID, out shMessageID, COMMUNICATION_TIMEOUT_SEC);
         if (null != msgSocket)
         {
-          // WaitReceiveMessageHLM's out parameters are (sender ID, message ID): the second, named
-          // shLength here, holds the message ID MessageFactoryUnpack expects.
-          msgA = MessageFactoryUnpack(shLength, msgSocket);
+          msgA = MessageFactoryUnpack(shMessageID, msgSocket);
         }
       }
 
