@@ -164,8 +164,8 @@ namespace HLUtilities
             }
             else
             {
-                sBrasatecIP = "203.0.113.20";
-                shBrasatecPort = 500;
+                sBrasatecIP = HLM_BRASATEC.SERVER_DISPATCHER_DEFAULT_ADDRESS;
+                shBrasatecPort = HLM_BRASATEC.SERVER_DISPATCHER_DEFAULT_PORT;
             }
         }
 
