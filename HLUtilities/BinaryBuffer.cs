@@ -71,7 +71,7 @@ namespace HLUtilities
       {
         iStrLen = (int)(iStrLen & ~UNICODE_BIT);
         // A byte count of 10 with the flag set becomes 5 UTF-16 characters.
-        iActualLen = (int)(iStrLen/sizeof(char));
+        iActualLen = iStrLen/sizeof(char);
 
         // Is this a UNICODE string? if so then we need to tell the reader to switch encoding
         readerBIN = new BinaryReader(readerBIN.BaseStream, new UnicodeEncoding());

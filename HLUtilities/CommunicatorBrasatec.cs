@@ -85,7 +85,7 @@ namespace HLUtilities
             OutputTrace("Connecting to ELAN server...");
             try
             {
-                socket = new SocketConnection(sBrasatecIP, (int)shBrasatecPort, Encoding.UTF8, 1024, false);
+                socket = new SocketConnection(sBrasatecIP, shBrasatecPort, Encoding.UTF8, 1024, false);
                 if (!socket.Connect(CONNECTION_TIMEOUT_SEC))
                 {
                     throw new Exception("ELAN server unavailable.");
