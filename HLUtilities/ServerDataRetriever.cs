@@ -96,9 +96,8 @@ namespace HLUtilities
         }
 
         string sIPandPort = new string(cIP);
-        string sData = sIPandPort;
 
-        string[] sArguments = sData.Split(':');
+        string[] sArguments = sIPandPort.Split(':');
 
         sAddress = sArguments[0];
         // A file without ':' throws here, and the constructor then marks the retriever invalid.

@@ -405,9 +405,7 @@ namespace HLUtilities
                 }
             }
 
-            byte[] bytesReceived = bytesBuffer.ToArray();
-
-            return bytesReceived;
+            return bytesBuffer.ToArray();
         }
 
         public byte[] CheckReceiveMessageHLM(out Int16 shSenderID, out Int16 shMessageID, double dInactivityTimeoutSec)
