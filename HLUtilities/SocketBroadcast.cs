@@ -98,13 +98,13 @@ namespace HLUtilities
 
         lock (lockSocket)
         {
-          EndPoint tempESP = new IPEndPoint(IPAddress.Any, 0);
+          EndPoint remoteEndPoint = new IPEndPoint(IPAddress.Any, 0);
 
           try
           {
             // A datagram longer than the buffer raises an error, and that counts here as nothing
             // read.
-            iWasRead = socket.ReceiveFrom(receiveBuffer, receiveBuffer.Length, SocketFlags.None, ref tempESP);
+            iWasRead = socket.ReceiveFrom(receiveBuffer, receiveBuffer.Length, SocketFlags.None, ref remoteEndPoint);
           }
           catch
           {

@@ -47,7 +47,7 @@ namespace HLUtilities
 
         #region Constructors
 
-        public SystemDef(string sMAC, string sName, string sDescription, string sIP, int shPort, bool bRelayOn, string sVersion)
+        public SystemDef(string sMAC, string sName, string sDescription, string sIP, int iPort, bool bRelayOn, string sVersion)
         {
             // A null name throws NullReferenceException here rather than this message; IP must
             // also be non-null for the check below.
@@ -59,7 +59,7 @@ namespace HLUtilities
             Name = sName;
             Description = sDescription;
             IP = sIP;
-            Port = shPort;
+            Port = iPort;
             RelayOn = bRelayOn;
             // With no usable IP or port, Name is tried as "a.b.c.d" or "a.b.c.d:port" to supply
             // them.
@@ -163,20 +163,20 @@ namespace HLUtilities
         {
             try
             {
-                string[] ss1 = Name.Split(':');
-                if ((ss1.Length == 1) || (ss1.Length == 2))
+                string[] sHostAndPort = Name.Split(':');
+                if ((sHostAndPort.Length == 1) || (sHostAndPort.Length == 2))
                 {
                     // Only the count of four dot-separated parts is checked; the parts themselves
                     // are not validated as numbers.
-                    string[] ss2 = ss1[0].Split('.');
-                    if (ss2.Length == 4)
+                    string[] sOctets = sHostAndPort[0].Split('.');
+                    if (sOctets.Length == 4)
                     {
-                        IP = ss1[0];
-                        if (ss1.Length == 2)
+                        IP = sHostAndPort[0];
+                        if (sHostAndPort.Length == 2)
                         {
                             // A port outside 0 to 65535 or non-numeric text throws here and clears
                             // both IP and Port.
-                            Port = ushort.Parse(ss1[1]);
+                            Port = ushort.Parse(sHostAndPort[1]);
                         }
                         else
                         {
