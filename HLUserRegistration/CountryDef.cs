@@ -29,11 +29,11 @@ namespace HLUserRegistration
 			Name = sName;
 		}
 
-		public CountryDef(CountryDef  region)
+		public CountryDef(CountryDef  country)
 		{
-			ID = region.ID;
-			RegionID = region.RegionID;
-			Name = region.Name;
+			ID = country.ID;
+			RegionID = country.RegionID;
+			Name = country.Name;
 		}
 
 		public override string  ToString()
