@@ -29,7 +29,7 @@ namespace HLUserRegistration
 		protected override MessageHL  GenerateRequest()
 		{
 			OutputTrace("Querying Contoso server for country list...");
-			return (new Message_GetCountryList_Q(0, 4, iRegionID));
+			return (new Message_GetCountryList_Q(0, (int)KEYMANAGER_SCHEMA.SCHEMA_4, iRegionID));
 		}
 
 		protected override MessageHL  UnpackResponse(Int16  shMessageID, byte[] msgSocket)

@@ -26,7 +26,7 @@ namespace HLUserRegistration
 		protected override MessageHL  GenerateRequest()
 		{
 			OutputTrace("Querying Contoso server for region list...");
-			return (new Message_GetRegionList_Q(0, 4));
+			return (new Message_GetRegionList_Q(0, (int)KEYMANAGER_SCHEMA.SCHEMA_4));
 		}
 
 		protected override MessageHL  UnpackResponse(Int16  shMessageID, byte[] msgSocket)

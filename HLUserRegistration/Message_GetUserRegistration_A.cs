@@ -33,7 +33,7 @@ namespace HLUserRegistration
 						user.NameUser = BinaryBuffer.GetStringHL(bin);
 						user.Company = BinaryBuffer.GetStringHL(bin);
 
-						if (iSchema >= 3)
+						if (iSchema >= (int)KEYMANAGER_SCHEMA.SCHEMA_3)
 						{
 							user.RegionID = bin.ReadInt32();
 							user.CountryID = bin.ReadInt32();
@@ -43,11 +43,11 @@ namespace HLUserRegistration
 						user.StreetAddress2 = BinaryBuffer.GetStringHL(bin);
 						user.City = BinaryBuffer.GetStringHL(bin);
 						user.StateUSA = BinaryBuffer.GetStringHL(bin);
-						if (iSchema >= 3)
+						if (iSchema >= (int)KEYMANAGER_SCHEMA.SCHEMA_3)
 							user.StateProvince = BinaryBuffer.GetStringHL(bin);
 
 						user.Zip = bin.ReadInt32();
-						if (iSchema >= 3)
+						if (iSchema >= (int)KEYMANAGER_SCHEMA.SCHEMA_3)
 							user.PostalCode = BinaryBuffer.GetStringHL(bin);
 
 						user.Phone = BinaryBuffer.GetStringHL(bin);
@@ -84,7 +84,7 @@ namespace HLUserRegistration
 			{
 				using (BinaryWriter  bin = new BinaryWriter(msData))
 				{
-					bin.Write(4);
+					bin.Write((int)KEYMANAGER_SCHEMA.SCHEMA_4);
 					bin.Write(user.ID);
 					BinaryBuffer.PutStringHL(user.NamePC, bin);
 					BinaryBuffer.PutStringHL(user.Login, bin);

@@ -59,7 +59,7 @@ namespace HLUserRegistration
 				{
 					// Schema 4. The fields must follow in the same order the parsing constructor
 					// reads them.
-					bin.Write(4);
+					bin.Write((int)KEYMANAGER_SCHEMA.SCHEMA_4);
 					bin.Write(iUserID);
 					BinaryBuffer.PutStringHL(sNamePC, bin);
 					BinaryBuffer.PutStringHL(sLogin, bin);

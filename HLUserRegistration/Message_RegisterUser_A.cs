@@ -67,7 +67,7 @@ namespace HLUserRegistration
 				using (BinaryWriter bw = new BinaryWriter(ms))
 				{
 					// schema
-					bw.Write(4);
+					bw.Write((int)KEYMANAGER_SCHEMA.SCHEMA_4);
 
 					bw.Write(iUserID);
 				}

@@ -30,7 +30,7 @@ namespace HLUserRegistration
 						user.Company			= BinaryBuffer.GetStringHL(br);
 						// Layouts below schema 3 have no region, country, province or postal
 						// fields. In those messages these fields keep their UserDef defaults.
-						if(schema >= 3)
+						if(schema >= (int)KEYMANAGER_SCHEMA.SCHEMA_3)
 						{
 							user.RegionID			= br.ReadInt32();
 							user.CountryID			= br.ReadInt32();
@@ -39,13 +39,13 @@ namespace HLUserRegistration
 						user.StreetAddress2		= BinaryBuffer.GetStringHL(br);
 						user.City				= BinaryBuffer.GetStringHL(br);
 						user.StateUSA			= BinaryBuffer.GetStringHL(br);
-						if(schema >= 3)
+						if(schema >= (int)KEYMANAGER_SCHEMA.SCHEMA_3)
 						{
 							user.StateProvince		= BinaryBuffer.GetStringHL(br);
 						}
 						// Zip is a 4-byte integer in every schema, not a string.
 						user.Zip				= br.ReadInt32();
-						if(schema >= 3)
+						if(schema >= (int)KEYMANAGER_SCHEMA.SCHEMA_3)
 						{
 							user.PostalCode		= BinaryBuffer.GetStringHL(br);
 						}
@@ -86,7 +86,7 @@ namespace HLUserRegistration
 				using (BinaryWriter bw = new BinaryWriter(ms))
 				{
 					// schema
-					bw.Write(4);
+					bw.Write((int)KEYMANAGER_SCHEMA.SCHEMA_4);
 					
 					bw.Write(user.ID);
 					BinaryBuffer.PutStringHL(user.NamePC,			bw);
