@@ -63,10 +63,10 @@ namespace GCONNECT_PRO_REGISTER
                     if (bRegistrationNeeded == true)
                     {
                         // Registration Needed, prompt for registration
-                        WindowsPrincipal pricipal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
+                        WindowsPrincipal principal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
                         // Admin rights are checked only after registration proves needed, so a
                         // registered machine never sees this error.
-                        Boolean bAdmin = pricipal.IsInRole(WindowsBuiltInRole.Administrator);
+                        Boolean bAdmin = principal.IsInRole(WindowsBuiltInRole.Administrator);
 
                         if (bAdmin == false)
                         {
