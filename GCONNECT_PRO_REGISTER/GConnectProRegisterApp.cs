@@ -73,7 +73,7 @@ namespace GCONNECT_PRO_REGISTER
                             throw new System.Exception("Registration application requires administrator privileges.");
                         }
 
-                        if (DialogResult.Yes == HLUtilities.TopMostMessageBox.Show("g!ConnectPro must be registered, and the registration process requires an active Internet connection." + "\n\nWould you like to register now?", "Registration required", MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+                        if (DialogResult.Yes == HLUtilities.TopMostMessageBox.Show(REGISTRATION_USER_MESSAGE + "\n\nWould you like to register now?", "Registration required", MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
                         {
                             // Runs only on an explicit Yes; No or closing the box ends without
                             // registering.
