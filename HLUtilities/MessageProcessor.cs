@@ -168,12 +168,12 @@ namespace HLUtilities
                         // The leading Int32 in the data acts as a format marker; only a value of 4
                         // or more means a version string follows, so older senders without one
                         // still parse.
-                        int nMsgDataLength = br.ReadInt32();
+                        int nSchema = br.ReadInt32();
 
                         sMAC = BinaryBuffer.GetStringHL(br);
                         sSystemName = BinaryBuffer.GetStringHL(br);
                         sDescription = BinaryBuffer.GetStringHL(br);
-                        if (nMsgDataLength >= 4)
+                        if (nSchema >= 4)
                         {
                             sVersion = BinaryBuffer.GetStringHL(br);
                         }

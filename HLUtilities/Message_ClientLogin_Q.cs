@@ -17,7 +17,7 @@ namespace HLUtilities
 
     #region Member Variables
 
-    private int PROC_INT = HL_PROC_WIN32;
+    private int iProcessType = HL_PROC_WIN32;
 
     private int iConnectionType;
 
@@ -47,7 +47,7 @@ namespace HLUtilities
             // An empty password block comes back as null.
             passEncrypted = BinaryBuffer.GetBytesHL(readerBIN);
 
-            PROC_INT = readerBIN.ReadInt32();
+            iProcessType = readerBIN.ReadInt32();
           }
         }
       }
@@ -106,7 +106,7 @@ namespace HLUtilities
 
           // Written last, after the padded blocks, so it must stay in this position to match the
           // parser.
-          writerBIN.Write(PROC_INT);
+          writerBIN.Write(iProcessType);
         }
 
         msgData = mstreamBIN.ToArray();
