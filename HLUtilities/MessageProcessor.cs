@@ -173,7 +173,7 @@ namespace HLUtilities
                         sMAC = BinaryBuffer.GetStringHL(br);
                         sSystemName = BinaryBuffer.GetStringHL(br);
                         sDescription = BinaryBuffer.GetStringHL(br);
-                        if (nSchema >= 4)
+                        if (nSchema >= (int)KEYMANAGER_SCHEMA.SCHEMA_4)
                         {
                             sVersion = BinaryBuffer.GetStringHL(br);
                         }
@@ -214,7 +214,7 @@ namespace HLUtilities
                 {
                     // Writing 4 here makes readers of this class expect the version string, and it
                     // is always written.
-                    bw.Write((int)4);
+                    bw.Write((int)KEYMANAGER_SCHEMA.SCHEMA_4);
                     BinaryBuffer.PutStringHL(sMAC, bw);
                     BinaryBuffer.PutStringHL(sSystemName, bw);
                     BinaryBuffer.PutStringHL(sDescription, bw);
@@ -279,7 +279,7 @@ namespace HLUtilities
             {
                 using (BinaryWriter bw = new BinaryWriter(ms))
                 {
-                    bw.Write((int)4);
+                    bw.Write((int)KEYMANAGER_SCHEMA.SCHEMA_4);
                 }
                 msgData = ms.ToArray();
             }
