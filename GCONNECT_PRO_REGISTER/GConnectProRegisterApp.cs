@@ -63,17 +63,17 @@ namespace GCONNECT_PRO_REGISTER
                     if (bRegistrationNeeded == true)
                     {
                         // Registration Needed, prompt for registration
-                        WindowsPrincipal pricipal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
+                        WindowsPrincipal principal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
                         // Admin rights are checked only after registration proves needed, so a
                         // registered machine never sees this error.
-                        Boolean bAdmin = pricipal.IsInRole(WindowsBuiltInRole.Administrator);
+                        Boolean bAdmin = principal.IsInRole(WindowsBuiltInRole.Administrator);
 
                         if (bAdmin == false)
                         {
                             throw new System.Exception("Registration application requires administrator privileges.");
                         }
 
-                        if (DialogResult.Yes == HLUtilities.TopMostMessageBox.Show("g!ConnectPro must be registered, and the registration process requires an active Internet connection." + "\n\nWould you like to register now?", "Registration required", MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+                        if (DialogResult.Yes == HLUtilities.TopMostMessageBox.Show(REGISTRATION_USER_MESSAGE + "\n\nWould you like to register now?", "Registration required", MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
                         {
                             // Runs only on an explicit Yes; No or closing the box ends without
                             // registering.
