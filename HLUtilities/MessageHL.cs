@@ -1,115 +1,323 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+
 namespace HLUtilities
 {
-  /// <summary>
-  /// Schema version sent at the start of the login request body.
-  /// </summary>
-  public enum HL_SCHEMA
-  {
-    SCHEMA_LATEST = 360,
-  };
+    public abstract class MessageHL
+    {
+        #region Constants
 
-  /// <summary>
-  /// Message IDs on the wire; a request (_Q) is usually answered by the next number (_A).
-  /// </summary>
-  public enum HLM_Message
-  {
-    HLM_CLIENTLOGINREJECTED_A = 13,
+        protected const string EMPTY_IP = "0.0.0.0";
 
-    HLM_CHALLENGESTRING_Q = 14,
-    HLM_CHALLENGESTRING_A = 15,
+        #endregion
 
-    HLM_CLIENTLOGIN_Q = 27,
-    HLM_CLIENTLOGIN_A = 28,
+        #region Fields
 
-		// Lock Installation Keys
-		HLM_LOCK_INSTALLKEY_Q = 9062,
-		HLM_LOCK_INSTALLKEY_A = 9063,
+        protected short shSenderID;
+        protected HLM_Message messageID;
+        protected byte[] msgData;
 
-		// Lock Request installed keys
-		HLM_LOCK_GETINSTALLEDKEYS_Q = 9064,
-		HLM_LOCK_GETINSTALLEDKEYS_A = 9065,
+        #endregion
 
-		// Brasatec errors
-		HLM_BRASATEC_ERROR = 18000,
+        #region Properties
 
-		// Gateway Discovery service
-		HLM_SERVICE_GDISCOVERY_GETGATEWAYDATA_Q = 18003,
-		HLM_SERVICE_GDISCOVERY_GETGATEWAYDATA_A = 18004,
+        public short SenderID
+        {
+            get { return shSenderID; }
+            set { shSenderID = value; }
+        }
 
-    HLM_KEYMANAGER_GETSYSTEMID_Q = 18501,
-    HLM_KEYMANAGER_GETSYSTEMID_A = 18502,
+        public HLM_Message MessageID
+        {
+            get { return messageID; }
+        }
 
-    HLM_SERVICE_KEYMANAGER_ACTIVATEKEY_Q = 18151,
-    HLM_SERVICE_KEYMANAGER_ACTIVATEKEY_A = 18152,
+        #endregion
 
-    HLM_SERVICE_KEYMANAGER_KEYINSTALLED_Q = 18153,
-    HLM_SERVICE_KEYMANAGER_KEYINSTALLED_A = 18154,
+        #region Constructors
 
-    HLM_SERVICE_KEYMANAGER_EXISTINGKEYSDATA_Q = 18155,
-    HLM_SERVICE_KEYMANAGER_EXISTINGKEYSDATA_A = 18156,
+        /// <summary>
+        /// Wire layout: sender ID (Int16), message ID (Int16), data length (Int32), then that many
+        /// data bytes; the header is 8 bytes.
+        /// </summary>
+        public MessageHL(Byte[] msg)
+        {
+            using (MemoryStream ms = new MemoryStream(msg, 0, msg.Length))
+            {
+                using (BinaryReader br = new BinaryReader(ms))
+                {
+                    shSenderID = br.ReadInt16();
+                    messageID = (HLM_Message)br.ReadInt16();
 
-    HLM_SERVICE_KEYMANAGER_GETSYSTEMKEYSDATA_Q = 18159,
-    HLM_SERVICE_KEYMANAGER_GETSYSTEMKEYSDATA_A = 18160,
+                    int nMsgDataLength = br.ReadInt32();
+                    // A buffer shorter than 8 bytes fails in the reads above before this check is
+                    // reached.
+                    int nActualMsgDataLength = msg.Length - 8;
+                    // The header length must equal the bytes that follow exactly, e.g. a 20-byte
+                    // buffer must declare 12.
+                    if (nMsgDataLength != nActualMsgDataLength)
+                    {
+                        string sMessage = "Invalid message: Length in header (" + nMsgDataLength + ") doesn't match actual length (" + nActualMsgDataLength + ")";
+                        throw new Exception(sMessage);
+                    }
+                    msgData = br.ReadBytes(nActualMsgDataLength);
+                }
+            }
+        }
+        public MessageHL(short shSenderID, HLM_Message messageID)
+        {
+            this.shSenderID = shSenderID;
+            this.messageID = messageID;
+            this.msgData = null;
+        }
 
-    HLM_SERVICE_KEYMANAGER_KEYUNINSTALLED_Q = 18161,
-    HLM_SERVICE_KEYMANAGER_KEYUNINSTALLED_A = 18162,
+        #endregion
 
-    HLM_SERVICE_KEYMANAGER_DEACTIVATEKEY_Q = 18163,
-    HLM_SERVICE_KEYMANAGER_DEACTIVATEKEY_A = 18164,
+        #region Methods
 
-    HLM_SERVICE_KEYMANAGER_REGISTERUSER_Q = 18165,
-    HLM_SERVICE_KEYMANAGER_REGISTERUSER_A = 18166,
+        /// <summary>
+        /// Returns the reply to send, or null when there is none; every handler shown returns null.
+        /// </summary>
+        public abstract MessageHL Handle();
 
-    HLM_SERVICE_KEYMANAGER_GETUSERREGISTRATION_Q = 18167,
-    HLM_SERVICE_KEYMANAGER_GETUSERREGISTRATION_A = 18168,
+        protected abstract void PackMessageData();
 
-    HLM_SERVICE_KEYMANAGER_GETREGIONLIST_Q = 18169,
-    HLM_SERVICE_KEYMANAGER_GETREGIONLIST_A = 18170,
+        /// <summary>
+        /// PackMessageData runs first so that msgData is current before the header, which carries
+        /// its length, is written.
+        /// </summary>
+        public byte[] PackMessage()
+        {
+            PackMessageData();
+            byte[] msg = null;
+            using (MemoryStream ms = new MemoryStream())
+            {
+                using (BinaryWriter bw = new BinaryWriter(ms))
+                {
+                    bw.Write(shSenderID);
+                    bw.Write((short)messageID);
+                    // A null payload and an empty payload both go out as a length of 0 with no
+                    // data bytes.
+                    if (msgData != null)
+                    {
+                        bw.Write(msgData.Length);
+                        if (msgData.Length > 0)
+                            bw.Write(msgData);
+                    }
+                    else
+                        bw.Write((int)0);
+                }
+                // ToArray is taken after the writer is disposed so that everything it wrote has
+                // been flushed into the stream.
+                msg = ms.ToArray();
+            }
+            return msg;
+        }
 
-    HLM_SERVICE_KEYMANAGER_GETCOUNTRYLIST_Q = 18171,
-    HLM_SERVICE_KEYMANAGER_GETCOUNTRYLIST_A = 18172,
-  }
+        public override string ToString()
+        {
+            return string.Format ("Message: {0},\nMessage ID: {1}\nSender ID: {2}", messageID.ToString(), ((short)messageID).ToString(), shSenderID.ToString());
+        }
 
-  /// <summary>
-  /// Version number for the key manager schema; the comment on each value says what that version
-  /// added.
-  /// </summary>
-  public enum KEYMANAGER_SCHEMA
-  {
-    SCHEMA_1 = 1, // INITIAL
-    SCHEMA_2 = 2, // add temporary key expiration date
-    SCHEMA_3 = 3, // add country-specific zip code max length, state max length
-    SCHEMA_4 = 4, // add country list with valid zip code patterns
-    /// <summary>
-    /// Alias for the newest schema; move it when a new version is added.
-    /// </summary>
-    SCHEMA_LATEST = 4
-  };
+        #endregion
 
-  public enum HLM
-  {
-    HLM_ADD_CLIENT51Q = 18503,
-    HLM_ADD_CLIENT51A = 18504,
-  };
+    }
 
-  public enum GATEWAY_TYPE
-  {
-    HLM_GATEWAY_FULL = 1,             // embedded PC
-    HLM_GATEWAY_BRICK_MASTER = 2,     // 3rd gen RF half gateway
-    HLM_GATEWAY_BRICK_SLAVE = 3,      // 3rd gen RF HVAC-type gateway
-    HLM_GATEWAY_BRICK_APRILAIRE = 4,  // April Aire Humidifier RF brick
-    HLM_GATEWAY_BRICK_PASSTHROUGH = 5,// Passthrough brick
-    HLM_GATEWAY_FULL_X86C = 6,
-    HLM_GATEWAY_FULL_ARMV4IA = 7,
-  };
+    public class Message_GetSystemID_A : MessageHL
+    {
+        #region Fields
 
-  internal struct HLM_BRASATEC
-  {
-    public const string SERVER_DISPATCHER_URL = @"loginserver.example";
-    public const string SERVER_DISPATCHER_DEFAULT_ADDRESS = @"203.0.113.20";
-    /// <summary>
-    /// Used only when Brasatec.dat gives no valid address.
-    /// </summary>
-    public const short SERVER_DISPATCHER_DEFAULT_PORT = 500;
-  }
+        string sMAC;
+        string sSystemName;
+        string sDescription;
+        string sVersion;
+        
+        #endregion
+
+        #region Properties
+        
+        public string MAC
+        {
+            get { return sMAC; }
+        }
+        public string SystemName
+        {
+            get { return sSystemName; }
+        }
+        public string Description
+        {
+            get { return sDescription; }
+        }
+        public string Version
+        {
+            get { return sVersion; }
+        }
+        #endregion
+
+        #region Constructors
+        public Message_GetSystemID_A(byte[] msg)
+            : base(msg)
+        {
+            try
+            {
+                using (MemoryStream ms = new MemoryStream(msgData, 0, msgData.Length))
+                {
+                    using (BinaryReader br = new BinaryReader(ms))
+                    {
+                        // The leading Int32 in the data acts as a format marker; only a value of 4
+                        // or more means a version string follows, so older senders without one
+                        // still parse.
+                        int nSchema = br.ReadInt32();
+
+                        sMAC = BinaryBuffer.GetStringHL(br);
+                        sSystemName = BinaryBuffer.GetStringHL(br);
+                        sDescription = BinaryBuffer.GetStringHL(br);
+                        if (nSchema >= (int)KEYMANAGER_SCHEMA.SCHEMA_4)
+                        {
+                            sVersion = BinaryBuffer.GetStringHL(br);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // Any read failure is rethrown with the message ID added; the original exception
+                // object and stack trace are not kept.
+                string sMessage = "Message " + messageID.ToString() + " parsing failed. Error: " + ex.Message;
+                throw new Exception(sMessage);
+            }
+        }
+
+        public Message_GetSystemID_A(short shSenderID, string sMAC, string sSystemName, string sDescription, string sVersion)
+            : base(shSenderID, HLM_Message.HLM_KEYMANAGER_GETSYSTEMID_A)
+        {
+            this.sMAC = sMAC;
+            this.sSystemName = sSystemName;
+            this.sDescription = sDescription;
+            this.sVersion = sVersion;
+        }
+        #endregion
+
+        #region Methods
+
+        public override MessageHL Handle()
+        {
+            return (null);
+        }
+
+        protected override void PackMessageData()
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                using (BinaryWriter bw = new BinaryWriter(ms))
+                {
+                    // Writing 4 here makes readers of this class expect the version string, and it
+                    // is always written.
+                    bw.Write((int)KEYMANAGER_SCHEMA.SCHEMA_4);
+                    BinaryBuffer.PutStringHL(sMAC, bw);
+                    BinaryBuffer.PutStringHL(sSystemName, bw);
+                    BinaryBuffer.PutStringHL(sDescription, bw);
+                    BinaryBuffer.PutStringHL(sVersion, bw);
+                }
+                msgData = ms.ToArray();
+            }
+        }
+
+        public override string ToString()
+        {
+            // The description field is labelled "Serial Number" in this text.
+            string sFormat = "{0}\nMAC: {1}\nName: {2}\nSerial Number: {3}\nVersion: {4}"; 
+            return string.Format(sFormat, base.ToString(), sMAC, sSystemName, sDescription, Version);
+        }
+        #endregion
+
+    }
+
+    public class Message_GetSystemID_Q : MessageHL
+    {
+        #region Constructors
+
+        public Message_GetSystemID_Q(byte[] msg)
+            : base(msg)
+        {
+            try
+            {
+                using (MemoryStream ms = new MemoryStream(msgData, 0, msgData.Length))
+                {
+                    using (BinaryReader br = new BinaryReader(ms))
+                    {
+                        // The Q message carries only the Int32 marker; reading it just confirms at
+                        // least 4 data bytes are present.
+                        br.ReadInt32();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                string sMessage = "Message " + messageID.ToString() + " parsing failed. Error: " + ex.Message;
+                throw new Exception(sMessage);
+            }
+        }
+
+        public Message_GetSystemID_Q(short shSenderID)
+            : base(shSenderID, HLM_Message.HLM_KEYMANAGER_GETSYSTEMID_Q)
+        {
+        }
+        #endregion
+
+        #region Methods
+
+        public override MessageHL Handle()
+        {
+            return (null);
+        }
+
+        protected override void PackMessageData()
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                using (BinaryWriter bw = new BinaryWriter(ms))
+                {
+                    bw.Write((int)KEYMANAGER_SCHEMA.SCHEMA_4);
+                }
+                msgData = ms.ToArray();
+            }
+        }
+
+
+        #endregion
+
+    }
+
+    public class Message_ClientLoginRejected_A : MessageHL
+    {
+        #region Constructors
+
+        public Message_ClientLoginRejected_A(Byte[] msg)
+            : base(msg)
+        {
+        }
+        public Message_ClientLoginRejected_A(short shSenderID)
+            : base(shSenderID, HLM_Message.HLM_CLIENTLOGINREJECTED_A)
+        {
+        }
+
+        #endregion
+
+        #region Methods
+
+        public override MessageHL Handle()
+        {
+            return (null);
+        }
+
+        protected override void PackMessageData()
+        {
+            // Packs as an 8-byte header with a length of 0.
+            msgData = null;
+        }
+        #endregion
+
+    }
 }
