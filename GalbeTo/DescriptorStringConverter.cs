@@ -1006,7 +1006,7 @@ namespace GalbeTo
             {
                 if (!DescriptorStringConverter.IsIElanObjectNameUnique<UniqueObject>(uniqueObject, uniqueObjectList))
                 {
-                    string OLDuniqueName = "";
+                    string candidateName = "";
                     bool isUnique = true;
                     //loop until we find a unique name
                     while (isUnique)
@@ -1015,13 +1015,13 @@ namespace GalbeTo
                         // Each attempt starts again from the current name, so "Tuner (1)" that is
                         // taken becomes "Tuner (1) (1)" rather than "Tuner (2)". Strip an old
                         // suffix with RemoveUniqueExtension first if that matters.
-                        OLDuniqueName = ((IBrivelorObject)uniqueObject).Name;
-                        OLDuniqueName = OLDuniqueName + DescriptorStringConverter.GetUniqueExtension(extensionIndex.ToString());
+                        candidateName = ((IBrivelorObject)uniqueObject).Name;
+                        candidateName = candidateName + DescriptorStringConverter.GetUniqueExtension(extensionIndex.ToString());
                         // If uniqueObject is itself in the list, it is compared against its own
                         // original name only, so the new suffixed name still comes out unique.
                         foreach (UniqueObject o in uniqueObjectList)
                         {
-                            if (((IBrivelorObject)o).Name == OLDuniqueName)
+                            if (((IBrivelorObject)o).Name == candidateName)
                             {
                                 alreadyExists = true;
                                 break;
@@ -1030,7 +1030,7 @@ namespace GalbeTo
                         if (!alreadyExists)
                         {
                             isUnique = false;
-                            ((IBrivelorObject)uniqueObject).Name = OLDuniqueName;
+                            ((IBrivelorObject)uniqueObject).Name = candidateName;
                         }
                         // The index also goes up after the loop's final, successful attempt. The
                         // decrement below brings it back to the value that was used. For example,

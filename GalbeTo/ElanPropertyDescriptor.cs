@@ -163,7 +163,7 @@ namespace GalbeTo
 
         public void SetBrowsable(bool browsable)
         {
-            bool isNotSet = false;
+            bool found = false;
             // Replaces the first BrowsableAttribute found, or appends one if none exists, so the
             // array never holds two of them.
             for (int i = 0; i < this.AttributeArray.Length; i++)
@@ -175,11 +175,11 @@ namespace GalbeTo
                         this.AttributeArray[i] = new BrowsableAttribute(browsable);
                     }
 
-                    isNotSet = true;
+                    found = true;
                     break;
                 }
             }
-            if (!isNotSet)
+            if (!found)
             {
                 Attribute[] attributes = new Attribute[AttributeArray.Length + 1];
                 Array.Copy(AttributeArray, attributes, AttributeArray.Length);

@@ -1780,7 +1780,7 @@ namespace GalbeTo
         {
             // GDI+ measures angles clockwise from the positive x axis, so 270 degrees puts the
             // start of the pie at twelve o'clock.
-            const int LEFT = 270; //start is always at 270 degrees
+            const int START_ANGLE = 270; //start is always at 270 degrees
             // A width or height of zero or less falls back to 10.
             if (intWidth <= 0)
             {
@@ -1820,7 +1820,7 @@ namespace GalbeTo
                 graphics.DrawEllipse(bitmapPen, 0, 0, intWidth, intHeight);
                 //calculate the portion of the pie pieceToDraw to display
                 //get the number of possible intervals to display (number of degree's per tick mark)
-                float intTicker = 360f / intTickerLimit; //this gives us the number of degrees to display
+                float degreesPerTick = 360f / intTickerLimit; //this gives us the number of degrees to display
                 Brush foreBrush = new SolidBrush(foreColor);
 
                 //make necessary adjustments
@@ -1830,8 +1830,8 @@ namespace GalbeTo
                 bounds.Height -= 1;
 
                 //do the work
-                graphics.FillPie(foreBrush, bounds, LEFT, intTickerCurrent
-                                                          * intTicker);
+                graphics.FillPie(foreBrush, bounds, START_ANGLE, intTickerCurrent
+                                                          * degreesPerTick);
                 backgroundBrush.Dispose();
                 bitmapPen.Dispose();
                 foreBrush.Dispose();
