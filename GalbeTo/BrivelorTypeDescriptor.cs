@@ -198,8 +198,8 @@ namespace GalbeTo {
 			// Otherwise, look up the properties with reflection
 			else {
 				props = new Dictionary<string, ElanPropertyDescriptor>();
-				PropertyInfo[] objs = this.objectType.GetProperties(BindingFlags.Instance | BindingFlags.Public);
-				foreach (PropertyInfo p in objs) {
+				PropertyInfo[] propertyInfos = this.objectType.GetProperties(BindingFlags.Instance | BindingFlags.Public);
+				foreach (PropertyInfo p in propertyInfos) {
 
 					// If we are filtering, see if we have to skip this property
 					bool match = true;

@@ -189,16 +189,16 @@ namespace GalbeTo
                             {
                                 if (obj is IBrivelorObject)
                                 {
-                                    IBrivelorObject ato = obj as IBrivelorObject;
-                                    IBrivelorObject brivelorObject = ato;
-                                    if (SuspendPointers || !PointerObjects.TryGetValue(ato.UniqueID, out brivelorObject)) // this is an original object
+                                    IBrivelorObject deserialized = obj as IBrivelorObject;
+                                    IBrivelorObject brivelorObject = deserialized;
+                                    if (SuspendPointers || !PointerObjects.TryGetValue(deserialized.UniqueID, out brivelorObject)) // this is an original object
                                     {
-                                        brivelorObject = ato;
+                                        brivelorObject = deserialized;
                                     }
                                     else // this is a clone of an original object, so set variables as needed
                                     {
-                                        changeGuids(ato);
-                                        ato.Delete(); // temp object no longer needed
+                                        changeGuids(deserialized);
+                                        deserialized.Delete(); // temp object no longer needed
                                     }
                                     if (!brivelorObject.Deleting)
                                     {

@@ -105,11 +105,11 @@ namespace GalbeTo
             f.SetValue(obj, saveValue);
           }
         }
-      } catch (Exception MyException) {
+      } catch (Exception ex) {
         Logger.Log("Error processing object data for object " + obj.ToString() + " with type " + obj.GetType().ToString());
         Logger.Log("Upgrade of serialization structure failed, details follow:");
-        Logger.Log(MyException);
-        Logger.Log(MyException.StackTrace);
+        Logger.Log(ex);
+        Logger.Log(ex.StackTrace);
       }
       // Null tells the formatter to keep obj, which has been filled in place.
       return null;

@@ -31,14 +31,14 @@ namespace GalbeTo.GenericData
 		{
 			// Upper-casing makes "abc" and "ABC" give the same checksum. Only the low byte of each
 			// char is used in the table index.
-			char[] abyte0 = name.ToUpper().ToCharArray();
+			char[] nameChars = name.ToUpper().ToCharArray();
 			int i;
 			int j = 0;
 			UInt32 crc = UInt32.MaxValue;
 
-			for (int i2 = 0; i2 <= (abyte0.Length - 1); i2++)
+			for (int index = 0; index <= (nameChars.Length - 1); index++)
 			{
-				i = abyte0[i2];
+				i = nameChars[index];
 				j = (int)(crc32_table[(byte)(i ^ crc)] ^ (crc >> 8) & 0x00ffffff);
 				crc = (uint)j;
 			} 
@@ -56,14 +56,14 @@ namespace GalbeTo.GenericData
 		/// <returns></returns>
 		public string GetCRC(string name, int toBase)
 		{
-			char[] abyte0 = name.ToUpper().ToCharArray();
+			char[] nameChars = name.ToUpper().ToCharArray();
 			int i;
 			int j = 0;
 			UInt32 crc = UInt32.MaxValue;
 
-			for (int i2 = 0; i2 <= (abyte0.Length - 1); i2++)
+			for (int index = 0; index <= (nameChars.Length - 1); index++)
 			{
-				i = abyte0[i2];
+				i = nameChars[index];
 				j = (int)(crc32_table[(byte)(i ^ crc)] ^ (crc >> 8) & 0x00ffffff);
 				crc = (uint)j;
 			} 
@@ -79,15 +79,15 @@ namespace GalbeTo.GenericData
 
 		private void crc32_BuildTable() 
 		{
-			UInt16 num;
-			for (num = 0; num < 512; num++) 
-				crc32_table[num] = 0; 
+			UInt16 index;
+			for (index = 0; index < 512; index++) 
+				crc32_table[index] = 0; 
 
-			num = 0; 
-			while (num <= 255) 
+			index = 0; 
+			while (index <= 255) 
 			{
 				UInt16 count;
-				uint value = num; 
+				uint value = index; 
 				count = 8; 
 				while (count > 0) 
 				{ 
@@ -101,8 +101,8 @@ namespace GalbeTo.GenericData
 					}
 					count = (ushort)(count - 1); 
 				} 
-				crc32_table[num] = value; 
-				num = (ushort)(num + 1); 
+				crc32_table[index] = value; 
+				index = (ushort)(index + 1); 
 			} 
 		}
 	}

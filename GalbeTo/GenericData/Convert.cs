@@ -305,9 +305,9 @@ namespace GalbeTo.GenericData
                     bool removeIcon = false;
                     if (iconsToRemove != null)
                     {
-                        foreach (string inOutIcons in iconsToRemove)
+                        foreach (string iconToRemove in iconsToRemove)
                         {
-                            if (inOutIcons == iconName)
+                            if (iconToRemove == iconName)
                             {
                                 removeIcon = true;
                                 break;

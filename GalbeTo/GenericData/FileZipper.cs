@@ -39,15 +39,15 @@ namespace GalbeTo.GenericData
                     // 9 is the highest compression level.
                     spZipStream.SetLevel(9);
                     byte[] packetData = new byte[4096];           // size of the data stored in the zip entry
-                    string doudString;
+                    string entryName;
                     foreach (FileInfo fInfo in filesInfo)
                     {
-                        doudString = fInfo.FullName; // set the string to file to zip
+                        entryName = fInfo.FullName; // set the string to file to zip
                         // Entry names are relative to dirInfo, for example C:\data\sub\a.txt under
                         // C:\data becomes \sub\a.txt. CleanName then drops the leading slash and
                         // uses forward slashes.
-                        doudString = doudString.Remove(0, dirInfo.FullName.Length); // grab the new file name and path
-                        ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(doudString));  // place the Packet Data into Zip Entry
+                        entryName = entryName.Remove(0, dirInfo.FullName.Length); // grab the new file name and path
+                        ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(entryName));  // place the Packet Data into Zip Entry
                         // Entries carry the time of zipping, not the file's own timestamp.
                         zipEntry.DateTime = DateTime.Now;                          // packet Time stamp        
                         spZipStream.PutNextEntry(zipEntry);   // Create Packet in Zip
