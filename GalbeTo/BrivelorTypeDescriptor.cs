@@ -244,9 +244,7 @@ namespace GalbeTo {
 			// ComponentModel can use
 			ElanPropertyDescriptor[] propArray = new ElanPropertyDescriptor[props.Values.Count];
             props.Values.CopyTo(propArray, 0);
-            PropertyDescriptorCollection propCollection = new PropertyDescriptorCollection(propArray);
-
-			return propCollection;
+            return new PropertyDescriptorCollection(propArray);
 		}
 	}
 	#endregion

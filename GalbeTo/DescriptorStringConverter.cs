@@ -178,10 +178,7 @@ namespace GalbeTo
         public static string ConvertEnumToLanguageString(System.Enum value)
         {
 
-            string stringEnum = value.ToString();
-
-
-            return ConvertEnumToLanguageString(stringEnum);
+            return ConvertEnumToLanguageString(value.ToString());
 
 
 

@@ -205,8 +205,7 @@ namespace GalbeTo {
             string[] relativeParts = new string[relativePath.Count];
             relativePath.CopyTo(relativeParts, 0);
 
-            string newPath = string.Join(Path.DirectorySeparatorChar.ToString(), relativeParts);
-            return newPath;
+            return string.Join(Path.DirectorySeparatorChar.ToString(), relativeParts);
         }
     }
 }

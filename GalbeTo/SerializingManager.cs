@@ -307,8 +307,7 @@ namespace GalbeTo
             if (headers != null && headers.Length>0)
             {
                 Header versionHeader = headers[0];
-                System.Version version = versionHeader.Value as System.Version;
-                return version;
+                return versionHeader.Value as System.Version;
             }
             return null;
         }

@@ -21,8 +21,7 @@ namespace GalbeTo.Attributes
             // methodInfo null and the Invoke throws.
             MethodInfo methodInfo = type.GetMethod(methodName);
             // Returns null if the method returns anything other than a List<IPAddress>.
-            List<IPAddress> ipAddressList = methodInfo.Invoke(instance, null) as List<IPAddress>;
-            return ipAddressList;
+            return methodInfo.Invoke(instance, null) as List<IPAddress>;
         }
 
         public IPAddressListAttribute(string getListName) 

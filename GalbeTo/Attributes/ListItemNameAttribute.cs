@@ -37,8 +37,7 @@ namespace GalbeTo.Attributes {
             // The method must be public, instance and parameterless. If it is missing, Invoke
             // fails on null. A return type other than List<string> gives null.
             MethodInfo getAllMeth = type.GetMethod(methodName);
-            List<String> returnVal = getAllMeth.Invoke(instance, null) as List<String>;
-            return returnVal;
+            return getAllMeth.Invoke(instance, null) as List<String>;
         } //end of GetAllNames method
 
         public ListItemNameAttribute(String getAllValuesMethodName) {

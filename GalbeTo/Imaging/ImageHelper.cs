@@ -429,9 +429,7 @@ namespace GalbeTo.Imaging
 
 			inputBmp.Save(outputStream, JpegCodecInfo, codecParameters);
 
-			Bitmap outputBmp = new Bitmap(outputStream);
-
-			return outputBmp;
+			return new Bitmap(outputStream);
 		}
 
 		/// <summary>
