@@ -57,7 +57,7 @@ namespace GalbeTo
         /// still initialising. The same holds for FlowControlDBNone in the FlowControl initialiser.
         /// </summary>
         public static int BaudRate = GlobalDefaultSettings.BaudRate009600;
-        public static byte DataBits = 8;
+        public static byte DataBits = GlobalDefaultSettings.ByteSizeDBEight;
         public static System.IO.Ports.Parity Parity = System.IO.Ports.Parity.None;
         /// <summary>
         /// This value and StopBitsFileConv are kept apart from Parity and StopBits. Changing one of
