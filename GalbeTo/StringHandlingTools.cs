@@ -90,36 +90,36 @@ namespace GalbeTo
                         if(valid && parts[0].IndexOf(' ') > 0) {
                             int n= parts[0].LastIndexOf(' ');
                             if (n > -1) {
-                                string s =parts[0].Substring(n).TrimStart(new Char[]{' ','(','v',':'});
-                                s=s.TrimEnd(new Char[]{'\n','\r','\0',')'});
+                                string majorText =parts[0].Substring(n).TrimStart(new Char[]{' ','(','v',':'});
+                                majorText=majorText.TrimEnd(new Char[]{'\n','\r','\0',')'});
                                 // IsNumeric accepts an empty string, and Convert.ToInt32 then
                                 // throws, so the catch block returns 0.0.0.0.
-                                if(IsNumeric(s))
-                                    major=Convert.ToInt32(s,10);
+                                if(IsNumeric(majorText))
+                                    major=Convert.ToInt32(majorText,10);
                             }
                         }
                         break;
                         case 1: if(valid)
                         {
-                            string s1=parts[1].TrimEnd(new Char[]{'\n','\r','\0'});
-                            if(IsNumeric(s1))
-                                minor=Convert.ToInt32(s1,10);
+                            string minorText=parts[1].TrimEnd(new Char[]{'\n','\r','\0'});
+                            if(IsNumeric(minorText))
+                                minor=Convert.ToInt32(minorText,10);
                         }
                         break;
                         case 2:
                         if(valid)
                         {
-                            string s2 =parts[2].TrimEnd(new Char[]{'\n','\r','\0'});
-                            if(IsNumeric(s2))
-                                revision=Convert.ToInt32(s2,10);
+                            string revisionText =parts[2].TrimEnd(new Char[]{'\n','\r','\0'});
+                            if(IsNumeric(revisionText))
+                                revision=Convert.ToInt32(revisionText,10);
                         }
                         break;
                         case 3:		//expect this to have ")" appended, need to strip
                             if(valid)
                         {
-                            string s3 = parts[3].TrimEnd(new Char[]{'\n','\r','\0',')'});
-                            if(IsNumeric(s3))
-                                buildNum=Convert.ToInt32(s3,10);
+                            string buildText = parts[3].TrimEnd(new Char[]{'\n','\r','\0',')'});
+                            if(IsNumeric(buildText))
+                                buildNum=Convert.ToInt32(buildText,10);
                         }
                         break;
                     }
