@@ -31,14 +31,13 @@ namespace GalbeTo {
             // The nodes are created by xmlDoc but not attached to it; the caller must append the
             // returned node.
             XmlElement locationNode = xmlDoc.CreateElement("Location");
-            // The variable names are swapped: "top" holds X and "left" holds Y. The XML element
-            // names are what ReadLocation reads.
-            XmlElement top = xmlDoc.CreateElement("X");
-            XmlElement left = xmlDoc.CreateElement("Y");
-            top.InnerText = topLeftX.ToString();
-            left.InnerText = topLeftY.ToString();
-            locationNode.AppendChild(top);
-            locationNode.AppendChild(left);
+            // The XML element names are what ReadLocation reads.
+            XmlElement xNode = xmlDoc.CreateElement("X");
+            XmlElement yNode = xmlDoc.CreateElement("Y");
+            xNode.InnerText = topLeftX.ToString();
+            yNode.InnerText = topLeftY.ToString();
+            locationNode.AppendChild(xNode);
+            locationNode.AppendChild(yNode);
             return locationNode;
         }
 
