@@ -49,7 +49,7 @@ namespace GalbeTo.GenericData
                     // Each record is ":20", the 4-digit hex address and type 00. For example,
                     // address 0x40 gives ":20004000".
                     sw.Write(":20{0:X4}00", addr);  // beginning of line
-                    chkSum = (((long)(32)) + (addr >> 8) & 0xFF + (addr & 0xFF));  // accumulate line checksum
+                    chkSum = (32 + (addr >> 8) & 0xFF + (addr & 0xFF));  // accumulate line checksum
 
                     for (int j = 0; j < 32; j++)
                     {
