@@ -365,10 +365,9 @@ namespace GalbeTo
         }
 
         /// <summary>
-        /// Despite its name, this maps translated text to a StopBits value. Unmatched text gives
-        /// None.
+        /// This maps translated text to a StopBits value. Unmatched text gives None.
         /// </summary>
-        public static global::System.IO.Ports.StopBits ConvertPortsLanguageToDBStopBits(string stopBits)
+        public static global::System.IO.Ports.StopBits ConvertLanguageStopBitsToPortsStopBits(string stopBits)
         {
             if (stopBits == StringLib.stringNone) return global::System.IO.Ports.StopBits.None;
             else if (stopBits == StringLib.stringOne) return global::System.IO.Ports.StopBits.One;

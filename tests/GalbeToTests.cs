@@ -26,7 +26,7 @@ namespace Tests
             Assert.Equal("Odd", DescriptorStringConverter.ConvertDBStringToLanguageParity(GlobalDefaultSettings.ParityDBOddString));
             foreach (StopBits s in GlobalDefaultSettings.AllStopBits)
                 Assert.Equal(s, DescriptorStringConverter.ConvertDBStopBitsToPortsStopBits(DescriptorStringConverter.ConvertPortsStopBitsToDBStopBits(s)));
-            Assert.Equal(StopBits.OnePointFive, DescriptorStringConverter.ConvertPortsLanguageToDBStopBits("1.5"));
+            Assert.Equal(StopBits.OnePointFive, DescriptorStringConverter.ConvertLanguageStopBitsToPortsStopBits("1.5"));
             foreach (string f in GlobalDefaultSettings.AllFlowControl)
                 Assert.Equal(f, DescriptorStringConverter.ConvertLanguageFlowControlToDBString(DescriptorStringConverter.ConvertDBStringToLanguageFlowControl(f)));
             Assert.Equal("Hardware", DescriptorStringConverter.ConvertDBStringToLanguageFlowControl("Hardware"));
