@@ -185,11 +185,7 @@ namespace GalbeTo
                         }
                         iconArray = null;
 
-                        string comboKey = getCombinedKey(iconNames);
-
-                        // The key is computed again from the same array, so it equals the key that
-                        // missed above.
-                        multiIconDict.Add(comboKey,icon);
+                        multiIconDict.Add(key,icon);
                     }
                 }
             }
