@@ -20,8 +20,8 @@ namespace GalbeTo
 
         public static ArrayList GetCurrentAssemblies()
         {
-            string st;
-            string[] stSplit,stSplit2;
+            string part;
+            string[] parts,keyValue;
             Assemble instance;
             ArrayList arrAssembles = new ArrayList();
 
@@ -36,21 +36,21 @@ namespace GalbeTo
 
                 // Splitting on commas assumes no comma inside the name; a missing part becomes
                 // "Unknown", whose split value part is also "Unknown".
-                stSplit = (current.GetName().ToString()).Split(',');
+                parts = (current.GetName().ToString()).Split(',');
 
-                instance.Name = GetString(stSplit, intName);
+                instance.Name = GetString(parts, intName);
 
-                st = GetString(stSplit, intVersion);
-                stSplit2 = (st).Split('=');
-                instance.Version = GetString(stSplit2, intData);
+                part = GetString(parts, intVersion);
+                keyValue = (part).Split('=');
+                instance.Version = GetString(keyValue, intData);
 
-                st = GetString(stSplit, intCulture);
-                stSplit2 = (st).Split('=');
-                instance.Culture = GetString(stSplit2, intData);
+                part = GetString(parts, intCulture);
+                keyValue = (part).Split('=');
+                instance.Culture = GetString(keyValue, intData);
 
-                st = GetString(stSplit, intPublicKey);
-                stSplit2 = (st).Split('=');
-                instance.PublicKey = GetString(stSplit2, intData);
+                part = GetString(parts, intPublicKey);
+                keyValue = (part).Split('=');
+                instance.PublicKey = GetString(keyValue, intData);
 
                 arrAssembles.Add(instance);
             }
