@@ -1095,11 +1095,11 @@ namespace GalbeTo
                         // GetUniqueExtension put in front of it.
                         returnString = sName.Substring(0, sName.Length - (sName.Length - i));
                         returnString = returnString.Trim();
-                        string retVal = sName.Substring(i + 1, iENDPosition - 1 - i);
+                        string numberText = sName.Substring(i + 1, iENDPosition - 1 - i);
                         sName = returnString;
                         // Char.IsNumber also accepts Unicode digits that Convert.ToInt32 cannot
                         // parse, and long digit runs overflow an Int32; either case throws here.
-                        return Convert.ToInt32(retVal);
+                        return Convert.ToInt32(numberText);
                     }
                     return -1;
                 }
