@@ -178,10 +178,7 @@ namespace GalbeTo
         public static string ConvertEnumToLanguageString(System.Enum value)
         {
 
-            string stringEnum = value.ToString();
-
-
-            return ConvertEnumToLanguageString(stringEnum);
+            return ConvertEnumToLanguageString(value.ToString());
 
 
 
@@ -368,10 +365,9 @@ namespace GalbeTo
         }
 
         /// <summary>
-        /// Despite its name, this maps translated text to a StopBits value. Unmatched text gives
-        /// None.
+        /// This maps translated text to a StopBits value. Unmatched text gives None.
         /// </summary>
-        public static global::System.IO.Ports.StopBits ConvertPortsLanguageToDBStopBits(string stopBits)
+        public static global::System.IO.Ports.StopBits ConvertLanguageStopBitsToPortsStopBits(string stopBits)
         {
             if (stopBits == StringLib.stringNone) return global::System.IO.Ports.StopBits.None;
             else if (stopBits == StringLib.stringOne) return global::System.IO.Ports.StopBits.One;
@@ -1006,7 +1002,7 @@ namespace GalbeTo
             {
                 if (!DescriptorStringConverter.IsIElanObjectNameUnique<UniqueObject>(uniqueObject, uniqueObjectList))
                 {
-                    string OLDuniqueName = "";
+                    string candidateName = "";
                     bool isUnique = true;
                     //loop until we find a unique name
                     while (isUnique)
@@ -1015,13 +1011,13 @@ namespace GalbeTo
                         // Each attempt starts again from the current name, so "Tuner (1)" that is
                         // taken becomes "Tuner (1) (1)" rather than "Tuner (2)". Strip an old
                         // suffix with RemoveUniqueExtension first if that matters.
-                        OLDuniqueName = ((IBrivelorObject)uniqueObject).Name;
-                        OLDuniqueName = OLDuniqueName + DescriptorStringConverter.GetUniqueExtension(extensionIndex.ToString());
+                        candidateName = ((IBrivelorObject)uniqueObject).Name;
+                        candidateName = candidateName + DescriptorStringConverter.GetUniqueExtension(extensionIndex.ToString());
                         // If uniqueObject is itself in the list, it is compared against its own
                         // original name only, so the new suffixed name still comes out unique.
                         foreach (UniqueObject o in uniqueObjectList)
                         {
-                            if (((IBrivelorObject)o).Name == OLDuniqueName)
+                            if (((IBrivelorObject)o).Name == candidateName)
                             {
                                 alreadyExists = true;
                                 break;
@@ -1030,7 +1026,7 @@ namespace GalbeTo
                         if (!alreadyExists)
                         {
                             isUnique = false;
-                            ((IBrivelorObject)uniqueObject).Name = OLDuniqueName;
+                            ((IBrivelorObject)uniqueObject).Name = candidateName;
                         }
                         // The index also goes up after the loop's final, successful attempt. The
                         // decrement below brings it back to the value that was used. For example,
@@ -1099,11 +1095,11 @@ namespace GalbeTo
                         // GetUniqueExtension put in front of it.
                         returnString = sName.Substring(0, sName.Length - (sName.Length - i));
                         returnString = returnString.Trim();
-                        string retVal = sName.Substring(i + 1, iENDPosition - 1 - i);
+                        string numberText = sName.Substring(i + 1, iENDPosition - 1 - i);
                         sName = returnString;
                         // Char.IsNumber also accepts Unicode digits that Convert.ToInt32 cannot
                         // parse, and long digit runs overflow an Int32; either case throws here.
-                        return Convert.ToInt32(retVal);
+                        return Convert.ToInt32(numberText);
                     }
                     return -1;
                 }
