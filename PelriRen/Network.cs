@@ -184,10 +184,10 @@ namespace PelriRen
 		{
 			if( !transProxyTable.ContainsKey(ipAddress) )
 			{	
-				TransferProxy tmp = new TransferProxy(this);
-				tmp.PortIn = portIn;
-				transProxyTable.Add ( ipAddress, tmp);
-				return tmp;	
+				TransferProxy proxy = new TransferProxy(this);
+				proxy.PortIn = portIn;
+				transProxyTable.Add ( ipAddress, proxy);
+				return proxy;	
 			}
 			else
 			{				
@@ -344,8 +344,8 @@ namespace PelriRen
 		{
 			if( transProxyTable.ContainsKey(IPAddress))
 			{
-				TransferProxy tmp = transProxyTable[IPAddress] as TransferProxy;
-				tmp.CancelTransfer();
+				TransferProxy proxy = transProxyTable[IPAddress] as TransferProxy;
+				proxy.CancelTransfer();
 			}
 		}
 		#endregion
@@ -424,15 +424,15 @@ namespace PelriRen
 				this.ipAddress = ipAddress;
 				DeviceResponse devResp = new DeviceResponse();
 				string concmd = "command="+command;
-				Stream tmpStream = null;
+				Stream requestStream = null;
                 HttpWebRequest uploader = pGetUploader(ipAddress, baseNetwork.postCommand, concmd.Length);
 				currentHTTPRequest = uploader;
                 try
                 {
-                    tmpStream = uploader.GetRequestStream();
+                    requestStream = uploader.GetRequestStream();
                     // Writes concmd.Length bytes. ASCII gives one byte per character, so this
                     // matches the ContentLength set in pGetUploader.
-                    tmpStream.Write(encode.GetBytes(concmd), 0, concmd.Length);
+                    requestStream.Write(encode.GetBytes(concmd), 0, concmd.Length);
                     pDeviceResponse(uploader, ref devResp);
                 }
                 catch(Exception ex)
@@ -446,8 +446,8 @@ namespace PelriRen
                 }
 				// The request stream is closed only after pDeviceResponse has already called
 				// GetResponse.
-				if (tmpStream != null)
-					tmpStream.Close();
+				if (requestStream != null)
+					requestStream.Close();
 				Logger.Log("TransferProxy SendCommand '" + command + "' returns - " + devResp.MainResp + " & " + devResp.ExtendedResp);
                 return devResp;
 			}
@@ -551,8 +551,8 @@ namespace PelriRen
 						baseNetwork.httpHeaderPutErase + 
 						baseNetwork.getEraseString(blockNumber);
 
-					byte[] test = encode.GetBytes( eraseHead );
-					socket.Send( test );
+					byte[] eraseBytes = encode.GetBytes( eraseHead );
+					socket.Send( eraseBytes );
 					pDeviceResponse( socket, ref devResp );
 				
 					if( devResp.MainResp == HttpStatusCode.OK)
