@@ -781,7 +781,6 @@ namespace PelriRen
             dataBuffer.Clear();
             for (int i = 0; i < outcomingBuffer.Count - 2; i++)
             {
-                byte d = (byte)outcomingBuffer[i];
                 dataBuffer.Add((byte)outcomingBuffer[i]);
             }
 

@@ -314,9 +314,8 @@ namespace PelriRen
                         }
                         catch (Exception ex)
                         {
-                            Exception e = ex as Exception;
-                            Logger.Log(System.Reflection.MethodBase.GetCurrentMethod() + e.Message);
-                            errorObject = e;
+                            Logger.Log(System.Reflection.MethodBase.GetCurrentMethod() + ex.Message);
+                            errorObject = ex;
                             // After a failed open the port object is disposed, as Close would do;
                             // the next Send opens it again.
                             esp.Dispose();
@@ -368,14 +367,13 @@ namespace PelriRen
                         }
                         catch (Exception ex)
                         {
-                            Exception ee = ex as Exception;
                             Logger.Log(System.Reflection.MethodBase.GetCurrentMethod()
-                                + ee.Message +
+                                + ex.Message +
                                 " BrivelorTools: Writing to " +
                                 esp.PortName + " failed.");
                             // A failed write returns false at once without waiting for a reply,
                             // and hands its error to the caller.
-                            errorObject = ee;
+                            errorObject = ex;
                             return iResult;
                         }
 

@@ -604,7 +604,7 @@ namespace PelriRen
 				try
 				{
 					connect(socket, ep );
-					int tmp = socket.Send( cmd );				
+					socket.Send( cmd );				
 					// This overload parses the reply with getDeviceResponse (SetResponse), while
 					// the other socket calls use pDeviceResponse (Set).
 					getDeviceResponse(socket, ref devResp );
@@ -668,7 +668,7 @@ namespace PelriRen
 					methodCmd[ methodCmd.GetUpperBound( 0 ) - 1 ] = System.Convert.ToByte( crc >> 8);
 					methodCmd[ methodCmd.GetUpperBound( 0 ) ] = System.Convert.ToByte( crc & 0xFF );
 				
-					int numbytes = socket.Send( methodCmd );
+					socket.Send( methodCmd );
 				
 					pDeviceResponse( socket, ref devResp );
 				

@@ -232,8 +232,7 @@ namespace PelriRen
 
         public Color GetCheckSumColor()
         {
-            Color ret = configurationMatch ? Color.LightGreen : Color.LightPink;
-            return ret;
+            return configurationMatch ? Color.LightGreen : Color.LightPink;
         }
     }
 }

@@ -54,8 +54,7 @@ namespace PelriRen
         /// </summary>
         public string ToString()
         {
-            string str = header + ipAddress + ":" + portIn.ToString() + "/";
-            return str;
+            return header + ipAddress + ":" + portIn.ToString() + "/";
             
         }
 
