@@ -90,7 +90,7 @@ namespace PelriRen
             // The CRC update comes before encoding, so the CRC covers the raw byte and not the
             // encoded word.
             CrcValue = (ushort)((CrcValue << 8) ^ SystemTools.CrcTable[(byte)((CrcValue >> 8) ^ Data)]);
-            Encoded = (ushort)MessageEncode( (UInt32)SerialDefines.VN_OVERLAY_DATA + Data );
+            Encoded = MessageEncode( (UInt32)SerialDefines.VN_OVERLAY_DATA + Data );
 
             outBuffer.Add((byte)(Encoded >> 8));
             outBuffer.Add((byte)(Encoded & 0xFF));
@@ -106,8 +106,8 @@ namespace PelriRen
         {
             int MessageLength = 0;
 
-            byte ReceivedHiByte = (byte)data[0];
-            byte ReceivedLoByte = (byte)data[1];
+            byte ReceivedHiByte = data[0];
+            byte ReceivedLoByte = data[1];
 
 			int result = -1;
 
@@ -277,7 +277,7 @@ namespace PelriRen
                 return false;
             }
 
-            ushort Encoded = (ushort)MessageEncode(SerialDefines.VN_OVERLAY_CTKN + (Address << 3) + Ctkn);
+            ushort Encoded = MessageEncode(SerialDefines.VN_OVERLAY_CTKN + (Address << 3) + Ctkn);
 
             outBuffer.Clear();
             outBuffer.Add((byte)(Encoded >> 8));
@@ -649,7 +649,7 @@ namespace PelriRen
                 case SerialDefines.VN_CCMD16:
 
                     int size16 = 2;
-                    for (int i = (int)index; i < (int)(index + (size16 * 2)); i += 2)
+                    for (int i = index; i < (index + (size16 * 2)); i += 2)
                     {
                         MessageDecodeDetect(i, vMessage);
                         vMessage.DataExchangeBuffer.Add(vMessage.VnData);
@@ -661,7 +661,7 @@ namespace PelriRen
                 case SerialDefines.VN_CCMD32:
 
                     int size32 = 3;
-                    for (int i = (int)index; i < (int)(index + (size32 * 2)); i += 2)
+                    for (int i = index; i < (index + (size32 * 2)); i += 2)
                     {
                         MessageDecodeDetect(i, vMessage);
                         vMessage.DataExchangeBuffer.Add(vMessage.VnData);

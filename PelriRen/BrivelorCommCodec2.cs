@@ -160,7 +160,7 @@ namespace PelriRen
             // 0x91, 0x00 give 0x000.
             ushort messageType = (ushort)((((ushort)(bufFirstByte >> 1)) << 8) + bufSecondByte);
             messageType >>= 1;
-            messageType &= (ushort)0x3ff;
+            messageType &= 0x3ff;
             if (bufFirstByte != MessageEncodeTable2[messageType])
             {
                 return result;
@@ -414,7 +414,7 @@ namespace PelriRen
 
             ushort messageType = (ushort)((((ushort)(FirstByte >> 1)) << 8) + SecondByte);
             messageType >>= 1;
-            messageType &= (ushort)0x3ff;
+            messageType &= 0x3ff;
             if (FirstByte != MessageEncodeTable2[messageType])
             {
                 return result;
@@ -776,7 +776,7 @@ namespace PelriRen
         {
             byte[] data = new byte[outcomingBuffer.Count - 2];
             outcomingBuffer.CopyTo(0, data, 0, data.Length);
-            ushort CRC = (ushort)SystemTools.GetCRC(data);
+            ushort CRC = SystemTools.GetCRC(data);
 
             dataBuffer.Clear();
             for (int i = 0; i < outcomingBuffer.Count - 2; i++)

@@ -1005,7 +1005,7 @@ namespace PelriRen
                                 if (((commCodec.Tokens[0] as VnMessage).VnCommand == 5) &&
                                     ((commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_FLASH_VERSION_REPORT))
                                     if ((commCodec.Tokens[1] as VnMessage).VnType == 0)
-                                        v = new Version((int)(commCodec.Tokens[1] as VnMessage).VnData, 0, 0, 0);
+                                        v = new Version((commCodec.Tokens[1] as VnMessage).VnData, 0, 0, 0);
                         }
                         break;
                     }
@@ -1024,10 +1024,10 @@ namespace PelriRen
                                     (this.commCodec2.Tokens[1] as VnMessage).VnCommand == 128)
 
                                     // major.minor.revision.build
-                                    v = new Version((int)(this.commCodec2.Tokens[2] as VnMessage).VnData, 
-                                                    (int)(this.commCodec2.Tokens[3] as VnMessage).VnData, 
-                                                    (int)(this.commCodec2.Tokens[4] as VnMessage).VnData,
-                                                    (int)(this.commCodec2.Tokens[5] as VnMessage).VnData);
+                                    v = new Version((this.commCodec2.Tokens[2] as VnMessage).VnData, 
+                                                    (this.commCodec2.Tokens[3] as VnMessage).VnData, 
+                                                    (this.commCodec2.Tokens[4] as VnMessage).VnData,
+                                                    (this.commCodec2.Tokens[5] as VnMessage).VnData);
                         }
                         break;
                     }
@@ -1056,7 +1056,7 @@ namespace PelriRen
                             if (this.commCodec.Tokens.Count == 2)
                                 if ((this.commCodec.Tokens[1] as VnMessage).VnType == 0)
                                 {
-                                    v = new Version((int)(this.commCodec.Tokens[1] as VnMessage).VnData, 0, 0, 0);
+                                    v = new Version((this.commCodec.Tokens[1] as VnMessage).VnData, 0, 0, 0);
                                 }
                                     
                         }
@@ -1074,8 +1074,8 @@ namespace PelriRen
                             if (this.commCodec2.Tokens.Count == 6)
                                 if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
                                     (this.commCodec2.Tokens[1] as VnMessage).VnCommand == 128)
-                                    v = new Version((int)(this.commCodec2.Tokens[2] as VnMessage).VnData, (int)(this.commCodec2.Tokens[3] as VnMessage).VnData,
-                                                    (int)(this.commCodec2.Tokens[4] as VnMessage).VnData, (int)(this.commCodec2.Tokens[5] as VnMessage).VnData);
+                                    v = new Version((this.commCodec2.Tokens[2] as VnMessage).VnData, (this.commCodec2.Tokens[3] as VnMessage).VnData,
+                                                    (this.commCodec2.Tokens[4] as VnMessage).VnData, (this.commCodec2.Tokens[5] as VnMessage).VnData);
                         }
                         break;
                     }

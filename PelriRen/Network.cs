@@ -674,7 +674,7 @@ namespace PelriRen
 				
 					// The write only counts as good when the device returns OK and echoes the same
 					// CRC that was sent.
-					if( devResp.MainResp == HttpStatusCode.OK && (long)devResp.ExtendedResp == crc )
+					if( devResp.MainResp == HttpStatusCode.OK && devResp.ExtendedResp == crc )
 					{
 						retVal = true;	
 					}
