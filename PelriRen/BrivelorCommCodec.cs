@@ -76,7 +76,7 @@ namespace PelriRen
             Accum = DecodeSubsequentTable[((MessageData << 4) & 0xF0) + Accum];
 
             ProcessedMessage = (ushort)(MessageData << 6);
-            ProcessedMessage &= 0xFF00;
+            ProcessedMessage &= SerialDefines.VN_BYTE_HI_MASK;
             ProcessedMessage |= SerialDefines.VN_PHASE_SET;
             ProcessedMessage += (ushort)(((MessageData << 4) + Accum) << 1 & 0xFE);
 
@@ -124,22 +124,22 @@ namespace PelriRen
             // nibble the check bits.
             UInt16 ProcessedMessage = (ushort)(RawMessage >> 1);
 
-            ProcessedMessage |= 0x8000;
-            ProcessedMessage &= 0xFF00;
-            ProcessedMessage += (ushort)(RawMessage & 0x00FF);
+            ProcessedMessage |= SerialDefines.VN_PHASE_DET;
+            ProcessedMessage &= SerialDefines.VN_BYTE_HI_MASK;
+            ProcessedMessage += (ushort)(RawMessage & SerialDefines.VN_BYTE_LO_MASK);
             ProcessedMessage >>= 1;
 
             byte Accum = DecodeFirstTable [ProcessedMessage >> 8];
             Accum = DecodeSubsequentTable [(ProcessedMessage & 0xF0) + Accum];
 
-            if ((ProcessedMessage & 0x000F) != Accum)
+            if ((ProcessedMessage & SerialDefines.VN_ACCUM_MASK) != Accum)
             {
 				Logger.Log( "DecodeHeader: returns result = " + result.ToString() + " where (ProcessedMessage & 0x000F) != Accum" );
                 return result;
             }
 
-            ProcessedMessage >>= 4;
-            ProcessedMessage &= 0x03FF;
+            ProcessedMessage >>= SerialDefines.VN_ACCUM_BITS;
+            ProcessedMessage &= SerialDefines.VN_MESSAGE_MASK;
 
 			byte HeaderType = (byte)(ProcessedMessage >> 8);
 			Logger.Log( "DecodeHeader: headerType=" + String.Format("{0:x4}", HeaderType));
@@ -147,7 +147,7 @@ namespace PelriRen
             switch (HeaderType)
             {
                 case SerialDefines.VN_TYPE_RTKN:
-					Logger.Log( "DecodeHeader: ProcessedMessage & SerialDefines.VN_RTKN_MASK=" + String.Format("{0:x4}", (ProcessedMessage & 0x0007)) );
+					Logger.Log( "DecodeHeader: ProcessedMessage & SerialDefines.VN_RTKN_MASK=" + String.Format("{0:x4}", (ProcessedMessage & SerialDefines.VN_RTKN_MASK)) );
 
                     switch (ProcessedMessage & SerialDefines.VN_RTKN_MASK)
                     {
@@ -526,9 +526,9 @@ namespace PelriRen
             UInt16 RawMessage = (UInt16) ((UInt16)(b1 << 8) + b2);
 
             UInt16 ProcessedMessage = (UInt16)(RawMessage >> 1);
-            ProcessedMessage |= 0x8000;
-            ProcessedMessage &= 0xFF00;
-            ProcessedMessage += (UInt16)(RawMessage & 0x00FF);
+            ProcessedMessage |= SerialDefines.VN_PHASE_DET;
+            ProcessedMessage &= SerialDefines.VN_BYTE_HI_MASK;
+            ProcessedMessage += (UInt16)(RawMessage & SerialDefines.VN_BYTE_LO_MASK);
             ProcessedMessage >>= 1;
 
             byte Accum = DecodeFirstTable[ProcessedMessage >> 8];
@@ -538,8 +538,8 @@ namespace PelriRen
             Accum = DecodeSubsequentTable[((ProcessedMessage << 4) & 0xF0) + Accum];
             ProcessedMessage ^= SyndromeMap[Accum];
 
-            ProcessedMessage >>= 4;
-            ProcessedMessage &= 0x03FF;
+            ProcessedMessage >>= SerialDefines.VN_ACCUM_BITS;
+            ProcessedMessage &= SerialDefines.VN_MESSAGE_MASK;
 
             if(0 == (ProcessedMessage >> 8))
             {
@@ -559,9 +559,9 @@ namespace PelriRen
             UInt16 RawMessage = (UInt16)(((byte)InBuffer[startIndex] << 8) + (byte)InBuffer[startIndex + 1]);
 
             UInt16 ProcessedMessage = (UInt16)(RawMessage >> 1);
-            ProcessedMessage |= 0x8000;
-            ProcessedMessage &= 0xFF00;
-            ProcessedMessage += (UInt16)(RawMessage & 0x00FF);
+            ProcessedMessage |= SerialDefines.VN_PHASE_DET;
+            ProcessedMessage &= SerialDefines.VN_BYTE_HI_MASK;
+            ProcessedMessage += (UInt16)(RawMessage & SerialDefines.VN_BYTE_LO_MASK);
             ProcessedMessage >>= 1;
 
             byte Accum = DecodeFirstTable[ProcessedMessage >> 8];
@@ -569,8 +569,8 @@ namespace PelriRen
             Accum = DecodeSubsequentTable[((ProcessedMessage << 4) & 0xF0) + Accum];
             ProcessedMessage ^= SyndromeMap[Accum];
 
-            ProcessedMessage >>= 4;
-            ProcessedMessage &= 0x03FF;
+            ProcessedMessage >>= SerialDefines.VN_ACCUM_BITS;
+            ProcessedMessage &= SerialDefines.VN_MESSAGE_MASK;
 
             InMessage.VnType = (byte)(ProcessedMessage >> 8);          
 
