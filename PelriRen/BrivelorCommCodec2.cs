@@ -168,7 +168,7 @@ namespace PelriRen
                          
             switch (messageType >> 8)
             {
-                case 0:
+                case SerialDefines2.VN2_TYPE_DATA:
                     {
                         Logger.Log("It is DATA token");
                         // For a data token the top three bits of its data byte give the count of
@@ -194,11 +194,11 @@ namespace PelriRen
                                           
                     }
                     break;
-                case 2:
+                case SerialDefines2.VN2_TYPE_RTKN:
                     result = 0;
                     // Type 2 is an acknowledgement; bit 7 separates a regular acknowledgement (2)
                     // from a pause (0), and the low 7 bits are the sender address.
-                    byte address = (byte)(messageType & 0x7f);
+                    byte address = (byte)(messageType & SerialDefines2.VN2_ADDRESS_MASK);
                     if ((messageType & 0x80) != 0x80)
                     {
                         Logger.Log("It is PAUSE/ACK" + " from address - " + String.Format("0x{0:x2}", address) + "(" + String.Format("{0}", address) + ")");
@@ -274,7 +274,7 @@ namespace PelriRen
 				}
 				messageCollection.Add(vMessage);
 
-				if (vMessage.VnType == 0)	// If it's a data token, then check for more tokens.
+				if (vMessage.VnType == SerialDefines2.VN2_TYPE_DATA)	// If it's a data token, then check for more tokens.
 				{
 					vMessage.DataExchangeBuffer.Clear();
 					// Count codes 0 to 5 are the count itself; 6 means a second token holds the
@@ -355,12 +355,12 @@ namespace PelriRen
 			)
 		{
 			// Addresses are 7 bits, from 0 to 127.
-			if (Address > 127)
+			if (Address > SerialDefines2.VN2_ADDRESS_MAX)
 			{
 				return false;
 			}
 
-			ushort auxVar = MessageEncode2(0x180 + Address);
+			ushort auxVar = MessageEncode2(SerialDefines2.VN2_OFFSET_CMND + Address);
 			outBuffer.Clear();
 			outBuffer.Add((byte)(auxVar >> 8));
 			outBuffer.Add((byte)(auxVar & 0xff));
@@ -420,7 +420,7 @@ namespace PelriRen
                 return result;
             }
 
-            if (((byte)(messageType >> 8)) == 0)
+            if (((byte)(messageType >> 8)) == SerialDefines2.VN2_TYPE_DATA)
             {
                 bytesToRead = messageType & 0xff;
                 result = true;
@@ -468,18 +468,18 @@ namespace PelriRen
 			InMessage.VnType = (byte)(messageType >> 8);
 			switch (InMessage.VnType)
 			{
-				case 0:
+				case SerialDefines2.VN2_TYPE_DATA:
 					InMessage.VnData = (byte)(messageType & 0xff);
 					break;
-				case 1:
-					InMessage.VnAddress = (byte)(messageType & 0x7f);
+				case SerialDefines2.VN2_TYPE_CTKN:
+					InMessage.VnAddress = (byte)(messageType & SerialDefines2.VN2_ADDRESS_MASK);
 					InMessage.VnCommand = (byte)(messageType & 0x80);
 					break;
-				case 2:
-					InMessage.VnAddress = (byte)(messageType & 0x7f);
+				case SerialDefines2.VN2_TYPE_RTKN:
+					InMessage.VnAddress = (byte)(messageType & SerialDefines2.VN2_ADDRESS_MASK);
 					InMessage.VnCommand = (byte)(messageType & 0x80);
 					break;
-				case 3:
+				case SerialDefines2.VN2_TYPE_BCST:
                     InMessage.VnData = (byte)(messageType & 0xff);
 					break;
 					// Long Message Token
@@ -496,12 +496,12 @@ namespace PelriRen
 		public bool MemoryBlockDownloadEncode(uint VianetAddress, uint MemoryAddress, uint BlockSize, int notUsed, int notUsed2 )
 		{
 			// if address is greater than 127, then this is an error
-			if (VianetAddress > 127)
+			if (VianetAddress > SerialDefines2.VN2_ADDRESS_MAX)
 			{
 				return false;
 			}
 						
-			CtknMessageEncode2(VianetAddress, 0xe1,65535u, 65535, 65535);
+			CtknMessageEncode2(VianetAddress, SerialDefines2.VN2_CTKN_MEMORY_DOWNLOAD,SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM);
 						
             //Total number of bytes to send, including command byte, address bytes and CRC (+ 2 bytes
 			DataMessageEncode2((byte)((BlockSize + MEMORY_DOWNLOAD_MSG_SIZE) & 0xff));
@@ -554,12 +554,12 @@ namespace PelriRen
         public bool CompressedMemoryBlockDownloadEncode(uint VianetAddress, uint MemoryAddress, uint BlockSize, int CompressedSize, int notUsed2)
         {
             // if address is greater than 127, then this is an error
-            if (VianetAddress > 127)
+            if (VianetAddress > SerialDefines2.VN2_ADDRESS_MAX)
             {
                 return false;
             }
 
-            CtknMessageEncode2(VianetAddress, 0xe2, 65535u, 65535, 65535);
+            CtknMessageEncode2(VianetAddress, SerialDefines2.VN2_CTKN_COMPRESSED_MEMORY_DOWNLOAD, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM);
 
             //Total number of bytes to send, including command byte, address bytes and CRC (+ 2 bytes
             DataMessageEncode2((byte)((CompressedSize + MEMORY_DOWNLOAD_MSG_SIZE) & 0xff));
@@ -592,12 +592,12 @@ namespace PelriRen
 
 		public bool FlashPageDownloadEncode(uint VianetAddress, uint PageNumber, uint notUsed1, int notUsed2, int notUsed3)
 		{
-			if (VianetAddress > 127)
+			if (VianetAddress > SerialDefines2.VN2_ADDRESS_MAX)
 			{
 				return false;
 			}
 			
-			CtknMessageEncode2(VianetAddress, 0xE0,65535u, 65535, 65535);
+			CtknMessageEncode2(VianetAddress, SerialDefines2.VN2_CTKN_FLASH_PAGE_DOWNLOAD,SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM);
 			DataMessageEncode2(1);               // MemType = Flash memory
 			DataMessageEncode2(0);               // Start Address = 0
 			DataMessageEncode2(1);               // Block Size = 64KB - big endian
@@ -625,12 +625,12 @@ namespace PelriRen
 
         public bool MemoryBlockVerifyEncode(uint VianetAddress, uint MemoryAddress, uint BlockSize, int notUsed, int notUsed2)
 		{
-			if (VianetAddress > 127)
+			if (VianetAddress > SerialDefines2.VN2_ADDRESS_MAX)
 			{
 				return false;
 			}
 
-            CtknMessageEncode2(VianetAddress, 0xC1, 65535u, 65535, 65535);
+            CtknMessageEncode2(VianetAddress, SerialDefines2.ENET_CTKN_MEMORY_VERIFY, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM);
 
 			encodeDataFromOutBuffer(MemoryAddress, BlockSize);
             
@@ -639,12 +639,12 @@ namespace PelriRen
 
         public bool MemoryBlockCRCRequestEncode(uint VianetAddress, uint MemoryAddress, uint BlockSize, int notUsed, int notUsed2)
         {
-            if (VianetAddress > 127)
+            if (VianetAddress > SerialDefines2.VN2_ADDRESS_MAX)
             {
                 return false;
             }
 
-            CtknMessageEncode2(VianetAddress, 0xC3, 65535u, 65535, 65535);
+            CtknMessageEncode2(VianetAddress, SerialDefines2.ENET_CTKN_MEMORY_CRC_REQUEST, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM);
 
             encodeDataFromOutBuffer(MemoryAddress, BlockSize);
 
@@ -654,12 +654,12 @@ namespace PelriRen
 
         public bool MemoryBlockEraseEncode(uint VianetAddress, uint MemoryAddress, uint BlockSize, int notUsed, int notUsed2)
         {
-            if (VianetAddress > 127)
+            if (VianetAddress > SerialDefines2.VN2_ADDRESS_MAX)
             {
                 return false;
             }
 
-            CtknMessageEncode2(VianetAddress, 0xC2, 65535u, 65535, 65535);
+            CtknMessageEncode2(VianetAddress, SerialDefines2.ENET_CTKN_MEMORY_ERASE, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM);
 
             encodeDataFromOutBuffer(MemoryAddress, BlockSize);
 
@@ -709,7 +709,7 @@ namespace PelriRen
         /// </summary>
         public byte DirectAddress
         {
-            get { return 0x7F; }
+            get { return SerialDefines2.VN2_ADDRESS_DRCT; }
         }
 
         public ArrayList Tokens
