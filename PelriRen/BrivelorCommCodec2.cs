@@ -325,12 +325,12 @@ namespace PelriRen
 						messageCollection.Add(vMessage);
 						byte hiByte = vMessage.VnData;
 
-						uint auxVar = hiByte;
-						auxVar <<= 8;
-						auxVar += midByte;
-						auxVar <<= 8;
-						auxVar += loByte;
-						tokens = (int)auxVar;
+						uint longCount = hiByte;
+						longCount <<= 8;
+						longCount += midByte;
+						longCount <<= 8;
+						longCount += loByte;
+						tokens = (int)longCount;
 
 						startIndex += 2;
 						result = getTokens(startIndex, tokens, vMessage);
@@ -360,20 +360,20 @@ namespace PelriRen
 				return false;
 			}
 
-			ushort auxVar = MessageEncode2(SerialDefines2.VN2_OFFSET_CMND + Address);
+			ushort encoded = MessageEncode2(SerialDefines2.VN2_OFFSET_CMND + Address);
 			outBuffer.Clear();
-			outBuffer.Add((byte)(auxVar >> 8));
-			outBuffer.Add((byte)(auxVar & 0xff));
+			outBuffer.Add((byte)(encoded >> 8));
+			outBuffer.Add((byte)(encoded & 0xff));
 
 			// The CRC restarts here, so it covers the command byte and all data bytes that follow,
 			// but not the address token.
 			CrcValue = 0;
 
-			auxVar = DataMessageEncode2((byte)Ctkn);
+			encoded = DataMessageEncode2((byte)Ctkn);
 			MessageTransmitCount = 2;
             if (ext1 > byte.MaxValue) return true;
 
-			auxVar = DataMessageEncode2((byte)ext1);
+			encoded = DataMessageEncode2((byte)ext1);
 			MessageTransmitCount = 3;
 
             if (ext2 > byte.MaxValue)
@@ -381,7 +381,7 @@ namespace PelriRen
                 return true;
             }
             
-            auxVar = DataMessageEncode2((byte)ext2);
+            encoded = DataMessageEncode2((byte)ext2);
             MessageTransmitCount = 4;
 
             if (ext3 > byte.MaxValue)
@@ -389,7 +389,7 @@ namespace PelriRen
                 return true;
             }
 
-            auxVar = DataMessageEncode2((byte)ext3);
+            encoded = DataMessageEncode2((byte)ext3);
             MessageTransmitCount = 5;
             return true;
 		}
@@ -539,9 +539,9 @@ namespace PelriRen
 
             // The CRC value is read before it is sent, so it covers everything sent before it;
             // encoding the CRC bytes still updates CrcValue.
-            ushort auxVar = CrcValue;
-            DataMessageEncode2((byte)(auxVar >> 8));
-            DataMessageEncode2((byte)(auxVar & 0xff));
+            ushort crc = CrcValue;
+            DataMessageEncode2((byte)(crc >> 8));
+            DataMessageEncode2((byte)(crc & 0xff));
 
 			MessageTransmitCount = outBuffer.Count / 2;
 			return true;
@@ -582,9 +582,9 @@ namespace PelriRen
                 DataMessageEncode2((byte)dataBuffer[i]);
             }
 
-            ushort auxVar = CrcValue;
-            DataMessageEncode2((byte)(auxVar >> 8));
-            DataMessageEncode2((byte)(auxVar & 0xff));
+            ushort crc = CrcValue;
+            DataMessageEncode2((byte)(crc >> 8));
+            DataMessageEncode2((byte)(crc & 0xff));
 
             MessageTransmitCount = outBuffer.Count / 2;
             return true;
@@ -810,11 +810,11 @@ namespace PelriRen
 		{
 			// CRC is updated one byte at a time through a lookup table, high byte first.
 			CrcValue = (ushort)((CrcValue << 8) ^ SystemTools.CrcTable[(CrcValue >> 8) ^ Data]);
-			ushort ShortResult2 = MessageEncode2(Data);
-			outBuffer.Add((byte)(ShortResult2 >> 8));
-			outBuffer.Add((byte)(ShortResult2 & 0xff));
+			ushort encoded = MessageEncode2(Data);
+			outBuffer.Add((byte)(encoded >> 8));
+			outBuffer.Add((byte)(encoded & 0xff));
 
-			return ShortResult2;
+			return encoded;
 		}
 
 		/// <summary>

@@ -34,7 +34,7 @@ namespace PelriRen
 		private DescriptorID deviceType;
 		private int deviceOrder;
 		
-		private Hashtable ht;
+		private Hashtable deviceTypesByName;
 
 
 		public int TimeLeft
@@ -115,13 +115,13 @@ namespace PelriRen
 		{
 
 			encode = new System.Text.ASCIIEncoding();
-			ht = new Hashtable();
+			deviceTypesByName = new Hashtable();
 			// The keys must match the decoded name exactly after trimming. Hashtable.Add throws if
 			// two constants share a value.
-			ht.Add(SystemStationNameInDatagram, DescriptorID.System_Station);
-			ht.Add(WirelessVIAPanelNameInDatagram, DescriptorID.VIA_Panel_Wireless);
-			ht.Add(IP8InDatagram, DescriptorID.IP8);
-			ht.Add(DT22InDatagram, DescriptorID.DT22);
+			deviceTypesByName.Add(SystemStationNameInDatagram, DescriptorID.System_Station);
+			deviceTypesByName.Add(WirelessVIAPanelNameInDatagram, DescriptorID.VIA_Panel_Wireless);
+			deviceTypesByName.Add(IP8InDatagram, DescriptorID.IP8);
+			deviceTypesByName.Add(DT22InDatagram, DescriptorID.DT22);
 		}
 
 		/// <summary>
@@ -195,7 +195,7 @@ namespace PelriRen
 			this.DeviceName = GetSubString(serverNameStartPosition, recData);
 
 			// Set device type
-			object objDeviceType = ht[GetSubString(deviceNameStartPosition, recData)];
+			object objDeviceType = deviceTypesByName[GetSubString(deviceNameStartPosition, recData)];
 			if (objDeviceType != null)
 			{
 				DeviceType = ((DescriptorID)objDeviceType);
