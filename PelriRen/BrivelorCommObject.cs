@@ -859,7 +859,7 @@ namespace PelriRen
                 case 1:
                     {
                         if (this.doCommand3(address, 0, timeOut, new CoDecFunction(this.commCodec.CtknMessageEncode),
-                                           0, vn1VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines.VN_CTKN_READY, vn1VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncReadyPoll..");
                             
@@ -888,7 +888,7 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOut, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           1, vn2VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_ARE_YOU_THERE, vn2VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncReadyPoll..");
 
@@ -953,7 +953,7 @@ namespace PelriRen
             const int minDevAddress = 1;
             const int maxDevAddress = 126;
 
-            if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2), 96, 
+            if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2), SerialDefines2.VN2_CTKN_AUTOSCAN_NETWOK, 
 								hubAddress, minDevAddress, maxDevAddress) == true)
             {
                 Logger.Log("Waiting after SyncNetworkScan..");
@@ -1012,7 +1012,7 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           4, vn2VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_VERSION_REPORT, vn2VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncFlashVersionPoll..");
                             this.autoEvent.WaitOne();
@@ -1065,7 +1065,7 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand2(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-										   7, vn2VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
+										   SerialDefines2.VN2_CTKN_BOOT_VERSION_REPORT, vn2VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncRomVersionPoll..");
                             this.autoEvent.WaitOne();
@@ -1135,7 +1135,7 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           34, (this.FlashPageBaseAddress + flashPage), vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_FLASH_PAGE_ERASE, (this.FlashPageBaseAddress + flashPage), vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncFlashPageErase..");
                             this.autoEvent.WaitOne();
@@ -1260,7 +1260,7 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           33, (this.FlashPageBaseAddress + flashPage), vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_FLASH_PAGE_VERIFY, (this.FlashPageBaseAddress + flashPage), vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncFlashPageVerify..");
 
@@ -1347,7 +1347,7 @@ namespace PelriRen
                 default:
                     {
                         if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           35, (this.FlashPageBaseAddress + flashPage), vn1VoidParam, vn1VoidParam) == true)
+                                           SerialDefines2.VN2_CTKN_FLASH_PAGE_CRC_REQUEST, (this.FlashPageBaseAddress + flashPage), vn1VoidParam, vn1VoidParam) == true)
                         {
                             Logger.Log("Waiting after SyncFlashPageCRCRequest..");
                             this.autoEvent.WaitOne();
@@ -1411,7 +1411,7 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           5, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_RESET, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncFlashExecute..");
                             this.autoEvent.WaitOne();
@@ -1436,8 +1436,8 @@ namespace PelriRen
             // 127 is returned when no valid hub reply arrives.
             byte hubAddress = 127;
 
-            if (this.doCommand3(127, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           9, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+            if (this.doCommand3(SerialDefines2.VN2_ADDRESS_DRCT, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
+                                           SerialDefines2.VN2_CTKN_WHAT_IS_YOUR_VNET_ADDRESS, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
             {
                 Logger.Log("Waiting after SyncGetHubAddress..");
                 this.autoEvent.WaitOne();
@@ -1461,7 +1461,7 @@ namespace PelriRen
             if (fullRange == true)
                 maxDevAddress = 126;
 
-            if (this.doCommand2(127, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2), 96,
+            if (this.doCommand2(SerialDefines2.VN2_ADDRESS_DRCT, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2), SerialDefines2.VN2_CTKN_AUTOSCAN_NETWOK,
                                 minDevAddress, 1, maxDevAddress) == true)
             {
                 Logger.Log("Waiting after SyncGetDeviceAddresses..");
@@ -1535,7 +1535,7 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOutShort, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           2, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_DEVICE_REPORT, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after DevicePoll..");
                             this.autoEvent.WaitOne();
@@ -1593,7 +1593,7 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeout, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           2, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_DEVICE_REPORT, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after DevicePoll..");
                             this.autoEvent.WaitOne();
@@ -1629,7 +1629,7 @@ namespace PelriRen
 
                 case 2:
                     if (this.doCommand3(address, 0, timeOutMedium, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                       11, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                       SerialDefines2.VN2_CTKN_DEVICE_SUB_ID_REQUEST, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                     {
                         Logger.Log("Waiting after GetDeviceSubID..");
                         this.autoEvent.WaitOne();
@@ -1662,7 +1662,7 @@ namespace PelriRen
                 throw new InvalidOperationException("CTKN ID 0x0A = WHAT ARE YOUR CAPABILITIES is not valid for VIANet 1 devices");
             }
             if (doCommand3(address, 0, timeout, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           10, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_WHAT_ARE_YOUR_CAPABILITIES, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
             {
                 Logger.Log("Waiting after DeviceCapabilityReport..");
                 autoEvent.WaitOne();
@@ -1827,7 +1827,7 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           6, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_FLASH_UNLOCK, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncFlashAlterUnlock..");
                             this.autoEvent.WaitOne();
@@ -2080,7 +2080,7 @@ namespace PelriRen
                 return retVal;
             
             if (this.doCommand3(address, 0, timeout, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                5, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                SerialDefines2.VN2_CTKN_RESET, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
             {
                 Logger.Log("Waiting after DeviceReset..");
                 autoEvent.WaitOne();
@@ -2247,11 +2247,11 @@ namespace PelriRen
             switch (this.VNetVersion)
             {
                 case 1: return this.doCommand(address, port, timeout, new CoDecFunction(this.commCodec.CtknMessageEncode),
-                                              0, vn1VoidParam, 
+                                              SerialDefines.VN_CTKN_READY, vn1VoidParam, 
                                               SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM);
 
                 case 2: return this.doCommand(address, port, timeout, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                              1, vn2VoidParam, 
+                                              SerialDefines2.VN2_CTKN_ARE_YOU_THERE, vn2VoidParam, 
                                               vn2VoidParam, vn2VoidParam);
 
                 default: return false;
@@ -2305,7 +2305,7 @@ namespace PelriRen
                                               vn1VoidParam, SerialDefines.VN1_VOID_PARAM);
 
                 case 2: return this.doCommand(address, port, timeout, new CoDecFunction(this.commCodec2.CtknMessageEncode2), 
-                                              2, vn2VoidParam, 
+                                              SerialDefines2.VN2_CTKN_DEVICE_REPORT, vn2VoidParam, 
                                               vn2VoidParam, vn2VoidParam);
                     
                 default: return false;
