@@ -907,7 +907,7 @@ namespace PelriRen
                             else if (this.commCodec2.Tokens.Count == 2)
                             {
                                 if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
-                                    (this.commCodec2.Tokens[1] as VnMessage).VnData == 1)
+                                    (this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_ACK)
                                 {
                                     vnetType = 2;
                                     rv = true;
@@ -965,7 +965,7 @@ namespace PelriRen
                 // tokens.
                 if (this.currentCodec.Tokens.Count >= 3)
                     if ((this.currentCodec.Tokens[0] as VnMessage).VnType == 2 &&
-                       (this.currentCodec.Tokens[1] as VnMessage).VnType == 0 && (this.currentCodec.Tokens[1] as VnMessage).VnData == 192 &&
+                       (this.currentCodec.Tokens[1] as VnMessage).VnType == 0 && (this.currentCodec.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_NETWORK_SCAN_RESULTS &&
                        (this.currentCodec.Tokens[2] as VnMessage).VnType == 0 && ((this.currentCodec.Tokens[2] as VnMessage).VnData + networkTokenOffset) == (this.currentCodec.Tokens.Count - devicesTokenOffset))
                         {
                             // The loop bound is count + 7, so it scans tokens 3 up to count + 6
@@ -1155,7 +1155,7 @@ namespace PelriRen
                             if (this.commCodec2.Tokens.Count == 3)
                                 if (((this.commCodec2.Tokens[0] as VnMessage).VnType == 2) &&
                                     ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0) &&
-                                    ((this.commCodec2.Tokens[1] as VnMessage).VnData == 34))
+                                    ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_FLASH_PAGE_BLANK))
                                     // returned correct flash page erase operation
                                     if ((this.commCodec2.Tokens[2] as VnMessage).VnData == (this.FlashPageBaseAddress + flashPage))
                                         rv = true;
@@ -1220,7 +1220,7 @@ namespace PelriRen
                             if (this.commCodec2.Tokens.Count == 2)
                                 if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
                                     (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
-                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnData == 3)
+                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DOWNLOAD_COMPLETE)
                                         rv = true;
                         }
                         break;
@@ -1284,13 +1284,13 @@ namespace PelriRen
                                      ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0) &&
                                      (this.commCodec2.Tokens[2] as VnMessage).VnData == (this.FlashPageBaseAddress + flashPage))
                                     // valid crc check
-                                    if (33 == (this.commCodec2.Tokens[1] as VnMessage).VnData ||
-                                        34 == (this.commCodec2.Tokens[1] as VnMessage).VnData)
+                                    if (SerialDefines2.VN2_RTKN_FLASH_PAGE_VALID == (this.commCodec2.Tokens[1] as VnMessage).VnData ||
+                                        SerialDefines2.VN2_RTKN_FLASH_PAGE_BLANK == (this.commCodec2.Tokens[1] as VnMessage).VnData)
                                     {
                                         status = (this.commCodec2.Tokens[1] as VnMessage).VnData;
                                         rv = true;
                                     }
-                                    else if(35 == (this.commCodec2.Tokens[1] as VnMessage).VnData)
+                                    else if(SerialDefines2.VN2_RTKN_FLASH_PAGE_ERROR == (this.commCodec2.Tokens[1] as VnMessage).VnData)
                                     {
                                         status = (this.commCodec2.Tokens[1] as VnMessage).VnData;
                                     }
@@ -1367,7 +1367,7 @@ namespace PelriRen
                             if (this.commCodec2.Tokens.Count == 5)
                                 if (((this.commCodec2.Tokens[0] as VnMessage).VnType == 2) &&
                                     ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0) && 
-                                    (this.commCodec2.Tokens[1] as VnMessage).VnData == 96)
+                                    (this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_FLASH_PAGE_CRC_REPORT)
                             // CRC report calculated
                                 if (this.FlashPageBaseAddress + flashPage == (this.commCodec2.Tokens[2] as VnMessage).VnData)
                                 {
@@ -1419,7 +1419,7 @@ namespace PelriRen
                             // generic control sequence has occurred
                             if (this.commCodec2.Tokens.Count == 2)
                                 if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
-                                    (this.commCodec2.Tokens[1] as VnMessage).VnData == 1)
+                                    (this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_ACK)
                                         rv = true;
                         }
                         break;
@@ -1443,7 +1443,7 @@ namespace PelriRen
                 this.autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 3)
-                    if (36 == (this.commCodec2.Tokens[1] as VnMessage).VnData)
+                    if (SerialDefines2.VN2_RTKN_VNET_ADDRESS == (this.commCodec2.Tokens[1] as VnMessage).VnData)
                         hubAddress = (this.commCodec2.Tokens[2] as VnMessage).VnData;
             }
 
@@ -1470,7 +1470,7 @@ namespace PelriRen
 
                 if (this.currentCodec.Tokens.Count >= 3)
                     if ((this.currentCodec.Tokens[0] as VnMessage).VnType == 2 &&
-                       (this.currentCodec.Tokens[1] as VnMessage).VnType == 0 && (this.currentCodec.Tokens[1] as VnMessage).VnData == 192 &&
+                       (this.currentCodec.Tokens[1] as VnMessage).VnType == 0 && (this.currentCodec.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_NETWORK_SCAN_RESULTS &&
                        (this.currentCodec.Tokens[2] as VnMessage).VnType == 0 && ((this.currentCodec.Tokens[2] as VnMessage).VnData + 7) == (this.currentCodec.Tokens.Count - 2))
                     {
                         int numberOfDevicesFound = (this.currentCodec.Tokens[2] as VnMessage).VnData + 7;
@@ -1543,7 +1543,7 @@ namespace PelriRen
                             if (this.commCodec2.Tokens.Count == 3)
                                 if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
                                 {
-                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnData == 32 &&
+                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DEVICE_REPORT &&
                                          (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
                                         if ((this.commCodec2.Tokens[2] as VnMessage).VnType == 0)
                                         {
@@ -1601,7 +1601,7 @@ namespace PelriRen
                             if (this.commCodec2.Tokens.Count == 3)
                                 if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
                                 {
-                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnData == 32 &&
+                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DEVICE_REPORT &&
                                          (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
                                         if ((this.commCodec2.Tokens[2] as VnMessage).VnType == 0)
                                             deviceCoding = (this.commCodec2.Tokens[2] as VnMessage).VnData;
@@ -1637,7 +1637,7 @@ namespace PelriRen
                         if (this.commCodec2.Tokens.Count == 3)
                             if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
                             {
-                                if ((this.commCodec2.Tokens[1] as VnMessage).VnData == 37 &&
+                                if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DEVICE_SUB_ID_REPORT &&
                                         (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
                                     if ((this.commCodec2.Tokens[2] as VnMessage).VnType == 0)
                                         devSubID = (this.commCodec2.Tokens[2] as VnMessage).VnData;
@@ -1670,7 +1670,7 @@ namespace PelriRen
                 if (this.commCodec2.Tokens.Count == 6)
                     if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
                     {
-                        if ((this.commCodec2.Tokens[1] as VnMessage).VnData == 129 && (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                        if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DEVICE_CAPABILITY_REPLY && (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
                         {
                             deviceSubcode = (this.commCodec2.Tokens[1] as VnMessage).VnData;
                             int capas = 0;
@@ -1875,7 +1875,7 @@ namespace PelriRen
 
                     case 4:
                         if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                            if ((this.commCodec2.Tokens[1] as VnMessage).VnData == 65)    // memory crc
+                            if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_MEMORY_CRC_REPLY)    // memory crc
                                 {
                                 crc = (this.commCodec2.Tokens[2] as VnMessage).VnData;
                                 crc = (ushort)(crc << 8);
