@@ -34,10 +34,10 @@ namespace PelriRen
         private int vNetVersion = 1;
 
         //flash device 0 == EEPROM; 1 == FLASH;
-        private byte flashDevice = 0;
+        private byte flashDevice = SerialDefines.FLASH_DEVICE0;
 
         // flash page address base - EEPROM = 0x40, FLASH = 0x80. defaults to 0x40
-        private byte flashPageAddressBase = 0x40;
+        private byte flashPageAddressBase = SerialDefines.VN_FLASH_BASE_SEGMENT0;
 
         // used to decide if Extra long timeout is appropriate. 
         private bool readingBufferTimeoutExtraLong = false;
@@ -124,22 +124,22 @@ namespace PelriRen
             {
                 switch (value)
                 {
-                    case 0: 
+                    case SerialDefines.FLASH_DEVICE0: 
                         { 
                             this.flashDevice = value;
-                            this.flashPageAddressBase = 0x40; 
+                            this.flashPageAddressBase = SerialDefines.VN_FLASH_BASE_SEGMENT0; 
                             break; 
                         }
-                    case 1:
+                    case SerialDefines.FLASH_DEVICE1:
                         { 
                             this.flashDevice = value; 
-                            this.flashPageAddressBase = 0x80;
+                            this.flashPageAddressBase = SerialDefines.VN_FLASH_BASE_SEGMENT1;
                             break; 
                         }
                     default: 
                         { 
-                            this.flashDevice = 0;
-                            this.flashPageAddressBase = 0x40;
+                            this.flashDevice = SerialDefines.FLASH_DEVICE0;
+                            this.flashPageAddressBase = SerialDefines.VN_FLASH_BASE_SEGMENT0;
                             break; 
                         }
                 }
