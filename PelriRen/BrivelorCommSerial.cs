@@ -274,7 +274,7 @@ namespace PelriRen
             Thread.CurrentThread.Priority = ThreadPriority.Highest;
             errorObject = null;
             Logger.Log("Enter Send");
-            bool iResult = false;
+            bool result = false;
             // The handler list is copied to a local first, so a handler removed during the call
             // does not change what fires. prevStatus is false here, and true when a cancelled
             // send ends.
@@ -374,7 +374,7 @@ namespace PelriRen
                             // A failed write returns false at once without waiting for a reply,
                             // and hands its error to the caller.
                             errorObject = ex;
-                            return iResult;
+                            return result;
                         }
 
                         Thread.Sleep(1); //wait a milisecond and then continue seding the packet if there is more
@@ -402,7 +402,7 @@ namespace PelriRen
                             if (autoEvent.WaitOne(RespondTimeOut, false) && !cancelPending)
                             {
                                 Logger.Log("--------------------- # GOT REPLY!-----------");
-                                iResult = true;
+                                result = true;
                             }
                             else
                             {
@@ -416,7 +416,7 @@ namespace PelriRen
                     if (cancelPending)
                         BrivelorEventHelper.FireSyncEvent(tempCancelStatus,
                             new Object[] { this, cancelPending, true });
-                    return iResult;
+                    return result;
                 }
             }
             catch (ObjectDisposedException ex)
