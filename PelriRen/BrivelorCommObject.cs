@@ -871,7 +871,7 @@ namespace PelriRen
                             // reported type is the command value of the decoded reply.
                             if (this.currentCodec.Tokens.Count == 1)
                             {
-                                if (((this.currentCodec.Tokens[0] as VnMessage).VnType == 2) &&
+                                if (((this.currentCodec.Tokens[0] as VnMessage).VnType == SerialDefines.VN_TYPE_RTKN) &&
                                     (((this.currentCodec.Tokens[0] as VnMessage).VnCommand == 0) ||		
                                      ((this.currentCodec.Tokens[0] as VnMessage).VnCommand == 2)))
                                 {
@@ -898,7 +898,7 @@ namespace PelriRen
                             // tokens where the second carries data 1.
                             if (this.commCodec2.Tokens.Count == 1)
                             {
-                                if (2 == VNetRespond.VnType && 0 == VNetRespond.VnCommand)
+                                if (SerialDefines2.VN2_TYPE_RTKN == VNetRespond.VnType && 0 == VNetRespond.VnCommand)
                                 {
                                     vnetType = 2;
                                     rv = true;
@@ -906,7 +906,7 @@ namespace PelriRen
                             }
                             else if (this.commCodec2.Tokens.Count == 2)
                             {
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
                                     (this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_ACK)
                                 {
                                     vnetType = 2;
@@ -964,9 +964,9 @@ namespace PelriRen
                 // tokens must equal that count plus 7 plus 2, for example a count of 3 needs 12
                 // tokens.
                 if (this.currentCodec.Tokens.Count >= 3)
-                    if ((this.currentCodec.Tokens[0] as VnMessage).VnType == 2 &&
-                       (this.currentCodec.Tokens[1] as VnMessage).VnType == 0 && (this.currentCodec.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_NETWORK_SCAN_RESULTS &&
-                       (this.currentCodec.Tokens[2] as VnMessage).VnType == 0 && ((this.currentCodec.Tokens[2] as VnMessage).VnData + networkTokenOffset) == (this.currentCodec.Tokens.Count - devicesTokenOffset))
+                    if ((this.currentCodec.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
+                       (this.currentCodec.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA && (this.currentCodec.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_NETWORK_SCAN_RESULTS &&
+                       (this.currentCodec.Tokens[2] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA && ((this.currentCodec.Tokens[2] as VnMessage).VnData + networkTokenOffset) == (this.currentCodec.Tokens.Count - devicesTokenOffset))
                         {
                             // The loop bound is count + 7, so it scans tokens 3 up to count + 6
                             // and stores each match as an index relative to token 3.
@@ -1004,7 +1004,7 @@ namespace PelriRen
                             if (this.commCodec.Tokens.Count == 2)
                                 if (((commCodec.Tokens[0] as VnMessage).VnCommand == 5) &&
                                     ((commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_FLASH_VERSION_REPORT))
-                                    if ((commCodec.Tokens[1] as VnMessage).VnType == 0)
+                                    if ((commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                                         v = new Version((commCodec.Tokens[1] as VnMessage).VnData, 0, 0, 0);
                         }
                         break;
@@ -1020,7 +1020,7 @@ namespace PelriRen
                             // VNet2 version reply is six tokens: header, a token with command 128,
                             // then major, minor, build and revision.
                             if (this.commCodec2.Tokens.Count == 6)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
                                     (this.commCodec2.Tokens[1] as VnMessage).VnCommand == 128)
 
                                     // major.minor.revision.build
@@ -1054,7 +1054,7 @@ namespace PelriRen
 
                             // major only
                             if (this.commCodec.Tokens.Count == 2)
-                                if ((this.commCodec.Tokens[1] as VnMessage).VnType == 0)
+                                if ((this.commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                                 {
                                     v = new Version((this.commCodec.Tokens[1] as VnMessage).VnData, 0, 0, 0);
                                 }
@@ -1072,7 +1072,7 @@ namespace PelriRen
 
                             // major.minor.revision.build
                             if (this.commCodec2.Tokens.Count == 6)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
                                     (this.commCodec2.Tokens[1] as VnMessage).VnCommand == 128)
                                     v = new Version((this.commCodec2.Tokens[2] as VnMessage).VnData, (this.commCodec2.Tokens[3] as VnMessage).VnData,
                                                     (this.commCodec2.Tokens[4] as VnMessage).VnData, (this.commCodec2.Tokens[5] as VnMessage).VnData);
@@ -1124,7 +1124,7 @@ namespace PelriRen
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec.Tokens.Count == 2)
-                                if (((this.commCodec.Tokens[0] as VnMessage).VnType == 0) &&
+                                if (((this.commCodec.Tokens[0] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA) &&
                                     ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 5))
                                     if (SerialDefines.VN_RSP2_FLASH_PAGE_BLANK == (this.commCodec.Tokens[0] as VnMessage).VnData)
                                         if ((this.commCodec.Tokens[1] as VnMessage).VnData == (this.FlashPageBaseAddress + flashPage))
@@ -1153,8 +1153,8 @@ namespace PelriRen
 
                             // check total
                             if (this.commCodec2.Tokens.Count == 3)
-                                if (((this.commCodec2.Tokens[0] as VnMessage).VnType == 2) &&
-                                    ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0) &&
+                                if (((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN) &&
+                                    ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA) &&
                                     ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_FLASH_PAGE_BLANK))
                                     // returned correct flash page erase operation
                                     if ((this.commCodec2.Tokens[2] as VnMessage).VnData == (this.FlashPageBaseAddress + flashPage))
@@ -1218,8 +1218,8 @@ namespace PelriRen
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec2.Tokens.Count == 2)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
-                                    (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
+                                    (this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                                     if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DOWNLOAD_COMPLETE)
                                         rv = true;
                         }
@@ -1247,7 +1247,7 @@ namespace PelriRen
 
                             // Checks the decoded respond type, not a token count, before reading
                             // token 0.
-                            if (this.VNetRespond.VnType == 0)
+                            if (this.VNetRespond.VnType == SerialDefines.VN_TYPE_DATA)
                                 if ((this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_FLASH_PAGE_VALID ||
                                     (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_FLASH_PAGE_BLANK)
                                 {
@@ -1280,8 +1280,8 @@ namespace PelriRen
 
                             // check total
                             if (this.commCodec2.Tokens.Count == 3)
-                                if (((this.commCodec2.Tokens[0] as VnMessage).VnType == 2) &&
-                                     ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0) &&
+                                if (((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN) &&
+                                     ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA) &&
                                      (this.commCodec2.Tokens[2] as VnMessage).VnData == (this.FlashPageBaseAddress + flashPage))
                                     // valid crc check
                                     if (SerialDefines2.VN2_RTKN_FLASH_PAGE_VALID == (this.commCodec2.Tokens[1] as VnMessage).VnData ||
@@ -1329,8 +1329,8 @@ namespace PelriRen
                                 if (this.commCodec.Tokens.Count == 3)
                                     if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 6 &&
                                         SerialDefines.VN_RSP3_FLASH_PAGE_CRC == (this.commCodec.Tokens[0] as VnMessage).VnData)
-                                            if ((this.commCodec.Tokens[1] as VnMessage).VnType == 0 &&
-                                                (this.commCodec.Tokens[2] as VnMessage).VnType == 0)
+                                            if ((this.commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA &&
+                                                (this.commCodec.Tokens[2] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                                             {
                                                 // CRC is sent low byte first, for example tokens
                                                 // 0x34 then 0x12 give 0x1234.
@@ -1365,8 +1365,8 @@ namespace PelriRen
 
                             // check total
                             if (this.commCodec2.Tokens.Count == 5)
-                                if (((this.commCodec2.Tokens[0] as VnMessage).VnType == 2) &&
-                                    ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0) && 
+                                if (((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN) &&
+                                    ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA) && 
                                     (this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_FLASH_PAGE_CRC_REPORT)
                             // CRC report calculated
                                 if (this.FlashPageBaseAddress + flashPage == (this.commCodec2.Tokens[2] as VnMessage).VnData)
@@ -1418,7 +1418,7 @@ namespace PelriRen
 
                             // generic control sequence has occurred
                             if (this.commCodec2.Tokens.Count == 2)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
                                     (this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_ACK)
                                         rv = true;
                         }
@@ -1469,9 +1469,9 @@ namespace PelriRen
                 this.autoEvent.WaitOne();
 
                 if (this.currentCodec.Tokens.Count >= 3)
-                    if ((this.currentCodec.Tokens[0] as VnMessage).VnType == 2 &&
-                       (this.currentCodec.Tokens[1] as VnMessage).VnType == 0 && (this.currentCodec.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_NETWORK_SCAN_RESULTS &&
-                       (this.currentCodec.Tokens[2] as VnMessage).VnType == 0 && ((this.currentCodec.Tokens[2] as VnMessage).VnData + 7) == (this.currentCodec.Tokens.Count - 2))
+                    if ((this.currentCodec.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
+                       (this.currentCodec.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA && (this.currentCodec.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_NETWORK_SCAN_RESULTS &&
+                       (this.currentCodec.Tokens[2] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA && ((this.currentCodec.Tokens[2] as VnMessage).VnData + 7) == (this.currentCodec.Tokens.Count - 2))
                     {
                         int numberOfDevicesFound = (this.currentCodec.Tokens[2] as VnMessage).VnData + 7;
 
@@ -1496,7 +1496,7 @@ namespace PelriRen
                 Logger.Log("Waiting after SyncLearnerDownloadZpad..");
                 this.autoEvent.WaitOne();
 
-                if (this.VNetRespond.VnType == 2)
+                if (this.VNetRespond.VnType == SerialDefines.VN_TYPE_RTKN)
                     rv = true;
                     
             }
@@ -1523,7 +1523,7 @@ namespace PelriRen
                             if (this.commCodec.Tokens.Count == 2)
                                 if ((commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_DEVICE_REPORT &&
                                     (commCodec.Tokens[0] as VnMessage).VnCommand == 5)
-                                    if ((commCodec.Tokens[1] as VnMessage).VnType == 0)
+                                    if ((commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                                     {
                                         copyVNetStructure(commCodec.Tokens[1] as VnMessage, vnMessage);
                                         deviceCoding = (commCodec.Tokens[1] as VnMessage).VnData;
@@ -1541,11 +1541,11 @@ namespace PelriRen
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec2.Tokens.Count == 3)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
                                 {
                                     if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DEVICE_REPORT &&
-                                         (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
-                                        if ((this.commCodec2.Tokens[2] as VnMessage).VnType == 0)
+                                         (this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
+                                        if ((this.commCodec2.Tokens[2] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                                         {
                                             copyVNetStructure(commCodec2.Tokens[2] as VnMessage, vnMessage);
                                             deviceCoding = (this.commCodec2.Tokens[2] as VnMessage).VnData;
@@ -1584,7 +1584,7 @@ namespace PelriRen
                             if (this.commCodec.Tokens.Count == 2)
                                 if ((commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_DEVICE_REPORT &&
                                     (commCodec.Tokens[0] as VnMessage).VnCommand == 5)
-                                    if ((commCodec.Tokens[1] as VnMessage).VnType == 0)
+                                    if ((commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                                         deviceCoding = (commCodec.Tokens[1] as VnMessage).VnData;
                         }
 
@@ -1599,11 +1599,11 @@ namespace PelriRen
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec2.Tokens.Count == 3)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
                                 {
                                     if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DEVICE_REPORT &&
-                                         (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
-                                        if ((this.commCodec2.Tokens[2] as VnMessage).VnType == 0)
+                                         (this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
+                                        if ((this.commCodec2.Tokens[2] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                                             deviceCoding = (this.commCodec2.Tokens[2] as VnMessage).VnData;
                                 }
                         }
@@ -1635,11 +1635,11 @@ namespace PelriRen
                         this.autoEvent.WaitOne();
 
                         if (this.commCodec2.Tokens.Count == 3)
-                            if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
+                            if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
                             {
                                 if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DEVICE_SUB_ID_REPORT &&
-                                        (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
-                                    if ((this.commCodec2.Tokens[2] as VnMessage).VnType == 0)
+                                        (this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
+                                    if ((this.commCodec2.Tokens[2] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                                         devSubID = (this.commCodec2.Tokens[2] as VnMessage).VnData;
                             }
                     }
@@ -1668,9 +1668,9 @@ namespace PelriRen
                 autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 6)
-                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
+                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
                     {
-                        if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DEVICE_CAPABILITY_REPLY && (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                        if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DEVICE_CAPABILITY_REPLY && (this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                         {
                             deviceSubcode = (this.commCodec2.Tokens[1] as VnMessage).VnData;
                             int capas = 0;
@@ -1817,7 +1817,7 @@ namespace PelriRen
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec.Tokens.Count == 1)
-                                if ((this.commCodec.Tokens[0] as VnMessage).VnType == 2 &&
+                                if ((this.commCodec.Tokens[0] as VnMessage).VnType == SerialDefines.VN_TYPE_RTKN &&
                                     (this.commCodec.Tokens[0] as VnMessage).VnCommand == 0)
                                         isDeviceUnlocked = (this.commCodec.Tokens[0] as VnMessage).VnData;
                         }
@@ -1833,8 +1833,8 @@ namespace PelriRen
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec2.Tokens.Count == 2)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                                         isDeviceUnlocked = (this.commCodec2.Tokens[1] as VnMessage).VnData;
                         }
 
@@ -1874,7 +1874,7 @@ namespace PelriRen
                         break;
 
                     case 4:
-                        if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
+                        if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
                             if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_MEMORY_CRC_REPLY)    // memory crc
                                 {
                                 crc = (this.commCodec2.Tokens[2] as VnMessage).VnData;
@@ -1887,8 +1887,8 @@ namespace PelriRen
                         break;
 
                     default:
-                        if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                            if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                        if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                            if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                                 retVal = (this.commCodec2.Tokens[1] as VnMessage).VnData;
                         break;
                 }
@@ -1913,8 +1913,8 @@ namespace PelriRen
                 autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 2)
-                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                             retVal = (this.commCodec2.Tokens[1] as VnMessage).VnData;
             }
 
@@ -1943,8 +1943,8 @@ namespace PelriRen
                 autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 2)
-                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                             retVal = (this.commCodec2.Tokens[1] as VnMessage).VnData;
             }
 
@@ -2034,8 +2034,8 @@ namespace PelriRen
                 autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 2)
-                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0) 
+                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA) 
                             retVal = (this.commCodec2.Tokens[1] as VnMessage).VnData;
             }
 
@@ -2059,8 +2059,8 @@ namespace PelriRen
                 autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 2)
-                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                             retVal = (this.commCodec2.Tokens[1] as VnMessage).VnData;
             }
             
@@ -2086,8 +2086,8 @@ namespace PelriRen
                 autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 2)
-                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                             retVal = (this.commCodec2.Tokens[1] as VnMessage).VnData;
             }
 
@@ -2108,7 +2108,7 @@ namespace PelriRen
                 if (this.commCodec.Tokens.Count == 2)
                     if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 5 &&
                         (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_LRN_DEVICE_REPORT)
-                        if ((this.commCodec.Tokens[1] as VnMessage).VnType == 0)
+                        if ((this.commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                             deviceCoding = (this.commCodec.Tokens[1] as VnMessage).VnData;
             }
 
@@ -2129,7 +2129,7 @@ namespace PelriRen
                 if (this.commCodec.Tokens.Count == 2)
                     if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 5 &&
                         (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_LRN_DEVICE_REPORT)
-                        if ((this.commCodec.Tokens[1] as VnMessage).VnType == 0)
+                        if ((this.commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                         {
                             copyVNetStructure(commCodec.Tokens[1] as VnMessage, vnMessage);
                             return (this.commCodec.Tokens[1] as VnMessage).VnData;
