@@ -872,8 +872,8 @@ namespace PelriRen
                             if (this.currentCodec.Tokens.Count == 1)
                             {
                                 if (((this.currentCodec.Tokens[0] as VnMessage).VnType == SerialDefines.VN_TYPE_RTKN) &&
-                                    (((this.currentCodec.Tokens[0] as VnMessage).VnCommand == 0) ||		
-                                     ((this.currentCodec.Tokens[0] as VnMessage).VnCommand == 2)))
+                                    (((this.currentCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_ACK) ||		
+                                     ((this.currentCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_ACK2)))
                                 {
                                     vnetType = VNetRespond.VnCommand;
                                     rv = true;
@@ -1002,7 +1002,7 @@ namespace PelriRen
                             // VNet1 version reply is two tokens and only gives a major number;
                             // minor, build and revision are set to 0.
                             if (this.commCodec.Tokens.Count == 2)
-                                if (((commCodec.Tokens[0] as VnMessage).VnCommand == 5) &&
+                                if (((commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND2) &&
                                     ((commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_FLASH_VERSION_REPORT))
                                     if ((commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                                         v = new Version((commCodec.Tokens[1] as VnMessage).VnData, 0, 0, 0);
@@ -1097,7 +1097,7 @@ namespace PelriRen
                 this.autoEvent.WaitOne();
 
                 if (this.commCodec.Tokens.Count == 1)
-                    if ((this.CommCodec.Tokens[0] as VnMessage).VnCommand == 4 &&
+                    if ((this.CommCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND1 &&
                         (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP1_ROM_EXECUTION)
                         rv = true;
                     
@@ -1125,7 +1125,7 @@ namespace PelriRen
 
                             if (this.commCodec.Tokens.Count == 2)
                                 if (((this.commCodec.Tokens[0] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA) &&
-                                    ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 5))
+                                    ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND2))
                                     if (SerialDefines.VN_RSP2_FLASH_PAGE_BLANK == (this.commCodec.Tokens[0] as VnMessage).VnData)
                                         if ((this.commCodec.Tokens[1] as VnMessage).VnData == (this.FlashPageBaseAddress + flashPage))
                                             rv = true;
@@ -1196,7 +1196,7 @@ namespace PelriRen
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec.Tokens.Count == 1)
-                                if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 4 &&
+                                if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND1 &&
                                     (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP1_BLOCK_DOWNLOAD_OK)
                                     rv = true;
                         }
@@ -1327,7 +1327,7 @@ namespace PelriRen
                                 this.autoEvent.WaitOne();
 
                                 if (this.commCodec.Tokens.Count == 3)
-                                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 6 &&
+                                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND3 &&
                                         SerialDefines.VN_RSP3_FLASH_PAGE_CRC == (this.commCodec.Tokens[0] as VnMessage).VnData)
                                             if ((this.commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA &&
                                                 (this.commCodec.Tokens[2] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
@@ -1400,10 +1400,10 @@ namespace PelriRen
                             // A plain command 0 acknowledgement is also taken as success, as is
                             // the flash execution response.
                             if (this.commCodec.Tokens.Count == 1)
-                                if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 0)
+                                if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_ACK)
                                     rv = true;
                                 else if ((this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP1_FLASH_EXECUTION &&
-                                        (this.commCodec.Tokens[0] as VnMessage).VnCommand == 4)
+                                        (this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND1)
                                     rv = true;
                         }
                         break;
@@ -1522,7 +1522,7 @@ namespace PelriRen
 
                             if (this.commCodec.Tokens.Count == 2)
                                 if ((commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_DEVICE_REPORT &&
-                                    (commCodec.Tokens[0] as VnMessage).VnCommand == 5)
+                                    (commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND2)
                                     if ((commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                                     {
                                         copyVNetStructure(commCodec.Tokens[1] as VnMessage, vnMessage);
@@ -1583,7 +1583,7 @@ namespace PelriRen
 
                             if (this.commCodec.Tokens.Count == 2)
                                 if ((commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_DEVICE_REPORT &&
-                                    (commCodec.Tokens[0] as VnMessage).VnCommand == 5)
+                                    (commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND2)
                                     if ((commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                                         deviceCoding = (commCodec.Tokens[1] as VnMessage).VnData;
                         }
@@ -1818,7 +1818,7 @@ namespace PelriRen
 
                             if (this.commCodec.Tokens.Count == 1)
                                 if ((this.commCodec.Tokens[0] as VnMessage).VnType == SerialDefines.VN_TYPE_RTKN &&
-                                    (this.commCodec.Tokens[0] as VnMessage).VnCommand == 0)
+                                    (this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_ACK)
                                         isDeviceUnlocked = (this.commCodec.Tokens[0] as VnMessage).VnData;
                         }
 
@@ -2106,7 +2106,7 @@ namespace PelriRen
                 this.autoEvent.WaitOne();
 
                 if (this.commCodec.Tokens.Count == 2)
-                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 5 &&
+                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND2 &&
                         (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_LRN_DEVICE_REPORT)
                         if ((this.commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                             deviceCoding = (this.commCodec.Tokens[1] as VnMessage).VnData;
@@ -2127,7 +2127,7 @@ namespace PelriRen
                 this.autoEvent.WaitOne();
 
                 if (this.commCodec.Tokens.Count == 2)
-                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 5 &&
+                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND2 &&
                         (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_LRN_DEVICE_REPORT)
                         if ((this.commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                         {
@@ -2153,7 +2153,7 @@ namespace PelriRen
                 this.autoEvent.WaitOne();
 
                 if (this.commCodec.Tokens.Count > 0)
-                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 4 &&
+                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND1 &&
                         (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP1_CAPTURE_OK)
                         rv = true;
 
@@ -2182,7 +2182,7 @@ namespace PelriRen
                 this.autoEvent.WaitOne();
 
                 if (this.commCodec.Tokens.Count > 0 &&
-                    (this.commCodec.Tokens[0] as VnMessage).VnCommand == 7 &&
+                    (this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTENDM &&
                     (this.commCodec.Tokens[0] as VnMessage).VnType == SerialDefines.VN_RSPM_IR_BUFFER_UPLOAD)
                     rv = true;
             }
