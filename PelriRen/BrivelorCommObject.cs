@@ -360,7 +360,7 @@ namespace PelriRen
             // vMessage is reset and marked with VnType 255 before decoding so a failed DecodeAll
             // leaves it flagged as invalid.
             this.vMessage.Clear();
-            this.vMessage.VnType = 255;
+            this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
 
             Logger.Log("All data received successfully, decoding now...");
 
@@ -448,10 +448,10 @@ namespace PelriRen
             if (this.sendCommand.EndInvoke(out errorObject, result) == true)
             {
                 if (this.getReceivedMessages() == false)
-                    this.vMessage.VnType = 255;
+                    this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
             }
             else // time out or connection error
-                this.vMessage.VnType = 255;
+                this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
 
             // declared decoded GUI call back to inform class consumer
             this.DataTransferComplete.FireSyncEvent(this, vMessage);
@@ -540,7 +540,7 @@ namespace PelriRen
 
                 // VnType 255 is set first so the message stays marked invalid if the send fails or
                 // the decode throws.
-                this.vMessage.VnType = 255;
+                this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
 
                 //only when respond not timed out
                 Exception errorObject = new Exception();
@@ -608,7 +608,7 @@ namespace PelriRen
                 SendCommand sendCommand = (SendCommand)result.AsyncState;
                 this.vMessage.Clear();
 
-                this.vMessage.VnType = 255;
+                this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
 
                 //only when respond not timed out
                 Exception errorObject = new Exception();
@@ -684,7 +684,7 @@ namespace PelriRen
 
                 this.vMessage.Clear();
 
-                this.vMessage.VnType = 255;
+                this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
 
                 //only when respond not timed out
                 Exception errorObject = new Exception();
@@ -750,7 +750,7 @@ namespace PelriRen
             {
                 this.vMessage.Clear();
 
-                this.vMessage.VnType = 255;
+                this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
 
                 //only when respond not timed out
                 Exception errorObject = new Exception();
