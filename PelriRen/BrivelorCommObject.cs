@@ -307,8 +307,7 @@ namespace PelriRen
                     // copies bytes read to the codec input buffer
                     foreach (byte ch in data)
                     {
-                        temp = ch;
-                        this.currentCodec.InBuffer.Add(temp);
+                        this.currentCodec.InBuffer.Add(ch);
                     }
 
                     if (!extended)
@@ -1702,15 +1701,12 @@ namespace PelriRen
 
             this.commCodec0.OutBuffer.Clear();
 
-            char tempChar;
             char[] defaultChars = command.ToCharArray();
             
             for (int i = 0; i < defaultChars.Length; i++)
             {
-                tempChar = defaultChars[i];
-
                 // Each char is cut to its low byte, so characters above 255 lose their high bits.
-                this.commCodec0.OutBuffer.Add((byte)tempChar);
+                this.commCodec0.OutBuffer.Add((byte)defaultChars[i]);
             }
             
             return syncRawByteListSendHelper();
