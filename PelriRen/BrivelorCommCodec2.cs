@@ -160,7 +160,7 @@ namespace PelriRen
             // 0x91, 0x00 give 0x000.
             ushort messageType = (ushort)((((ushort)(bufFirstByte >> 1)) << 8) + bufSecondByte);
             messageType >>= 1;
-            messageType &= (ushort)0x3ff;
+            messageType &= 0x3ff;
             if (bufFirstByte != MessageEncodeTable2[messageType])
             {
                 return result;
@@ -168,7 +168,7 @@ namespace PelriRen
                          
             switch (messageType >> 8)
             {
-                case 0:
+                case SerialDefines2.VN2_TYPE_DATA:
                     {
                         Logger.Log("It is DATA token");
                         // For a data token the top three bits of its data byte give the count of
@@ -194,11 +194,11 @@ namespace PelriRen
                                           
                     }
                     break;
-                case 2:
+                case SerialDefines2.VN2_TYPE_RTKN:
                     result = 0;
                     // Type 2 is an acknowledgement; bit 7 separates a regular acknowledgement (2)
                     // from a pause (0), and the low 7 bits are the sender address.
-                    byte address = (byte)(messageType & 0x7f);
+                    byte address = (byte)(messageType & SerialDefines2.VN2_ADDRESS_MASK);
                     if ((messageType & 0x80) != 0x80)
                     {
                         Logger.Log("It is PAUSE/ACK" + " from address - " + String.Format("0x{0:x2}", address) + "(" + String.Format("{0}", address) + ")");
@@ -274,7 +274,7 @@ namespace PelriRen
 				}
 				messageCollection.Add(vMessage);
 
-				if (vMessage.VnType == 0)	// If it's a data token, then check for more tokens.
+				if (vMessage.VnType == SerialDefines2.VN2_TYPE_DATA)	// If it's a data token, then check for more tokens.
 				{
 					vMessage.DataExchangeBuffer.Clear();
 					// Count codes 0 to 5 are the count itself; 6 means a second token holds the
@@ -325,12 +325,12 @@ namespace PelriRen
 						messageCollection.Add(vMessage);
 						byte hiByte = vMessage.VnData;
 
-						uint auxVar = hiByte;
-						auxVar <<= 8;
-						auxVar += midByte;
-						auxVar <<= 8;
-						auxVar += loByte;
-						tokens = (int)auxVar;
+						uint longCount = hiByte;
+						longCount <<= 8;
+						longCount += midByte;
+						longCount <<= 8;
+						longCount += loByte;
+						tokens = (int)longCount;
 
 						startIndex += 2;
 						result = getTokens(startIndex, tokens, vMessage);
@@ -355,25 +355,25 @@ namespace PelriRen
 			)
 		{
 			// Addresses are 7 bits, from 0 to 127.
-			if (Address > 127)
+			if (Address > SerialDefines2.VN2_ADDRESS_MAX)
 			{
 				return false;
 			}
 
-			ushort auxVar = MessageEncode2(0x180 + Address);
+			ushort encoded = MessageEncode2(SerialDefines2.VN2_OFFSET_CMND + Address);
 			outBuffer.Clear();
-			outBuffer.Add((byte)(auxVar >> 8));
-			outBuffer.Add((byte)(auxVar & 0xff));
+			outBuffer.Add((byte)(encoded >> 8));
+			outBuffer.Add((byte)(encoded & 0xff));
 
 			// The CRC restarts here, so it covers the command byte and all data bytes that follow,
 			// but not the address token.
 			CrcValue = 0;
 
-			auxVar = DataMessageEncode2((byte)Ctkn);
+			encoded = DataMessageEncode2((byte)Ctkn);
 			MessageTransmitCount = 2;
             if (ext1 > byte.MaxValue) return true;
 
-			auxVar = DataMessageEncode2((byte)ext1);
+			encoded = DataMessageEncode2((byte)ext1);
 			MessageTransmitCount = 3;
 
             if (ext2 > byte.MaxValue)
@@ -381,7 +381,7 @@ namespace PelriRen
                 return true;
             }
             
-            auxVar = DataMessageEncode2((byte)ext2);
+            encoded = DataMessageEncode2((byte)ext2);
             MessageTransmitCount = 4;
 
             if (ext3 > byte.MaxValue)
@@ -389,7 +389,7 @@ namespace PelriRen
                 return true;
             }
 
-            auxVar = DataMessageEncode2((byte)ext3);
+            encoded = DataMessageEncode2((byte)ext3);
             MessageTransmitCount = 5;
             return true;
 		}
@@ -414,13 +414,13 @@ namespace PelriRen
 
             ushort messageType = (ushort)((((ushort)(FirstByte >> 1)) << 8) + SecondByte);
             messageType >>= 1;
-            messageType &= (ushort)0x3ff;
+            messageType &= 0x3ff;
             if (FirstByte != MessageEncodeTable2[messageType])
             {
                 return result;
             }
 
-            if (((byte)(messageType >> 8)) == 0)
+            if (((byte)(messageType >> 8)) == SerialDefines2.VN2_TYPE_DATA)
             {
                 bytesToRead = messageType & 0xff;
                 result = true;
@@ -468,18 +468,18 @@ namespace PelriRen
 			InMessage.VnType = (byte)(messageType >> 8);
 			switch (InMessage.VnType)
 			{
-				case 0:
+				case SerialDefines2.VN2_TYPE_DATA:
 					InMessage.VnData = (byte)(messageType & 0xff);
 					break;
-				case 1:
-					InMessage.VnAddress = (byte)(messageType & 0x7f);
+				case SerialDefines2.VN2_TYPE_CTKN:
+					InMessage.VnAddress = (byte)(messageType & SerialDefines2.VN2_ADDRESS_MASK);
 					InMessage.VnCommand = (byte)(messageType & 0x80);
 					break;
-				case 2:
-					InMessage.VnAddress = (byte)(messageType & 0x7f);
+				case SerialDefines2.VN2_TYPE_RTKN:
+					InMessage.VnAddress = (byte)(messageType & SerialDefines2.VN2_ADDRESS_MASK);
 					InMessage.VnCommand = (byte)(messageType & 0x80);
 					break;
-				case 3:
+				case SerialDefines2.VN2_TYPE_BCST:
                     InMessage.VnData = (byte)(messageType & 0xff);
 					break;
 					// Long Message Token
@@ -496,12 +496,12 @@ namespace PelriRen
 		public bool MemoryBlockDownloadEncode(uint VianetAddress, uint MemoryAddress, uint BlockSize, int notUsed, int notUsed2 )
 		{
 			// if address is greater than 127, then this is an error
-			if (VianetAddress > 127)
+			if (VianetAddress > SerialDefines2.VN2_ADDRESS_MAX)
 			{
 				return false;
 			}
 						
-			CtknMessageEncode2(VianetAddress, 0xe1,65535u, 65535, 65535);
+			CtknMessageEncode2(VianetAddress, SerialDefines2.VN2_CTKN_MEMORY_DOWNLOAD,SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM);
 						
             //Total number of bytes to send, including command byte, address bytes and CRC (+ 2 bytes
 			DataMessageEncode2((byte)((BlockSize + MEMORY_DOWNLOAD_MSG_SIZE) & 0xff));
@@ -539,9 +539,9 @@ namespace PelriRen
 
             // The CRC value is read before it is sent, so it covers everything sent before it;
             // encoding the CRC bytes still updates CrcValue.
-            ushort auxVar = CrcValue;
-            DataMessageEncode2((byte)(auxVar >> 8));
-            DataMessageEncode2((byte)(auxVar & 0xff));
+            ushort crc = CrcValue;
+            DataMessageEncode2((byte)(crc >> 8));
+            DataMessageEncode2((byte)(crc & 0xff));
 
 			MessageTransmitCount = outBuffer.Count / 2;
 			return true;
@@ -554,12 +554,12 @@ namespace PelriRen
         public bool CompressedMemoryBlockDownloadEncode(uint VianetAddress, uint MemoryAddress, uint BlockSize, int CompressedSize, int notUsed2)
         {
             // if address is greater than 127, then this is an error
-            if (VianetAddress > 127)
+            if (VianetAddress > SerialDefines2.VN2_ADDRESS_MAX)
             {
                 return false;
             }
 
-            CtknMessageEncode2(VianetAddress, 0xe2, 65535u, 65535, 65535);
+            CtknMessageEncode2(VianetAddress, SerialDefines2.VN2_CTKN_COMPRESSED_MEMORY_DOWNLOAD, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM);
 
             //Total number of bytes to send, including command byte, address bytes and CRC (+ 2 bytes
             DataMessageEncode2((byte)((CompressedSize + MEMORY_DOWNLOAD_MSG_SIZE) & 0xff));
@@ -582,9 +582,9 @@ namespace PelriRen
                 DataMessageEncode2((byte)dataBuffer[i]);
             }
 
-            ushort auxVar = CrcValue;
-            DataMessageEncode2((byte)(auxVar >> 8));
-            DataMessageEncode2((byte)(auxVar & 0xff));
+            ushort crc = CrcValue;
+            DataMessageEncode2((byte)(crc >> 8));
+            DataMessageEncode2((byte)(crc & 0xff));
 
             MessageTransmitCount = outBuffer.Count / 2;
             return true;
@@ -592,12 +592,12 @@ namespace PelriRen
 
 		public bool FlashPageDownloadEncode(uint VianetAddress, uint PageNumber, uint notUsed1, int notUsed2, int notUsed3)
 		{
-			if (VianetAddress > 127)
+			if (VianetAddress > SerialDefines2.VN2_ADDRESS_MAX)
 			{
 				return false;
 			}
 			
-			CtknMessageEncode2(VianetAddress, 0xE0,65535u, 65535, 65535);
+			CtknMessageEncode2(VianetAddress, SerialDefines2.VN2_CTKN_FLASH_PAGE_DOWNLOAD,SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM);
 			DataMessageEncode2(1);               // MemType = Flash memory
 			DataMessageEncode2(0);               // Start Address = 0
 			DataMessageEncode2(1);               // Block Size = 64KB - big endian
@@ -625,12 +625,12 @@ namespace PelriRen
 
         public bool MemoryBlockVerifyEncode(uint VianetAddress, uint MemoryAddress, uint BlockSize, int notUsed, int notUsed2)
 		{
-			if (VianetAddress > 127)
+			if (VianetAddress > SerialDefines2.VN2_ADDRESS_MAX)
 			{
 				return false;
 			}
 
-            CtknMessageEncode2(VianetAddress, 0xC1, 65535u, 65535, 65535);
+            CtknMessageEncode2(VianetAddress, SerialDefines2.ENET_CTKN_MEMORY_VERIFY, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM);
 
 			encodeDataFromOutBuffer(MemoryAddress, BlockSize);
             
@@ -639,12 +639,12 @@ namespace PelriRen
 
         public bool MemoryBlockCRCRequestEncode(uint VianetAddress, uint MemoryAddress, uint BlockSize, int notUsed, int notUsed2)
         {
-            if (VianetAddress > 127)
+            if (VianetAddress > SerialDefines2.VN2_ADDRESS_MAX)
             {
                 return false;
             }
 
-            CtknMessageEncode2(VianetAddress, 0xC3, 65535u, 65535, 65535);
+            CtknMessageEncode2(VianetAddress, SerialDefines2.ENET_CTKN_MEMORY_CRC_REQUEST, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM);
 
             encodeDataFromOutBuffer(MemoryAddress, BlockSize);
 
@@ -654,12 +654,12 @@ namespace PelriRen
 
         public bool MemoryBlockEraseEncode(uint VianetAddress, uint MemoryAddress, uint BlockSize, int notUsed, int notUsed2)
         {
-            if (VianetAddress > 127)
+            if (VianetAddress > SerialDefines2.VN2_ADDRESS_MAX)
             {
                 return false;
             }
 
-            CtknMessageEncode2(VianetAddress, 0xC2, 65535u, 65535, 65535);
+            CtknMessageEncode2(VianetAddress, SerialDefines2.ENET_CTKN_MEMORY_ERASE, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM, SerialDefines2.VN2_VOID_PARAM);
 
             encodeDataFromOutBuffer(MemoryAddress, BlockSize);
 
@@ -709,7 +709,7 @@ namespace PelriRen
         /// </summary>
         public byte DirectAddress
         {
-            get { return 0x7F; }
+            get { return SerialDefines2.VN2_ADDRESS_DRCT; }
         }
 
         public ArrayList Tokens
@@ -776,12 +776,11 @@ namespace PelriRen
         {
             byte[] data = new byte[outcomingBuffer.Count - 2];
             outcomingBuffer.CopyTo(0, data, 0, data.Length);
-            ushort CRC = (ushort)SystemTools.GetCRC(data);
+            ushort CRC = SystemTools.GetCRC(data);
 
             dataBuffer.Clear();
             for (int i = 0; i < outcomingBuffer.Count - 2; i++)
             {
-                byte d = (byte)outcomingBuffer[i];
                 dataBuffer.Add((byte)outcomingBuffer[i]);
             }
 
@@ -811,11 +810,11 @@ namespace PelriRen
 		{
 			// CRC is updated one byte at a time through a lookup table, high byte first.
 			CrcValue = (ushort)((CrcValue << 8) ^ SystemTools.CrcTable[(CrcValue >> 8) ^ Data]);
-			ushort ShortResult2 = MessageEncode2(Data);
-			outBuffer.Add((byte)(ShortResult2 >> 8));
-			outBuffer.Add((byte)(ShortResult2 & 0xff));
+			ushort encoded = MessageEncode2(Data);
+			outBuffer.Add((byte)(encoded >> 8));
+			outBuffer.Add((byte)(encoded & 0xff));
 
-			return ShortResult2;
+			return encoded;
 		}
 
 		/// <summary>

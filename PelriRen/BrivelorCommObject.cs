@@ -34,10 +34,10 @@ namespace PelriRen
         private int vNetVersion = 1;
 
         //flash device 0 == EEPROM; 1 == FLASH;
-        private byte flashDevice = 0;
+        private byte flashDevice = SerialDefines.FLASH_DEVICE0;
 
         // flash page address base - EEPROM = 0x40, FLASH = 0x80. defaults to 0x40
-        private byte flashPageAddressBase = 0x40;
+        private byte flashPageAddressBase = SerialDefines.VN_FLASH_BASE_SEGMENT0;
 
         // used to decide if Extra long timeout is appropriate. 
         private bool readingBufferTimeoutExtraLong = false;
@@ -124,22 +124,22 @@ namespace PelriRen
             {
                 switch (value)
                 {
-                    case 0: 
+                    case SerialDefines.FLASH_DEVICE0: 
                         { 
                             this.flashDevice = value;
-                            this.flashPageAddressBase = 0x40; 
+                            this.flashPageAddressBase = SerialDefines.VN_FLASH_BASE_SEGMENT0; 
                             break; 
                         }
-                    case 1:
+                    case SerialDefines.FLASH_DEVICE1:
                         { 
                             this.flashDevice = value; 
-                            this.flashPageAddressBase = 0x80;
+                            this.flashPageAddressBase = SerialDefines.VN_FLASH_BASE_SEGMENT1;
                             break; 
                         }
                     default: 
                         { 
-                            this.flashDevice = 0;
-                            this.flashPageAddressBase = 0x40;
+                            this.flashDevice = SerialDefines.FLASH_DEVICE0;
+                            this.flashPageAddressBase = SerialDefines.VN_FLASH_BASE_SEGMENT0;
                             break; 
                         }
                 }
@@ -307,8 +307,7 @@ namespace PelriRen
                     // copies bytes read to the codec input buffer
                     foreach (byte ch in data)
                     {
-                        temp = ch;
-                        this.currentCodec.InBuffer.Add(temp);
+                        this.currentCodec.InBuffer.Add(ch);
                     }
 
                     if (!extended)
@@ -360,7 +359,7 @@ namespace PelriRen
             // vMessage is reset and marked with VnType 255 before decoding so a failed DecodeAll
             // leaves it flagged as invalid.
             this.vMessage.Clear();
-            this.vMessage.VnType = 255;
+            this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
 
             Logger.Log("All data received successfully, decoding now...");
 
@@ -448,10 +447,10 @@ namespace PelriRen
             if (this.sendCommand.EndInvoke(out errorObject, result) == true)
             {
                 if (this.getReceivedMessages() == false)
-                    this.vMessage.VnType = 255;
+                    this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
             }
             else // time out or connection error
-                this.vMessage.VnType = 255;
+                this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
 
             // declared decoded GUI call back to inform class consumer
             this.DataTransferComplete.FireSyncEvent(this, vMessage);
@@ -540,7 +539,7 @@ namespace PelriRen
 
                 // VnType 255 is set first so the message stays marked invalid if the send fails or
                 // the decode throws.
-                this.vMessage.VnType = 255;
+                this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
 
                 //only when respond not timed out
                 Exception errorObject = new Exception();
@@ -608,7 +607,7 @@ namespace PelriRen
                 SendCommand sendCommand = (SendCommand)result.AsyncState;
                 this.vMessage.Clear();
 
-                this.vMessage.VnType = 255;
+                this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
 
                 //only when respond not timed out
                 Exception errorObject = new Exception();
@@ -684,7 +683,7 @@ namespace PelriRen
 
                 this.vMessage.Clear();
 
-                this.vMessage.VnType = 255;
+                this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
 
                 //only when respond not timed out
                 Exception errorObject = new Exception();
@@ -750,7 +749,7 @@ namespace PelriRen
             {
                 this.vMessage.Clear();
 
-                this.vMessage.VnType = 255;
+                this.vMessage.VnType = SerialDefines.VN_TYPE_NONE;
 
                 //only when respond not timed out
                 Exception errorObject = new Exception();
@@ -859,7 +858,7 @@ namespace PelriRen
                 case 1:
                     {
                         if (this.doCommand3(address, 0, timeOut, new CoDecFunction(this.commCodec.CtknMessageEncode),
-                                           0, vn1VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines.VN_CTKN_READY, vn1VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncReadyPoll..");
                             
@@ -871,9 +870,9 @@ namespace PelriRen
                             // reported type is the command value of the decoded reply.
                             if (this.currentCodec.Tokens.Count == 1)
                             {
-                                if (((this.currentCodec.Tokens[0] as VnMessage).VnType == 2) &&
-                                    (((this.currentCodec.Tokens[0] as VnMessage).VnCommand == 0) ||		
-                                     ((this.currentCodec.Tokens[0] as VnMessage).VnCommand == 2)))
+                                if (((this.currentCodec.Tokens[0] as VnMessage).VnType == SerialDefines.VN_TYPE_RTKN) &&
+                                    (((this.currentCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_ACK) ||		
+                                     ((this.currentCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_ACK2)))
                                 {
                                     vnetType = VNetRespond.VnCommand;
                                     rv = true;
@@ -888,7 +887,7 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOut, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           1, vn2VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_ARE_YOU_THERE, vn2VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncReadyPoll..");
 
@@ -898,7 +897,7 @@ namespace PelriRen
                             // tokens where the second carries data 1.
                             if (this.commCodec2.Tokens.Count == 1)
                             {
-                                if (2 == VNetRespond.VnType && 0 == VNetRespond.VnCommand)
+                                if (SerialDefines2.VN2_TYPE_RTKN == VNetRespond.VnType && 0 == VNetRespond.VnCommand)
                                 {
                                     vnetType = 2;
                                     rv = true;
@@ -906,8 +905,8 @@ namespace PelriRen
                             }
                             else if (this.commCodec2.Tokens.Count == 2)
                             {
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
-                                    (this.commCodec2.Tokens[1] as VnMessage).VnData == 1)
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
+                                    (this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_ACK)
                                 {
                                     vnetType = 2;
                                     rv = true;
@@ -953,7 +952,7 @@ namespace PelriRen
             const int minDevAddress = 1;
             const int maxDevAddress = 126;
 
-            if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2), 96, 
+            if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2), SerialDefines2.VN2_CTKN_AUTOSCAN_NETWOK, 
 								hubAddress, minDevAddress, maxDevAddress) == true)
             {
                 Logger.Log("Waiting after SyncNetworkScan..");
@@ -964,9 +963,9 @@ namespace PelriRen
                 // tokens must equal that count plus 7 plus 2, for example a count of 3 needs 12
                 // tokens.
                 if (this.currentCodec.Tokens.Count >= 3)
-                    if ((this.currentCodec.Tokens[0] as VnMessage).VnType == 2 &&
-                       (this.currentCodec.Tokens[1] as VnMessage).VnType == 0 && (this.currentCodec.Tokens[1] as VnMessage).VnData == 192 &&
-                       (this.currentCodec.Tokens[2] as VnMessage).VnType == 0 && ((this.currentCodec.Tokens[2] as VnMessage).VnData + networkTokenOffset) == (this.currentCodec.Tokens.Count - devicesTokenOffset))
+                    if ((this.currentCodec.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
+                       (this.currentCodec.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA && (this.currentCodec.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_NETWORK_SCAN_RESULTS &&
+                       (this.currentCodec.Tokens[2] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA && ((this.currentCodec.Tokens[2] as VnMessage).VnData + networkTokenOffset) == (this.currentCodec.Tokens.Count - devicesTokenOffset))
                         {
                             // The loop bound is count + 7, so it scans tokens 3 up to count + 6
                             // and stores each match as an index relative to token 3.
@@ -1002,17 +1001,17 @@ namespace PelriRen
                             // VNet1 version reply is two tokens and only gives a major number;
                             // minor, build and revision are set to 0.
                             if (this.commCodec.Tokens.Count == 2)
-                                if (((commCodec.Tokens[0] as VnMessage).VnCommand == 5) &&
+                                if (((commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND2) &&
                                     ((commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_FLASH_VERSION_REPORT))
-                                    if ((commCodec.Tokens[1] as VnMessage).VnType == 0)
-                                        v = new Version((int)(commCodec.Tokens[1] as VnMessage).VnData, 0, 0, 0);
+                                    if ((commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
+                                        v = new Version((commCodec.Tokens[1] as VnMessage).VnData, 0, 0, 0);
                         }
                         break;
                     }
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           4, vn2VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_VERSION_REPORT, vn2VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncFlashVersionPoll..");
                             this.autoEvent.WaitOne();
@@ -1020,14 +1019,14 @@ namespace PelriRen
                             // VNet2 version reply is six tokens: header, a token with command 128,
                             // then major, minor, build and revision.
                             if (this.commCodec2.Tokens.Count == 6)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
                                     (this.commCodec2.Tokens[1] as VnMessage).VnCommand == 128)
 
                                     // major.minor.revision.build
-                                    v = new Version((int)(this.commCodec2.Tokens[2] as VnMessage).VnData, 
-                                                    (int)(this.commCodec2.Tokens[3] as VnMessage).VnData, 
-                                                    (int)(this.commCodec2.Tokens[4] as VnMessage).VnData,
-                                                    (int)(this.commCodec2.Tokens[5] as VnMessage).VnData);
+                                    v = new Version((this.commCodec2.Tokens[2] as VnMessage).VnData, 
+                                                    (this.commCodec2.Tokens[3] as VnMessage).VnData, 
+                                                    (this.commCodec2.Tokens[4] as VnMessage).VnData,
+                                                    (this.commCodec2.Tokens[5] as VnMessage).VnData);
                         }
                         break;
                     }
@@ -1054,9 +1053,9 @@ namespace PelriRen
 
                             // major only
                             if (this.commCodec.Tokens.Count == 2)
-                                if ((this.commCodec.Tokens[1] as VnMessage).VnType == 0)
+                                if ((this.commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                                 {
-                                    v = new Version((int)(this.commCodec.Tokens[1] as VnMessage).VnData, 0, 0, 0);
+                                    v = new Version((this.commCodec.Tokens[1] as VnMessage).VnData, 0, 0, 0);
                                 }
                                     
                         }
@@ -1065,17 +1064,17 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand2(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-										   7, vn2VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
+										   SerialDefines2.VN2_CTKN_BOOT_VERSION_REPORT, vn2VoidParam, SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncRomVersionPoll..");
                             this.autoEvent.WaitOne();
 
                             // major.minor.revision.build
                             if (this.commCodec2.Tokens.Count == 6)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
                                     (this.commCodec2.Tokens[1] as VnMessage).VnCommand == 128)
-                                    v = new Version((int)(this.commCodec2.Tokens[2] as VnMessage).VnData, (int)(this.commCodec2.Tokens[3] as VnMessage).VnData,
-                                                    (int)(this.commCodec2.Tokens[4] as VnMessage).VnData, (int)(this.commCodec2.Tokens[5] as VnMessage).VnData);
+                                    v = new Version((this.commCodec2.Tokens[2] as VnMessage).VnData, (this.commCodec2.Tokens[3] as VnMessage).VnData,
+                                                    (this.commCodec2.Tokens[4] as VnMessage).VnData, (this.commCodec2.Tokens[5] as VnMessage).VnData);
                         }
                         break;
                     }
@@ -1097,7 +1096,7 @@ namespace PelriRen
                 this.autoEvent.WaitOne();
 
                 if (this.commCodec.Tokens.Count == 1)
-                    if ((this.CommCodec.Tokens[0] as VnMessage).VnCommand == 4 &&
+                    if ((this.CommCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND1 &&
                         (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP1_ROM_EXECUTION)
                         rv = true;
                     
@@ -1124,8 +1123,8 @@ namespace PelriRen
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec.Tokens.Count == 2)
-                                if (((this.commCodec.Tokens[0] as VnMessage).VnType == 0) &&
-                                    ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 5))
+                                if (((this.commCodec.Tokens[0] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA) &&
+                                    ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND2))
                                     if (SerialDefines.VN_RSP2_FLASH_PAGE_BLANK == (this.commCodec.Tokens[0] as VnMessage).VnData)
                                         if ((this.commCodec.Tokens[1] as VnMessage).VnData == (this.FlashPageBaseAddress + flashPage))
                                             rv = true;
@@ -1135,7 +1134,7 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           34, (this.FlashPageBaseAddress + flashPage), vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_FLASH_PAGE_ERASE, (this.FlashPageBaseAddress + flashPage), vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncFlashPageErase..");
                             this.autoEvent.WaitOne();
@@ -1153,9 +1152,9 @@ namespace PelriRen
 
                             // check total
                             if (this.commCodec2.Tokens.Count == 3)
-                                if (((this.commCodec2.Tokens[0] as VnMessage).VnType == 2) &&
-                                    ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0) &&
-                                    ((this.commCodec2.Tokens[1] as VnMessage).VnData == 34))
+                                if (((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN) &&
+                                    ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA) &&
+                                    ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_FLASH_PAGE_BLANK))
                                     // returned correct flash page erase operation
                                     if ((this.commCodec2.Tokens[2] as VnMessage).VnData == (this.FlashPageBaseAddress + flashPage))
                                         rv = true;
@@ -1196,7 +1195,7 @@ namespace PelriRen
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec.Tokens.Count == 1)
-                                if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 4 &&
+                                if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND1 &&
                                     (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP1_BLOCK_DOWNLOAD_OK)
                                     rv = true;
                         }
@@ -1218,9 +1217,9 @@ namespace PelriRen
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec2.Tokens.Count == 2)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
-                                    (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
-                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnData == 3)
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
+                                    (this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
+                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DOWNLOAD_COMPLETE)
                                         rv = true;
                         }
                         break;
@@ -1247,7 +1246,7 @@ namespace PelriRen
 
                             // Checks the decoded respond type, not a token count, before reading
                             // token 0.
-                            if (this.VNetRespond.VnType == 0)
+                            if (this.VNetRespond.VnType == SerialDefines.VN_TYPE_DATA)
                                 if ((this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_FLASH_PAGE_VALID ||
                                     (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_FLASH_PAGE_BLANK)
                                 {
@@ -1260,7 +1259,7 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           33, (this.FlashPageBaseAddress + flashPage), vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_FLASH_PAGE_VERIFY, (this.FlashPageBaseAddress + flashPage), vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncFlashPageVerify..");
 
@@ -1280,17 +1279,17 @@ namespace PelriRen
 
                             // check total
                             if (this.commCodec2.Tokens.Count == 3)
-                                if (((this.commCodec2.Tokens[0] as VnMessage).VnType == 2) &&
-                                     ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0) &&
+                                if (((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN) &&
+                                     ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA) &&
                                      (this.commCodec2.Tokens[2] as VnMessage).VnData == (this.FlashPageBaseAddress + flashPage))
                                     // valid crc check
-                                    if (33 == (this.commCodec2.Tokens[1] as VnMessage).VnData ||
-                                        34 == (this.commCodec2.Tokens[1] as VnMessage).VnData)
+                                    if (SerialDefines2.VN2_RTKN_FLASH_PAGE_VALID == (this.commCodec2.Tokens[1] as VnMessage).VnData ||
+                                        SerialDefines2.VN2_RTKN_FLASH_PAGE_BLANK == (this.commCodec2.Tokens[1] as VnMessage).VnData)
                                     {
                                         status = (this.commCodec2.Tokens[1] as VnMessage).VnData;
                                         rv = true;
                                     }
-                                    else if(35 == (this.commCodec2.Tokens[1] as VnMessage).VnData)
+                                    else if(SerialDefines2.VN2_RTKN_FLASH_PAGE_ERROR == (this.commCodec2.Tokens[1] as VnMessage).VnData)
                                     {
                                         status = (this.commCodec2.Tokens[1] as VnMessage).VnData;
                                     }
@@ -1327,10 +1326,10 @@ namespace PelriRen
                                 this.autoEvent.WaitOne();
 
                                 if (this.commCodec.Tokens.Count == 3)
-                                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 6 &&
+                                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND3 &&
                                         SerialDefines.VN_RSP3_FLASH_PAGE_CRC == (this.commCodec.Tokens[0] as VnMessage).VnData)
-                                            if ((this.commCodec.Tokens[1] as VnMessage).VnType == 0 &&
-                                                (this.commCodec.Tokens[2] as VnMessage).VnType == 0)
+                                            if ((this.commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA &&
+                                                (this.commCodec.Tokens[2] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                                             {
                                                 // CRC is sent low byte first, for example tokens
                                                 // 0x34 then 0x12 give 0x1234.
@@ -1347,7 +1346,7 @@ namespace PelriRen
                 default:
                     {
                         if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           35, (this.FlashPageBaseAddress + flashPage), vn1VoidParam, vn1VoidParam) == true)
+                                           SerialDefines2.VN2_CTKN_FLASH_PAGE_CRC_REQUEST, (this.FlashPageBaseAddress + flashPage), vn1VoidParam, vn1VoidParam) == true)
                         {
                             Logger.Log("Waiting after SyncFlashPageCRCRequest..");
                             this.autoEvent.WaitOne();
@@ -1365,9 +1364,9 @@ namespace PelriRen
 
                             // check total
                             if (this.commCodec2.Tokens.Count == 5)
-                                if (((this.commCodec2.Tokens[0] as VnMessage).VnType == 2) &&
-                                    ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0) && 
-                                    (this.commCodec2.Tokens[1] as VnMessage).VnData == 96)
+                                if (((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN) &&
+                                    ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA) && 
+                                    (this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_FLASH_PAGE_CRC_REPORT)
                             // CRC report calculated
                                 if (this.FlashPageBaseAddress + flashPage == (this.commCodec2.Tokens[2] as VnMessage).VnData)
                                 {
@@ -1400,10 +1399,10 @@ namespace PelriRen
                             // A plain command 0 acknowledgement is also taken as success, as is
                             // the flash execution response.
                             if (this.commCodec.Tokens.Count == 1)
-                                if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 0)
+                                if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_ACK)
                                     rv = true;
                                 else if ((this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP1_FLASH_EXECUTION &&
-                                        (this.commCodec.Tokens[0] as VnMessage).VnCommand == 4)
+                                        (this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND1)
                                     rv = true;
                         }
                         break;
@@ -1411,15 +1410,15 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           5, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_RESET, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncFlashExecute..");
                             this.autoEvent.WaitOne();
 
                             // generic control sequence has occurred
                             if (this.commCodec2.Tokens.Count == 2)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2 &&
-                                    (this.commCodec2.Tokens[1] as VnMessage).VnData == 1)
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
+                                    (this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_ACK)
                                         rv = true;
                         }
                         break;
@@ -1436,14 +1435,14 @@ namespace PelriRen
             // 127 is returned when no valid hub reply arrives.
             byte hubAddress = 127;
 
-            if (this.doCommand3(127, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           9, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+            if (this.doCommand3(SerialDefines2.VN2_ADDRESS_DRCT, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
+                                           SerialDefines2.VN2_CTKN_WHAT_IS_YOUR_VNET_ADDRESS, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
             {
                 Logger.Log("Waiting after SyncGetHubAddress..");
                 this.autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 3)
-                    if (36 == (this.commCodec2.Tokens[1] as VnMessage).VnData)
+                    if (SerialDefines2.VN2_RTKN_VNET_ADDRESS == (this.commCodec2.Tokens[1] as VnMessage).VnData)
                         hubAddress = (this.commCodec2.Tokens[2] as VnMessage).VnData;
             }
 
@@ -1461,7 +1460,7 @@ namespace PelriRen
             if (fullRange == true)
                 maxDevAddress = 126;
 
-            if (this.doCommand2(127, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2), 96,
+            if (this.doCommand2(SerialDefines2.VN2_ADDRESS_DRCT, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2), SerialDefines2.VN2_CTKN_AUTOSCAN_NETWOK,
                                 minDevAddress, 1, maxDevAddress) == true)
             {
                 Logger.Log("Waiting after SyncGetDeviceAddresses..");
@@ -1469,9 +1468,9 @@ namespace PelriRen
                 this.autoEvent.WaitOne();
 
                 if (this.currentCodec.Tokens.Count >= 3)
-                    if ((this.currentCodec.Tokens[0] as VnMessage).VnType == 2 &&
-                       (this.currentCodec.Tokens[1] as VnMessage).VnType == 0 && (this.currentCodec.Tokens[1] as VnMessage).VnData == 192 &&
-                       (this.currentCodec.Tokens[2] as VnMessage).VnType == 0 && ((this.currentCodec.Tokens[2] as VnMessage).VnData + 7) == (this.currentCodec.Tokens.Count - 2))
+                    if ((this.currentCodec.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN &&
+                       (this.currentCodec.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA && (this.currentCodec.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_NETWORK_SCAN_RESULTS &&
+                       (this.currentCodec.Tokens[2] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA && ((this.currentCodec.Tokens[2] as VnMessage).VnData + 7) == (this.currentCodec.Tokens.Count - 2))
                     {
                         int numberOfDevicesFound = (this.currentCodec.Tokens[2] as VnMessage).VnData + 7;
 
@@ -1496,7 +1495,7 @@ namespace PelriRen
                 Logger.Log("Waiting after SyncLearnerDownloadZpad..");
                 this.autoEvent.WaitOne();
 
-                if (this.VNetRespond.VnType == 2)
+                if (this.VNetRespond.VnType == SerialDefines.VN_TYPE_RTKN)
                     rv = true;
                     
             }
@@ -1522,8 +1521,8 @@ namespace PelriRen
 
                             if (this.commCodec.Tokens.Count == 2)
                                 if ((commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_DEVICE_REPORT &&
-                                    (commCodec.Tokens[0] as VnMessage).VnCommand == 5)
-                                    if ((commCodec.Tokens[1] as VnMessage).VnType == 0)
+                                    (commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND2)
+                                    if ((commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                                     {
                                         copyVNetStructure(commCodec.Tokens[1] as VnMessage, vnMessage);
                                         deviceCoding = (commCodec.Tokens[1] as VnMessage).VnData;
@@ -1535,17 +1534,17 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOutShort, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           2, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_DEVICE_REPORT, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after DevicePoll..");
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec2.Tokens.Count == 3)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
                                 {
-                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnData == 32 &&
-                                         (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
-                                        if ((this.commCodec2.Tokens[2] as VnMessage).VnType == 0)
+                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DEVICE_REPORT &&
+                                         (this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
+                                        if ((this.commCodec2.Tokens[2] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                                         {
                                             copyVNetStructure(commCodec2.Tokens[2] as VnMessage, vnMessage);
                                             deviceCoding = (this.commCodec2.Tokens[2] as VnMessage).VnData;
@@ -1583,8 +1582,8 @@ namespace PelriRen
 
                             if (this.commCodec.Tokens.Count == 2)
                                 if ((commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_DEVICE_REPORT &&
-                                    (commCodec.Tokens[0] as VnMessage).VnCommand == 5)
-                                    if ((commCodec.Tokens[1] as VnMessage).VnType == 0)
+                                    (commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND2)
+                                    if ((commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                                         deviceCoding = (commCodec.Tokens[1] as VnMessage).VnData;
                         }
 
@@ -1593,17 +1592,17 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeout, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           2, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_DEVICE_REPORT, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after DevicePoll..");
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec2.Tokens.Count == 3)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
                                 {
-                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnData == 32 &&
-                                         (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
-                                        if ((this.commCodec2.Tokens[2] as VnMessage).VnType == 0)
+                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DEVICE_REPORT &&
+                                         (this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
+                                        if ((this.commCodec2.Tokens[2] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                                             deviceCoding = (this.commCodec2.Tokens[2] as VnMessage).VnData;
                                 }
                         }
@@ -1629,17 +1628,17 @@ namespace PelriRen
 
                 case 2:
                     if (this.doCommand3(address, 0, timeOutMedium, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                       11, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                       SerialDefines2.VN2_CTKN_DEVICE_SUB_ID_REQUEST, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                     {
                         Logger.Log("Waiting after GetDeviceSubID..");
                         this.autoEvent.WaitOne();
 
                         if (this.commCodec2.Tokens.Count == 3)
-                            if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
+                            if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
                             {
-                                if ((this.commCodec2.Tokens[1] as VnMessage).VnData == 37 &&
-                                        (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
-                                    if ((this.commCodec2.Tokens[2] as VnMessage).VnType == 0)
+                                if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DEVICE_SUB_ID_REPORT &&
+                                        (this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
+                                    if ((this.commCodec2.Tokens[2] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                                         devSubID = (this.commCodec2.Tokens[2] as VnMessage).VnData;
                             }
                     }
@@ -1662,15 +1661,15 @@ namespace PelriRen
                 throw new InvalidOperationException("CTKN ID 0x0A = WHAT ARE YOUR CAPABILITIES is not valid for VIANet 1 devices");
             }
             if (doCommand3(address, 0, timeout, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           10, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_WHAT_ARE_YOUR_CAPABILITIES, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
             {
                 Logger.Log("Waiting after DeviceCapabilityReport..");
                 autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 6)
-                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
+                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
                     {
-                        if ((this.commCodec2.Tokens[1] as VnMessage).VnData == 129 && (this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                        if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_DEVICE_CAPABILITY_REPLY && (this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                         {
                             deviceSubcode = (this.commCodec2.Tokens[1] as VnMessage).VnData;
                             int capas = 0;
@@ -1702,15 +1701,12 @@ namespace PelriRen
 
             this.commCodec0.OutBuffer.Clear();
 
-            char tempChar;
             char[] defaultChars = command.ToCharArray();
             
             for (int i = 0; i < defaultChars.Length; i++)
             {
-                tempChar = defaultChars[i];
-
                 // Each char is cut to its low byte, so characters above 255 lose their high bits.
-                this.commCodec0.OutBuffer.Add((byte)tempChar);
+                this.commCodec0.OutBuffer.Add((byte)defaultChars[i]);
             }
             
             return syncRawByteListSendHelper();
@@ -1817,8 +1813,8 @@ namespace PelriRen
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec.Tokens.Count == 1)
-                                if ((this.commCodec.Tokens[0] as VnMessage).VnType == 2 &&
-                                    (this.commCodec.Tokens[0] as VnMessage).VnCommand == 0)
+                                if ((this.commCodec.Tokens[0] as VnMessage).VnType == SerialDefines.VN_TYPE_RTKN &&
+                                    (this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_ACK)
                                         isDeviceUnlocked = (this.commCodec.Tokens[0] as VnMessage).VnData;
                         }
 
@@ -1827,14 +1823,14 @@ namespace PelriRen
                 case 2:
                     {
                         if (this.doCommand3(address, 0, timeOutLong, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                           6, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                           SerialDefines2.VN2_CTKN_FLASH_UNLOCK, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
                         {
                             Logger.Log("Waiting after SyncFlashAlterUnlock..");
                             this.autoEvent.WaitOne();
 
                             if (this.commCodec2.Tokens.Count == 2)
-                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                                if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                                    if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                                         isDeviceUnlocked = (this.commCodec2.Tokens[1] as VnMessage).VnData;
                         }
 
@@ -1874,8 +1870,8 @@ namespace PelriRen
                         break;
 
                     case 4:
-                        if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                            if ((this.commCodec2.Tokens[1] as VnMessage).VnData == 65)    // memory crc
+                        if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                            if ((this.commCodec2.Tokens[1] as VnMessage).VnData == SerialDefines2.VN2_RTKN_MEMORY_CRC_REPLY)    // memory crc
                                 {
                                 crc = (this.commCodec2.Tokens[2] as VnMessage).VnData;
                                 crc = (ushort)(crc << 8);
@@ -1887,8 +1883,8 @@ namespace PelriRen
                         break;
 
                     default:
-                        if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                            if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                        if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                            if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                                 retVal = (this.commCodec2.Tokens[1] as VnMessage).VnData;
                         break;
                 }
@@ -1913,8 +1909,8 @@ namespace PelriRen
                 autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 2)
-                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                             retVal = (this.commCodec2.Tokens[1] as VnMessage).VnData;
             }
 
@@ -1943,8 +1939,8 @@ namespace PelriRen
                 autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 2)
-                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                             retVal = (this.commCodec2.Tokens[1] as VnMessage).VnData;
             }
 
@@ -2034,8 +2030,8 @@ namespace PelriRen
                 autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 2)
-                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0) 
+                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA) 
                             retVal = (this.commCodec2.Tokens[1] as VnMessage).VnData;
             }
 
@@ -2059,8 +2055,8 @@ namespace PelriRen
                 autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 2)
-                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                             retVal = (this.commCodec2.Tokens[1] as VnMessage).VnData;
             }
             
@@ -2080,14 +2076,14 @@ namespace PelriRen
                 return retVal;
             
             if (this.doCommand3(address, 0, timeout, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                5, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
+                                SerialDefines2.VN2_CTKN_RESET, vn2VoidParam, vn2VoidParam, SerialDefines.VN1_VOID_PARAM) == true)
             {
                 Logger.Log("Waiting after DeviceReset..");
                 autoEvent.WaitOne();
 
                 if (this.commCodec2.Tokens.Count == 2)
-                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == 2)
-                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == 0)
+                    if ((this.commCodec2.Tokens[0] as VnMessage).VnType == SerialDefines2.VN2_TYPE_RTKN)
+                        if ((this.commCodec2.Tokens[1] as VnMessage).VnType == SerialDefines2.VN2_TYPE_DATA)
                             retVal = (this.commCodec2.Tokens[1] as VnMessage).VnData;
             }
 
@@ -2106,9 +2102,9 @@ namespace PelriRen
                 this.autoEvent.WaitOne();
 
                 if (this.commCodec.Tokens.Count == 2)
-                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 5 &&
+                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND2 &&
                         (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_LRN_DEVICE_REPORT)
-                        if ((this.commCodec.Tokens[1] as VnMessage).VnType == 0)
+                        if ((this.commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                             deviceCoding = (this.commCodec.Tokens[1] as VnMessage).VnData;
             }
 
@@ -2127,9 +2123,9 @@ namespace PelriRen
                 this.autoEvent.WaitOne();
 
                 if (this.commCodec.Tokens.Count == 2)
-                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 5 &&
+                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND2 &&
                         (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP2_LRN_DEVICE_REPORT)
-                        if ((this.commCodec.Tokens[1] as VnMessage).VnType == 0)
+                        if ((this.commCodec.Tokens[1] as VnMessage).VnType == SerialDefines.VN_TYPE_DATA)
                         {
                             copyVNetStructure(commCodec.Tokens[1] as VnMessage, vnMessage);
                             return (this.commCodec.Tokens[1] as VnMessage).VnData;
@@ -2153,7 +2149,7 @@ namespace PelriRen
                 this.autoEvent.WaitOne();
 
                 if (this.commCodec.Tokens.Count > 0)
-                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == 4 &&
+                    if ((this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTEND1 &&
                         (this.commCodec.Tokens[0] as VnMessage).VnData == SerialDefines.VN_RSP1_CAPTURE_OK)
                         rv = true;
 
@@ -2182,7 +2178,7 @@ namespace PelriRen
                 this.autoEvent.WaitOne();
 
                 if (this.commCodec.Tokens.Count > 0 &&
-                    (this.commCodec.Tokens[0] as VnMessage).VnCommand == 7 &&
+                    (this.commCodec.Tokens[0] as VnMessage).VnCommand == SerialDefines.VN_RTKN_EXTENDM &&
                     (this.commCodec.Tokens[0] as VnMessage).VnType == SerialDefines.VN_RSPM_IR_BUFFER_UPLOAD)
                     rv = true;
             }
@@ -2247,11 +2243,11 @@ namespace PelriRen
             switch (this.VNetVersion)
             {
                 case 1: return this.doCommand(address, port, timeout, new CoDecFunction(this.commCodec.CtknMessageEncode),
-                                              0, vn1VoidParam, 
+                                              SerialDefines.VN_CTKN_READY, vn1VoidParam, 
                                               SerialDefines.VN1_VOID_PARAM, SerialDefines.VN1_VOID_PARAM);
 
                 case 2: return this.doCommand(address, port, timeout, new CoDecFunction(this.commCodec2.CtknMessageEncode2),
-                                              1, vn2VoidParam, 
+                                              SerialDefines2.VN2_CTKN_ARE_YOU_THERE, vn2VoidParam, 
                                               vn2VoidParam, vn2VoidParam);
 
                 default: return false;
@@ -2305,7 +2301,7 @@ namespace PelriRen
                                               vn1VoidParam, SerialDefines.VN1_VOID_PARAM);
 
                 case 2: return this.doCommand(address, port, timeout, new CoDecFunction(this.commCodec2.CtknMessageEncode2), 
-                                              2, vn2VoidParam, 
+                                              SerialDefines2.VN2_CTKN_DEVICE_REPORT, vn2VoidParam, 
                                               vn2VoidParam, vn2VoidParam);
                     
                 default: return false;

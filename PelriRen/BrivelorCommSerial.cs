@@ -274,7 +274,7 @@ namespace PelriRen
             Thread.CurrentThread.Priority = ThreadPriority.Highest;
             errorObject = null;
             Logger.Log("Enter Send");
-            bool iResult = false;
+            bool result = false;
             // The handler list is copied to a local first, so a handler removed during the call
             // does not change what fires. prevStatus is false here, and true when a cancelled
             // send ends.
@@ -314,9 +314,8 @@ namespace PelriRen
                         }
                         catch (Exception ex)
                         {
-                            Exception e = ex as Exception;
-                            Logger.Log(System.Reflection.MethodBase.GetCurrentMethod() + e.Message);
-                            errorObject = e;
+                            Logger.Log(System.Reflection.MethodBase.GetCurrentMethod() + ex.Message);
+                            errorObject = ex;
                             // After a failed open the port object is disposed, as Close would do;
                             // the next Send opens it again.
                             esp.Dispose();
@@ -368,15 +367,14 @@ namespace PelriRen
                         }
                         catch (Exception ex)
                         {
-                            Exception ee = ex as Exception;
                             Logger.Log(System.Reflection.MethodBase.GetCurrentMethod()
-                                + ee.Message +
+                                + ex.Message +
                                 " BrivelorTools: Writing to " +
                                 esp.PortName + " failed.");
                             // A failed write returns false at once without waiting for a reply,
                             // and hands its error to the caller.
-                            errorObject = ee;
-                            return iResult;
+                            errorObject = ex;
+                            return result;
                         }
 
                         Thread.Sleep(1); //wait a milisecond and then continue seding the packet if there is more
@@ -404,7 +402,7 @@ namespace PelriRen
                             if (autoEvent.WaitOne(RespondTimeOut, false) && !cancelPending)
                             {
                                 Logger.Log("--------------------- # GOT REPLY!-----------");
-                                iResult = true;
+                                result = true;
                             }
                             else
                             {
@@ -418,7 +416,7 @@ namespace PelriRen
                     if (cancelPending)
                         BrivelorEventHelper.FireSyncEvent(tempCancelStatus,
                             new Object[] { this, cancelPending, true });
-                    return iResult;
+                    return result;
                 }
             }
             catch (ObjectDisposedException ex)
