@@ -36,11 +36,6 @@ namespace PelriRen
 			setCRC(body);
 		}
 
-		public void SetResponse(string response)
-		{
-			Set(response);
-		}
-
 		private void setCRC(string text)
 		{
 			int at = text.IndexOf("crc=");

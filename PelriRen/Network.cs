@@ -237,7 +237,7 @@ namespace PelriRen
 			else
 				ev.CurrentObject = 0;
 			
-			ElanEventHelper.FireSyncEvent(Progress,new object[]{this,ev});
+			BrivelorEventHelper.FireSyncEvent(Progress,new object[]{this,ev});
 		}
 		//USED TO FIRE EVENT THAT RESULTS IN GIVING OUT SEARCH IS NOW IN PROGRESS
 		//ALSO PASSES INFORMATION ABOUT HOW MUCH MAX TIME IN SECONDS AVAILABLE FOR SEARCH AND THE USED MS
@@ -249,7 +249,7 @@ namespace PelriRen
 			ev.ParentObject = seekTime/100;
 			ev.CurrentObject = msecond;
 
-			ElanEventHelper.FireSyncEvent(SearchInProgress,new object[]{this,ev});
+			BrivelorEventHelper.FireSyncEvent(SearchInProgress,new object[]{this,ev});
 		}
 		//USED TO FIRE EVENT THAT RESULTS IN GIVING OUT THAT SEARCH BEGINS OR IT HAS BEGUN
 		//ALSO PASSES INFORMATION ON SEEK TIME AVAILABLE IN SEC, BUT THE USED TIME IS SET TO 0
@@ -259,7 +259,7 @@ namespace PelriRen
 			ev.ParentObject = seekTime/100;
 			ev.CurrentObject = 0;
 
-			ElanEventHelper.FireSyncEvent(SearchBegun,new object[]{this,ev});
+			BrivelorEventHelper.FireSyncEvent(SearchBegun,new object[]{this,ev});
 			
 		}
 		//USED TO FIRE EVENT THAT RESULTS IN GIVING OUT THAT SEARCH IS COMPLETE AND IF THERE IS ANY OTHER SERVER OUT THERE
@@ -269,7 +269,7 @@ namespace PelriRen
 			ev.ParentObject = 0;
 			ev.CurrentObject = found;	//SET TO TRUE IF FOUND OTHER SERVER
 							//SET TO FALSE IF NONE EXIST
-			ElanEventHelper.FireSyncEvent(SearchIsComplete,new object[]{this,ev});		
+			BrivelorEventHelper.FireSyncEvent(SearchIsComplete,new object[]{this,ev});		
 		}
 		//USED TO FIRE EVENT THAT RESULTS IN GIVING OUT THAT UPLOAD/ DOWNLOAD HAS STARTED
 		private void fireDataTransferStarted(int total)
@@ -277,7 +277,7 @@ namespace PelriRen
 			BrivelorEventArgs ev = new BrivelorEventArgs();
 			ev.ParentObject = total;
 
-			ElanEventHelper.FireSyncEvent(NetworkDataTransferStarted,new object[]{this,ev});		
+			BrivelorEventHelper.FireSyncEvent(NetworkDataTransferStarted,new object[]{this,ev});		
 		}
 
 		//USED TO FIRE EVENT THAT RESULTS IN GIVING OUT THAT UPLOAD/ DOWNLOAD IS IN PROGRESS
@@ -286,7 +286,7 @@ namespace PelriRen
 			BrivelorEventArgs ev = new BrivelorEventArgs();
 			ev.CurrentObject = current;
 
-			ElanEventHelper.FireSyncEvent(NetworkDataTransferInProgress,new object[]{this,ev});		
+			BrivelorEventHelper.FireSyncEvent(NetworkDataTransferInProgress,new object[]{this,ev});		
 		}
 		//USED TO FIRE EVENT THAT RESULTS IN GIVING OUT THAT UPLOAD/ DOWNLOAD IS STOPPED
 		private void fireDataTransferStop(int total, int current)
@@ -295,7 +295,7 @@ namespace PelriRen
 			ev.ParentObject = total;
 			ev.CurrentObject = current;
 
-			ElanEventHelper.FireSyncEvent(NetworkDataTransferStopped,new object[]{this,ev});		
+			BrivelorEventHelper.FireSyncEvent(NetworkDataTransferStopped,new object[]{this,ev});		
 		}
 
 		#region Network RELATED METHODS
@@ -605,8 +605,8 @@ namespace PelriRen
 				{
 					connect(socket, ep );
 					socket.Send( cmd );				
-					// This overload parses the reply with getDeviceResponse (SetResponse), while
-					// the other socket calls use pDeviceResponse (Set).
+					// This overload parses the reply with getDeviceResponse, while
+					// the other socket calls use pDeviceResponse.
 					getDeviceResponse(socket, ref devResp );
 
 					if( devResp.MainResp == HttpStatusCode.OK)
@@ -873,7 +873,7 @@ namespace PelriRen
 					socket.Receive( bytes );
 					string intercomFeedback = encode.GetString( bytes, 0, bytes.Length );
 
-					devResp.SetResponse( intercomFeedback );
+					devResp.Set( intercomFeedback );
 				}
 				catch(Exception ex)
 				{

@@ -6,7 +6,7 @@ namespace GalbeTo.BrivelorEvents
     /// <summary>
     /// Raises an event's delegate with the given arguments; a null delegate (no handlers) does
     /// nothing. Called as BrivelorEventHelper.FireSyncEvent(handler, args) or
-    /// handler.FireSyncEvent(args); ElanEventHelper reaches the same methods.
+    /// handler.FireSyncEvent(args).
     /// </summary>
     public static class BrivelorEventHelper
     {
